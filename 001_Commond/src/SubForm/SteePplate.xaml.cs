@@ -1,0 +1,509 @@
+using System;
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Data;
+using System.Diagnostics;
+using System.Linq;
+using System.Threading;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Documents;
+using System.Windows.Input;
+using System.Windows.Resources;
+using System.Windows.Shapes;
+using Commond.Entity;
+using Commond.MajorClass.section;
+using Commond.UserContorl;
+
+namespace Commond.SubForm
+{
+	public class SteePplate : Window, System.Windows.Markup.IComponentConnector
+	{
+		private string result = "";
+
+		private BackgroundWorker backgroundWorker1;
+
+		private int flag;
+
+		private Thickness thickness = new Thickness(16.0, 160.0, 24.0, 0.0);
+
+		private Thickness thicknessS = new Thickness(16.0, 0.0, 24.0, 0.0);
+
+		private SecOriData curSec;
+
+		private DataOperate dop = new DataOperate();
+
+		private static string sType = "sec1";
+
+		private Thread tt;
+
+		internal UCRectangle uCRectangle2;
+
+		internal Grid grid1;
+
+		internal Grid grid2;
+
+		internal Label label1;
+
+		internal Line line1;
+
+		internal LinkLabel linkLabel1;
+
+		internal Label label2;
+
+		internal Label label3;
+
+		internal Label label4;
+
+		internal Image image1;
+
+		internal Button btnSetionCal;
+
+		internal Button btnSetionSave;
+
+		internal UCTextboxNumber uctbB;
+
+		internal UCTextboxNumber uctbT;
+
+		internal UCTextboxNumber ucDiffsetName;
+
+		internal Button btnBack;
+
+		internal Grid grid3;
+
+		internal Label label7;
+
+		internal LinkLabel llbBook;
+
+		internal RichTextBox rtbResult;
+
+		internal ComboBox cbUnit;
+
+		internal Label label5;
+
+		internal WebBrowser webBrowser1;
+
+		internal Image Img;
+
+		internal UCRectangle uCRectangle1;
+
+		internal CheckBox cbSubjoinNode;
+
+		internal DataGrid dgSaveData;
+
+		internal DataGridHyperlinkColumn FName;
+
+		internal DataGridTextColumn FirstNameColumn;
+
+		internal DataGridHyperlinkColumn DownNameColumn;
+
+		internal DataGridHyperlinkColumn VisitNetColumn;
+
+		internal UCCalculateNode ucSubjoinNode;
+
+		internal Button btnNet;
+
+		internal Button btnLocal;
+
+		private bool _contentLoaded;
+
+		public SteePplate()
+		{
+			InitializeComponent();
+		}
+
+		private void btnLocal_Click(object sender, RoutedEventArgs e)
+		{
+			dop.BtnLocalClick(btnLocal, btnNet, dgSaveData, sType, this, DownNameColumn, VisitNetColumn);
+		}
+
+		private void btnNet_Click(object sender, RoutedEventArgs e)
+		{
+			dop.BtnNetClick(btnLocal, btnNet, dgSaveData, sType, this, DownNameColumn, VisitNetColumn);
+		}
+
+		private void BackgroundWorker1_DoWork(object sender, DoWorkEventArgs e)
+		{
+			dop.LoadLocalData(dgSaveData, sType, this);
+		}
+
+		private void BackgroundWorker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+		{
+		}
+
+		private void Window_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+		{
+			DragMove();
+		}
+
+		private void ucSubjoinNode_pBtnClick(object sender, EventArgs e)
+		{
+			if (ucSubjoinNode.uctbX.tbNumber.Text != "" && ucSubjoinNode.uctbY.tbNumber.Text != "" && (Math.Abs(Convert.ToDouble(ucSubjoinNode.uctbX.tbNumber.Text)) > Math.Abs(0.5 * Convert.ToDouble(uctbB.tbNumber.Text)) || Math.Abs(Convert.ToDouble(ucSubjoinNode.uctbY.tbNumber.Text)) > Math.Abs(0.5 * Convert.ToDouble(uctbT.tbNumber.Text))))
+			{
+				ucSubjoinNode.FlagValue = 1;
+				MessageLanguage.XWShowError("附加点超出截面范围！");
+			}
+		}
+
+		private void Start1()
+		{
+			Application.Current.Dispatcher.Invoke(System.Windows.Threading.DispatcherPriority.Background, new AppContext.DoTask(Load));
+		}
+
+		private void Load()
+		{
+			try
+			{
+				backgroundWorker1 = new BackgroundWorker();
+				backgroundWorker1.DoWork += BackgroundWorker1_DoWork;
+				backgroundWorker1.RunWorkerCompleted += BackgroundWorker1_RunWorkerCompleted;
+				backgroundWorker1.RunWorkerAsync();
+				btnNet.Click += btnNet_Click;
+				btnLocal.Click += btnLocal_Click;
+				AppContext.LoadAdss(webBrowser1, AppContext.AdsUrl, Img);
+				if (curSec == null)
+				{
+					curSec = new SecOriData();
+					curSec.CombingMode = "型钢";
+					curSec.Sec_Type = 1;
+					curSec.Type_Name = "钢板";
+					curSec.Sec_Name = "200";
+					curSec.Pare_Num = 2;
+					curSec.Formed_Num = 0;
+					curSec.AnoCal_Num = 0;
+					curSec.sec_Para = new System.Collections.Hashtable();
+					curSec.sec_Para.Add("P_B", 200);
+					curSec.sec_Para.Add("P_T", 10);
+					curSec.formed_Sub = new System.Collections.ArrayList();
+					Formed_P formed_P = new Formed_P(200.0, 10.0, curSec.Sec_Name);
+					curSec.formed_Sub.Add(formed_P);
+					ucDiffsetName.tbNumber.Text = curSec.Sec_Name;
+					uctbB.tbNumber.Text = curSec.sec_Para["P_B"].ToString();
+					uctbT.tbNumber.Text = curSec.sec_Para["P_T"].ToString();
+					cbSubjoinNode.IsChecked = false;
+					ucSubjoinNode.Visibility = Visibility.Hidden;
+					dgSaveData.Margin = thicknessS;
+				}
+				tt.Abort();
+			}
+			catch (Exception ex)
+			{
+				MessageBox.Show(ex.Message + ex.Source);
+			}
+		}
+
+		private void cbSubjoinNode_Click(object sender, RoutedEventArgs e)
+		{
+			if (cbSubjoinNode.IsChecked.Value)
+			{
+				ucSubjoinNode.Visibility = Visibility.Visible;
+				dgSaveData.Margin = thickness;
+			}
+			else
+			{
+				ucSubjoinNode.Visibility = Visibility.Hidden;
+				dgSaveData.Margin = thicknessS;
+			}
+		}
+
+		private void Window_Loaded(object sender, RoutedEventArgs e)
+		{
+			ucSubjoinNode.Visibility = Visibility.Hidden;
+			dgSaveData.Margin = thicknessS;
+			ucSubjoinNode.pBtnClick += ucSubjoinNode_pBtnClick;
+			if (AppContext.IsMember == 0)
+			{
+				btnSetionSave.Visibility = Visibility.Visible;
+				btnSetionCal.Visibility = Visibility.Visible;
+				btnBack.Visibility = Visibility.Hidden;
+			}
+			else
+			{
+				btnSetionSave.Visibility = Visibility.Hidden;
+				btnSetionCal.Visibility = Visibility.Hidden;
+				btnBack.Visibility = Visibility.Visible;
+			}
+			if (AppContext.IsMember == 0)
+			{
+				AppContext.CurrentproEntity.Name = "钢板";
+				AppContext.CurrentproEntity.Type = Convert.ToInt32(Enum.Parse(typeof(CalEnum), CalEnum.Section.ToString()));
+			}
+			tt = new Thread(Start1);
+			tt.Start();
+		}
+
+		private void btnSetionSave_Click(object sender, RoutedEventArgs e)
+		{
+			SaveCurData();
+			dop.SaveJieMian(curSec, sType, ucDiffsetName.tbNumber.Text, dgSaveData, this);
+		}
+
+		private void dgSaveData_Click(object sender, RoutedEventArgs e)
+		{
+			try
+			{
+				string nullTex = ((Hyperlink)e.OriginalSource).NavigateUri.OriginalString;
+			}
+			catch (Exception)
+			{
+				return;
+			}
+			try
+			{
+				if (!(dgSaveData.SelectedCells[0].Item is Commond.Entity.CommondEntity commondEntity))
+				{
+					return;
+				}
+				string uRI = ((Hyperlink)e.OriginalSource).NavigateUri.OriginalString;
+				if (dop.ClickEvent(dgSaveData, uRI, sType, commondEntity, rtbResult))
+				{
+					CalculateData listX = AppContext.GetListX(commondEntity.ID);
+					curSec = new SecOriData(listX.Conetnts);
+					ucDiffsetName.tbNumber.Text = curSec.Sec_Name;
+					uctbB.tbNumber.Text = curSec.sec_Para["P_B"].ToString();
+					uctbT.tbNumber.Text = curSec.sec_Para["P_T"].ToString();
+					dop.CheckBoxF(curSec, cbSubjoinNode, ucSubjoinNode);
+					object sender2 = null;
+					cbSubjoinNode_Click(sender2, new RoutedEventArgs());
+				}
+			}
+			catch (Exception)
+			{
+				MessageLanguage.XWShowTips("错误");
+			}
+		}
+
+		protected void SaveCurData()
+		{
+			curSec.Sec_Name = ucDiffsetName.tbNumber.Text;
+			curSec.sec_Para["P_B"] = Convert.ToDouble(uctbB.tbNumber.Text);
+			curSec.sec_Para["P_T"] = Convert.ToDouble(uctbT.tbNumber.Text);
+			curSec.formed_Sub = new System.Collections.ArrayList();
+			Formed_P value = new Formed_P(Convert.ToDouble(uctbB.tbNumber.Text), Convert.ToDouble(uctbT.tbNumber.Text), ucDiffsetName.tbNumber.Text);
+			curSec.formed_Sub.Add(value);
+			if (cbSubjoinNode.IsChecked == true && ucSubjoinNode.lbData.Items.Count > 0)
+			{
+				string text = ucSubjoinNode.lbData.Items.Cast<string>().Select((string Node) => Node.Substring(Node.LastIndexOf('-') + 1)).Aggregate("", (string current, string str) => current + str + ";");
+				curSec.anoCal_P = new System.Collections.ArrayList();
+				string[] source = text.Split(';');
+				foreach (Commond.MajorClass.section.Point item in from s in (from s in source
+					where s.Contains(',')
+					select s.Split(','))
+					select new Commond.MajorClass.section.Point(Convert.ToDouble(s[0]), Convert.ToDouble(s[1])))
+				{
+					curSec.anoCal_P.Add(item);
+				}
+				curSec.AnoCal_Num = curSec.anoCal_P.Count;
+			}
+			else
+			{
+				curSec.AnoCal_Num = 0;
+				curSec.anoCal_P = null;
+			}
+		}
+
+		private void btnSetionCal_Click(object sender, RoutedEventArgs e)
+		{
+			CommandCal();
+			flag = 1;
+		}
+
+		private void CommandCal()
+		{
+			try
+			{
+				if (curSec != null)
+				{
+					SaveCurData();
+					SecData secData = new SecData();
+					secData.OriData = new SecOriData(curSec);
+					secData.sec_Comp();
+					secData.sec_Cal();
+					ComboBoxItem comboBoxItem = cbUnit.SelectedValue as ComboBoxItem;
+					result = secData.OutText(comboBoxItem.Content.ToString());
+					FlowDocument document = Commond.Entity.usua.res_doc.textcon(result, rtbResult);
+					rtbResult.VerticalScrollBarVisibility = ScrollBarVisibility.Visible;
+					rtbResult.Document = document;
+					rtbResult.IsReadOnly = true;
+				}
+			}
+			catch (Exception)
+			{
+				MessageLanguage.XWShowTips("请输入正确的数据！");
+			}
+		}
+
+		private void cbUnit_SelectionChanged(object sender, SelectionChangedEventArgs e)
+		{
+			if (flag == 1)
+			{
+				CommandCal();
+			}
+		}
+
+		private void llbBook_Click(object sender, RoutedEventArgs e)
+		{
+			string name = dop.SaveJieMian(curSec);
+			AppContext.LlbBookClick(result, label1.Content.ToString(), curSec.Sec_Name, name, sType);
+		}
+
+		private void btnBack_Click(object sender, RoutedEventArgs e)
+		{
+			SaveCurData();
+			SecData secData = new SecData();
+			secData.OriData = new SecOriData(curSec);
+			secData.sec_Comp();
+			secData.sec_Cal();
+			AppContext.SectionData = secData;
+			AppContext.db.PropertyChanged += db_PropertyChanged;
+			AppContext.db.Name = curSec.Sec_Name;
+			Close();
+		}
+
+		private void db_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
+		{
+		}
+
+		private void linkLabel1_Click(object sender, RoutedEventArgs e)
+		{
+			new CommondWebBrowser("钢板");
+		}
+
+		[DebuggerNonUserCode]
+		[GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
+		public void InitializeComponent()
+		{
+			if (!_contentLoaded)
+			{
+				_contentLoaded = true;
+				Uri resourceLocator = new Uri("/Commond;component/subform/section/steepplate.xaml", UriKind.Relative);
+				Application.LoadComponent(this, resourceLocator);
+			}
+		}
+
+		[DebuggerNonUserCode]
+		[GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
+		[EditorBrowsable(EditorBrowsableState.Never)]
+		void System.Windows.Markup.IComponentConnector.Connect(int connectionId, object target)
+		{
+			switch (connectionId)
+			{
+			case 1:
+				((SteePplate)target).MouseLeftButtonDown += Window_MouseLeftButtonDown;
+				((SteePplate)target).Loaded += Window_Loaded;
+				break;
+			case 2:
+				uCRectangle2 = (UCRectangle)target;
+				break;
+			case 3:
+				grid1 = (Grid)target;
+				break;
+			case 4:
+				grid2 = (Grid)target;
+				break;
+			case 5:
+				label1 = (Label)target;
+				break;
+			case 6:
+				line1 = (Line)target;
+				break;
+			case 7:
+				linkLabel1 = (LinkLabel)target;
+				break;
+			case 8:
+				label2 = (Label)target;
+				break;
+			case 9:
+				label3 = (Label)target;
+				break;
+			case 10:
+				label4 = (Label)target;
+				break;
+			case 11:
+				image1 = (Image)target;
+				break;
+			case 12:
+				btnSetionCal = (Button)target;
+				btnSetionCal.Click += btnSetionCal_Click;
+				break;
+			case 13:
+				btnSetionSave = (Button)target;
+				btnSetionSave.Click += btnSetionSave_Click;
+				break;
+			case 14:
+				uctbB = (UCTextboxNumber)target;
+				break;
+			case 15:
+				uctbT = (UCTextboxNumber)target;
+				break;
+			case 16:
+				ucDiffsetName = (UCTextboxNumber)target;
+				break;
+			case 17:
+				btnBack = (Button)target;
+				btnBack.Click += btnBack_Click;
+				break;
+			case 18:
+				grid3 = (Grid)target;
+				break;
+			case 19:
+				label7 = (Label)target;
+				break;
+			case 20:
+				llbBook = (LinkLabel)target;
+				break;
+			case 21:
+				rtbResult = (RichTextBox)target;
+				break;
+			case 22:
+				cbUnit = (ComboBox)target;
+				cbUnit.SelectionChanged += cbUnit_SelectionChanged;
+				break;
+			case 23:
+				label5 = (Label)target;
+				break;
+			case 24:
+				webBrowser1 = (WebBrowser)target;
+				break;
+			case 25:
+				Img = (Image)target;
+				break;
+			case 26:
+				uCRectangle1 = (UCRectangle)target;
+				break;
+			case 27:
+				cbSubjoinNode = (CheckBox)target;
+				cbSubjoinNode.Click += cbSubjoinNode_Click;
+				break;
+			case 28:
+				dgSaveData = (DataGrid)target;
+				dgSaveData.AddHandler(Hyperlink.ClickEvent, new RoutedEventHandler(dgSaveData_Click));
+				break;
+			case 29:
+				FName = (DataGridHyperlinkColumn)target;
+				break;
+			case 30:
+				FirstNameColumn = (DataGridTextColumn)target;
+				break;
+			case 31:
+				DownNameColumn = (DataGridHyperlinkColumn)target;
+				break;
+			case 32:
+				VisitNetColumn = (DataGridHyperlinkColumn)target;
+				break;
+			case 33:
+				ucSubjoinNode = (UCCalculateNode)target;
+				break;
+			case 34:
+				btnNet = (Button)target;
+				break;
+			case 35:
+				btnLocal = (Button)target;
+				break;
+			default:
+				_contentLoaded = true;
+				break;
+			}
+		}
+	}
+}

@@ -1,0 +1,60 @@
+namespace CirlceSolePlate
+{
+    public class CirlceSolePlate
+    {
+        public double AxialForce, Eccentricity, Radius, LateralLoad, BearingArea, ModularRatio;
+        public double Thickness, ContactPressure, NeutralDepth;
+
+        public CirlceSolePlate(double _N, double _e, double _R, double _Lt, double _A, double _n)
+        {
+            AxialForce = _N;
+            Eccentricity = _e;
+            Radius = _R;
+            LateralLoad = _Lt;
+            BearingArea = _A;
+            ModularRatio = _n;
+            Thickness = 0.0; ContactPressure = 0.0; NeutralDepth = 0.0;
+        }
+
+        public unsafe int Calc()
+        {
+            // The native object is created with modular ratio before bearing area, the reverse of
+            // this constructor's parameter order; keep that order when editing.
+            void* _CirlceSolePlate = Module1.CreateCirclesSolePlate(AxialForce, Eccentricity, Radius, LateralLoad, ModularRatio, BearingArea);
+
+            int re = Module1.CirclesSolePlate_Calc(_CirlceSolePlate);
+            // Results are copied only on a positive code, so on failure the outputs keep their
+            // earlier values, zero on a fresh instance.
+            if (re > 0)
+            {
+                Thickness = Module1.CirclesSolePlate_T(_CirlceSolePlate);
+                ContactPressure = Module1.CirclesSolePlate_Pc(_CirlceSolePlate);
+                NeutralDepth = Module1.CirclesSolePlate_Xn(_CirlceSolePlate);
+            }
+
+            // The native object is freed on every path that returns normally; the outputs are
+            // plain copies, so nothing reads the handle afterwards.
+            Module1.FreeCirclesSolePlate(_CirlceSolePlate);
+
+            return re;
+        }
+
+        public unsafe int Calc2()
+        {
+            // Same setup as Calc; only the native calculation routine differs.
+            void* _CirlceSolePlate = Module1.CreateCirclesSolePlate(AxialForce, Eccentricity, Radius, LateralLoad, ModularRatio, BearingArea);
+
+            int re = Module1.CirclesSolePlate_Calc2(_CirlceSolePlate);
+            if (re > 0)
+            {
+                Thickness = Module1.CirclesSolePlate_T(_CirlceSolePlate);
+                ContactPressure = Module1.CirclesSolePlate_Pc(_CirlceSolePlate);
+                NeutralDepth = Module1.CirclesSolePlate_Xn(_CirlceSolePlate);
+            }
+
+            Module1.FreeCirclesSolePlate(_CirlceSolePlate);
+
+            return re;
+        }
+    }
+}
