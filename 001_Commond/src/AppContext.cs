@@ -1,5 +1,5 @@
 using System;
-using Commond.MajorClass.section;
+using static Commond.MajorClass.section;
 using Commond.SubForm;
 using Commond.Entity;
 using System.Xml;
@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using System.IO;
 using System.Windows.Controls;
 using System.Security.Cryptography;
-using Commond.Entity.usua;
+using static Commond.Entity.usua;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Media.Imaging;

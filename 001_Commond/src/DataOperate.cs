@@ -7,7 +7,7 @@ using System.Text;
 using System.Windows.Controls;
 using System.Data.SqlTypes;
 using System.Xml;
-using Commond.MajorClass.section;
+using static Commond.MajorClass.section;
 using System.Windows;
 using Commond.Entity;
 using System.Xml.Schema;

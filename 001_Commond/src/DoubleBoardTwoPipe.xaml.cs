@@ -8,10 +8,8 @@ using System.Windows.Input;
 using System.Web;
 using Commond.Entity;
 using System.Windows.Threading;
-using Commond.MajorClass.section;
+using static Commond.MajorClass.section;
 using System.Windows.Documents;
-using CPPCalc.Calculator;
-using CPPCalc.CompressSteel;
 using System.Threading;
 
 namespace Commond
@@ -170,7 +168,7 @@ namespace Commond
                     cbLibrary.Items.Clear();
                     for (int i = 0; i < SecAll.cn_O.Count; i++)
                     {
-                        cbLibrary.Items.Add((SecAll.cn_O[i] as Lib_O).O_name);
+                        cbLibrary.Items.Add(((Lib_O)SecAll.cn_O[i]).O_name);
                     }
 
                     // Setting the index raises cbLibrary_SelectionChanged, which overwrites the D,
@@ -343,8 +341,8 @@ namespace Commond
             {
                 if (this.cbLibrary.SelectedIndex > -1)
                 {
-                    this.uctbD.tbNumber.Text = Convert.ToString((SecAll.cn_O[this.cbLibrary.SelectedIndex] as Lib_O).O_d);
-                    this.uctbT.tbNumber.Text = Convert.ToString((SecAll.cn_O[this.cbLibrary.SelectedIndex] as Lib_O).O_t);
+                    this.uctbD.tbNumber.Text = Convert.ToString(((Lib_O)SecAll.cn_O[this.cbLibrary.SelectedIndex]).O_d);
+                    this.uctbT.tbNumber.Text = Convert.ToString(((Lib_O)SecAll.cn_O[this.cbLibrary.SelectedIndex]).O_t);
                     string strName = this.cbLibrary.SelectedItem.ToString();
                     // Takes the text between the first pair of double quotes in the catalogue
                     // name; a name with no quote makes StringFirst[1] throw.

@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using System.Xml;
-using Commond.MajorClass.section;
+using static Commond.MajorClass.section;
 /// <summary>
 /// 辅助桁架制动梁信息
 /// </summary>

@@ -7,7 +7,7 @@ using System.IO;
 using System.Windows;
 using System.Windows.Forms;
 using Commond.MajorClass;
-using Commond.MajorClass.steelStruc;
+using static Commond.MajorClass.steelStruc;
 using CraneDLL;
 
     [Serializable]

@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using System.Xml;
-using Commond.MajorClass.section;
+using static Commond.MajorClass.section;
 /// <summary>
 /// 制动桁架信息
 /// </summary>

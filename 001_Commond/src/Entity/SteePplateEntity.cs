@@ -1,4 +1,3 @@
-using Commond.MajorClass.comp;
 
 namespace Commond.Entity
 {

@@ -3,7 +3,7 @@ using System.Xml;
 using System.IO;
 using System.Data.OleDb;
 using System.Windows.Forms;
-using steelStruc;
+using static Commond.MajorClass.steelStruc;
 namespace Commond.MajorClass
 {
     public class JiaoData // 连接板数据

@@ -1,14 +1,8 @@
 using System;
 
 using System;
-using CPPCalc;
-using CPPCalc.CSStruc;
-using CPPCalc.TEST;
-using com.force.prevent;
-using CPPCalc.steel_funs;
 using System.Xml;
 using System.IO;
-using CPPCalc.Node.Foot;
 
 namespace Commond.MajorClass
 {

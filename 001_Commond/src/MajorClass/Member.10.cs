@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Windows;
-using CPPCalc;
 
 namespace Commond.MajorClass
 {

@@ -164,7 +164,6 @@ namespace Commond.MajorClass
         /// <summary>
         /// 拉弯压弯构作计算结构信息
         /// </summary>
-        [Serializable]
         public partial class prebenForceData
         {
             [Serializable]

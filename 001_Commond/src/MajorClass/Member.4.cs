@@ -1,4 +1,3 @@
-using Commond.General;
 using System;
 using System.Windows;
 

@@ -4,7 +4,7 @@ using System;
 using System.IO;
 using System.Text;
 using System.Xml;
-using steelStruc;
+using static Commond.MajorClass.steelStruc;
 
 #endregion
 

@@ -1,5 +1,5 @@
 using System;
-using steelStruc;
+using static Commond.MajorClass.steelStruc;
 
 namespace Commond.MajorClass
 {
@@ -490,7 +490,7 @@ namespace Commond.MajorClass
                     string strDoc = "";
                     // GetQbx writes its own derivation into strDoc, which is appended whether it
                     // succeeds or not. On failure the calculation stops with false.
-                    if (!GetQbx(Mx, mat, pSec, bx, l1, force_type, sn, haveM, M21, bCantilever, is_simple, out Qbx, out strDoc, out res.errorInfo))
+                    if (!GetQbx(Mx, mat, pSec, bx, l1, force_type, sn, haveM, M21, bCantilever, is_simple, out Qbx, out strDoc, out res.errorInfo, 1))
                     {
                         res.doc_out += strDoc;
                         return false;

@@ -1,4 +1,3 @@
-using CPPCalc;
 using System;
 namespace Commond.MajorClass
 {

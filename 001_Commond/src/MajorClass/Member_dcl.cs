@@ -1,6 +1,6 @@
 using System.Windows;
 using System.Windows.Forms;
-using Commond.MajorClass.steelStruc;
+using static Commond.MajorClass.steelStruc;
 
 namespace Commond.MajorClass
 {

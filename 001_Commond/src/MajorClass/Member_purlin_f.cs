@@ -1,4 +1,3 @@
-using Commond.CommondClass;
 
 namespace Commond.MajorClass
 {

@@ -1,11 +1,6 @@
 using System.Windows.Forms;
 
-using COMMOND.ErrorOutPut;
-using COMMOND.selectMan;
-using COMMOND.Combo;
-using COMMOND.FormOperate;
 
-using CPPCalc;
 
 namespace Commond.MajorClass
 {

@@ -1,4 +1,3 @@
-using KYJGData;
 namespace Commond.MajorClass
 {
     public class Member_purlin_z

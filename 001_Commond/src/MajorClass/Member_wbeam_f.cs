@@ -1,4 +1,3 @@
-using ZENVINIX.Member.Data;
 namespace Commond.MajorClass
 {
     public class Member_wbeam_f
@@ -13,7 +12,7 @@ namespace Commond.MajorClass
         /// </summary>
         public string calResult(string xmlDat,bool is_simple)
         {
-            Commond.MajorClass.InitData.wbeamfData data = new Commond.MajorClass.InitData.wbeamfData(xmlDat);
+            Commond.MajorClass.wbeamfData data = new Commond.MajorClass.wbeamfData(xmlDat);
             return data.OutText(is_simple);
         }
     }

@@ -8,7 +8,7 @@ namespace Commond.MajorClass
         public string  calResult(string xmlDat,bool is_simple)
         {
             // XML is parsed into wbeamhData; is_simple picks short summary or full text.
-            return (new wbeamhData(xmlDat)).OutText<wbeamhData>(is_simple);
+            return (new wbeamhData(xmlDat)).OutText(is_simple);
         }
     }
 }

@@ -1,7 +1,7 @@
 using System;
 using System.Xml;
 using System.IO;
-using steelStruc;
+using static Commond.MajorClass.steelStruc;
 
 namespace Commond.MajorClass
 {

@@ -1,4 +1,3 @@
-using Commond.OtherClass;
 
 namespace Commond.MajorClass
 {

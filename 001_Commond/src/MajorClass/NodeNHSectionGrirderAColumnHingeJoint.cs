@@ -1,5 +1,4 @@
-using Commond.NumericalValue;
-using steelStruc;
+using static Commond.MajorClass.steelStruc;
 
 namespace Commond.MajorClass
 {

@@ -1,4 +1,3 @@
-using DocData;
 
 namespace Commond.MajorClass
 {

@@ -2,7 +2,7 @@ using System;
 using System.Xml;
 using System.IO;
 
-using steelStruc;
+using static Commond.MajorClass.steelStruc;
 using CirlceSolePlate;
 
 namespace Commond.MajorClass

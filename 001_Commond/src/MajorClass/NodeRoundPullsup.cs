@@ -1,4 +1,4 @@
-using steelStruc;
+using static Commond.MajorClass.steelStruc;
 using CirlceSolePlate;
 namespace Commond.MajorClass
 {

@@ -2,8 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Data.SQLite;
-using Commond.MinorClass;
-using PanelCalc;
 
 
 namespace Commond.MajorClass

@@ -12,7 +12,7 @@ using System.Windows.Documents;
 
 namespace Commond.MajorClass
 {
-    public class pinjieData
+    public partial class pinjieData
     {
         public double h, t, yb, yt;//高，腹板厚，翼缘宽，翼缘厚
         /// <summary>

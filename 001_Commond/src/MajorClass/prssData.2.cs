@@ -2,9 +2,8 @@ using System;
 
 namespace Commond.MajorClass
 {
-    public class prssData
+    public partial class prssData
     {
-        public double t; //钢板厚
 
 
         //截面回旋半径：

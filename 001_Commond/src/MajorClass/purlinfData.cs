@@ -1,6 +1,6 @@
 using System;
 using System.Linq;
-using steelStruc;
+using static Commond.MajorClass.steelStruc;
 using System.Xml;
 using System.IO;
 

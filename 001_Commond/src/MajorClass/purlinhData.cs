@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using System.Xml;
 using System.IO;
-using steelStruc;
+using static Commond.MajorClass.steelStruc;
 namespace Commond.MajorClass
 {
     public class purlinhData

@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Xml;
-using steelStruc;
+using static Commond.MajorClass.steelStruc;
 
 namespace Commond.MajorClass
 {

@@ -4,7 +4,6 @@ using System.Data.SqlClient ;
 using System.Web ;
 using System.Xml;
 using System.IO;
-using CPPCalc;
 
 namespace Commond.MajorClass
 {

@@ -1,12 +1,8 @@
 using Commond;
-using CommondCenter;
 using System;
 using System.Collections;
 using System.Web.UI.HtmlControls;
-using CPPCalc;
 using System.Web.UI;
-using LineAPIClass;
-using KnowledgeBase.OperateData;
 using System.Runtime.Serialization.Formatters.Binary;
 
 namespace Commond.MajorClass

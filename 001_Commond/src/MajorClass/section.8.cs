@@ -1,4 +1,3 @@
-using CPPCalc;
 using System.Xml;
 using System.Windows;
 

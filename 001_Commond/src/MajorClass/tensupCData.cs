@@ -1,6 +1,5 @@
 using System;
 using System.Data.OleDb;
-using mat;
 using System.Xml;
 using System.IO;
 namespace Commond.MajorClass

@@ -3,7 +3,7 @@ using System.Linq;
 using System.IO;
 using System.Xml;
 
-using steelStruc;
+using static Commond.MajorClass.steelStruc;
 
 namespace Commond.MajorClass
 {

@@ -3,7 +3,7 @@ using System.Collections;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using Commond.MajorClass.section;
+using static Commond.MajorClass.section;
 using Commond.Entity;
 using System.Windows.Documents;
 using System.Windows.Threading;

@@ -8,7 +8,7 @@ using System.Windows.Documents.Serialization;
 using System.Windows.Input;
 using Commond.UserContorl;
 using System.Windows.Threading;
-using Commond.MajorClass.section;
+using static Commond.MajorClass.section;
 using Commond.MajorClass;
 using Commond.Entity;
 using System.ComponentModel;
@@ -164,7 +164,7 @@ namespace Commond.SubForm
                 Formed_F Secdata = new Formed_F(100, 10, "GB_F100x10");
                 curSec = Secdata.outOriData();
 
-                Commond.MajorClass.section.SecAll.getSec();
+                SecAll.getSec();
                 cbLibrary.Items.Clear();
                 for (int i = 0; i < SecAll.cn_F.Count; i++)
                     cbLibrary.Items.Add(((Lib_F)SecAll.cn_F[i]).F_name);

@@ -12,7 +12,7 @@ using System.Windows.Input;
 using System.Windows.Resources;
 using System.Windows.Shapes;
 using Commond.Entity;
-using Commond.MajorClass.section;
+using static Commond.MajorClass.section;
 using Commond.UserContorl;
 
 namespace Commond.SubForm

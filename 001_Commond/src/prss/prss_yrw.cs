@@ -50,6 +50,28 @@ namespace prss
             public int YQ_nu;
             public bool YQ_ju;
         }
+        public struct Form_YL
+        {
+            public bool ye;//YW YQ
+            public bool yq;
+            public string YL_name;
+            public double YL_bk;
+            public double YL_lb;
+            public double YL_h;
+            public double YL_t;
+            public double YL_b1;
+            public double YL_b2;
+            public bool YL_jd;
+            public int YL_tyd;
+            public int YL_tyu;
+            public double YL_bkd;
+            public double YL_bku;
+            public double YL_hd;
+            public double YL_hu;
+            public int YL_nd;
+            public int YL_nu;
+            public bool YL_ju;
+        }
      
     /// <summary>
     /// Catalogues of standard profiled sheet sections, filled once on demand.

@@ -1,7 +1,7 @@
 using System;
 using System.Xml;
 using System.IO;
-using Commond.Entity.usua;
+using static Commond.Entity.usua;
 
 namespace Commond.MajorClass.Other
 {

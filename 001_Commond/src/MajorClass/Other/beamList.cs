@@ -1,5 +1,5 @@
 using System;
-using section;
+using static Commond.MajorClass.section;
 using System.Xml;
 using System.IO;
 using System.Collections;

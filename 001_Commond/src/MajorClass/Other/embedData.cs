@@ -167,7 +167,7 @@ namespace Commond.MajorClass.Other
         /// </summary>
         public string OutText(bool is_simple)
         {
-            matClass mat = new Commond.MajorClass.Other.matClass(Cmat + 1);
+            matClass mat = new Commond.MajorClass.matClass(Cmat + 1);
             double ftd = mat.Mat_fc; //混凝土fc
             string result = "";
             result += "\r4计算依据是《预埋件设计手册》";

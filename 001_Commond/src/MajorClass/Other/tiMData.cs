@@ -1,5 +1,4 @@
 using System;
-using CPPCalc;
 using System.IO;
 using System.Xml;
 

@@ -1,8 +1,5 @@
 using Commond.Entity;
-using Commond.MajorClass.Member;
-using Commond.Operator;
-using Commond.SubForm.Main;
-using CP;
+using static Commond.MajorClass.Member;
 using System;
 using System.ComponentModel;
 using System.Data;
@@ -570,7 +567,7 @@ namespace Commond.SubForm.Member
 
         private void linkLabel1_Click(object sender, RoutedEventArgs e)
         {
-            Commond.SubForm.Main.CommondWebBrowser commond = new Commond.SubForm.Main.CommondWebBrowser("受弯构件");
+            Commond.SubForm.CommondWebBrowser commond = new Commond.SubForm.CommondWebBrowser("受弯构件");
         }
 
         private void button1_Click(object sender, RoutedEventArgs e)

@@ -5,9 +5,8 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Data;
 using System.Windows.Input;
-using CPPCalc;
 using System.ComponentModel;
-using Commond.MajorClass.Member;
+using static Commond.MajorClass.Member;
 using Commond.Entity;
 
 namespace Commond.SubForm.Member

@@ -3,11 +3,10 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
-using Commond.MajorClass.Member;
+using static Commond.MajorClass.Member;
 using Commond.UserContorl;
 using System.Windows.Threading;
 using Commond.Entity;
-using Commond.CsBLL;
 using System.Windows.Media.Animation;
 using System.Windows.Input;
 namespace Commond.SubForm.Member

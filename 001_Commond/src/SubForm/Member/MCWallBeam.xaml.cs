@@ -10,7 +10,7 @@ using Commond.Entity;
 using System.Threading;
 using Commond.MajorClass;
 using System.Xml;
-using Commond.MajorClass.steelStruc;
+using static Commond.MajorClass.steelStruc;
 
 namespace Commond.SubForm.Member
 {

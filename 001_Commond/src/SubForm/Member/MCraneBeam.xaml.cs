@@ -491,7 +491,7 @@ namespace Commond.SubForm.Member
 
         private void llbBook_Click(object sender, RoutedEventArgs e)
         {
-            Commond.Entity.DataOperate dataOper = new DataOperate();
+            Commond.DataOperate dataOper = new DataOperate();
             // The member data is saved first, and the path that comes back is passed with the
             // report so the book entry can point to it.
             string respath = dataOper.SaveGouJian(cur_dcl.xmlData());

@@ -5,7 +5,6 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
 using System.Data.OleDb;
-using Commond.SubForm.Filter;
 using System.Collections;
 
 namespace Commond.SubForm.Member

@@ -8,9 +8,8 @@ using System.Windows.Input;
 using System.Xml;
 using System.Threading;
 using System.ComponentModel;
-using Commond.CPPCalc;
 using Commond.MajorClass;
-using Commond.MajorClass.steelStruc;
+using static Commond.MajorClass.steelStruc;
 using Commond.Entity;
 using Commond.UserContorl;
 

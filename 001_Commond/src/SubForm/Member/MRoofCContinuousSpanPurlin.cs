@@ -7,7 +7,7 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
 using Commond.MajorClass;
-using Commond.MajorClass.steelStruc;
+using static Commond.MajorClass.steelStruc;
 using Commond.UserContorl;
 
 namespace Commond.SubForm.Member

@@ -1,6 +1,7 @@
 namespace Commond.SubForm.Member
 {
     using System;
+    using AppContext = Commond.AppContext;
     using System.CodeDom.Compiler;
     using System.Diagnostics;
     using System.Windows;

@@ -5,6 +5,7 @@ namespace Commond.SubForm.Member
     using Commond.MajorClass;
     using Commond.UserContorl;
     using System;
+    using AppContext = Commond.AppContext;
     using System.Collections;
     using System.Collections.Generic;
     using System.ComponentModel;

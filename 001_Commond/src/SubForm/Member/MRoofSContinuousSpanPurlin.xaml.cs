@@ -1,5 +1,5 @@
 using Commond.MajorClass;
-using Commond.MajorClass.steelStruc;
+using static Commond.MajorClass.steelStruc;
 using Commond.UserContorl;
 using System;
 using System.ComponentModel;

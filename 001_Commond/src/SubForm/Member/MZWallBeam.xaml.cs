@@ -12,8 +12,7 @@ using System.Windows.Documents;
 using System.Xml;
 using System.IO;
 using System.Text;
-using c1113;
-using Commond.MajorClass.steelStruc;
+using static Commond.MajorClass.steelStruc;
 
 namespace Commond.SubForm.Member
 {

@@ -6,7 +6,7 @@ using System.Windows.Input;
 using Commond.MajorClass;
 using Commond.UserContorl;
 using Commond.Entity;
-using Commond.MajorClass.steelStruc;
+using static Commond.MajorClass.steelStruc;
 using System.Windows.Controls;
 using System.IO;
 using System.Text;

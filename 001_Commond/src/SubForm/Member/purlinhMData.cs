@@ -1,7 +1,7 @@
 using System;
 using System.IO;
 using System.Xml;
-using Commond.MajorClass.steelStruc;
+using static Commond.MajorClass.steelStruc;
 
 namespace Commond.SubForm.Member
 {

@@ -1,13 +1,11 @@
 using System;
 using System.Text;
 using Commond.MajorClass;
-using Commond.MajorClass.generalSection;
 using System.Xml;
 using System.IO;
-using Commond.MajorClass.steelStruc;
+using static Commond.MajorClass.steelStruc;
 using Commond.Entity;
 using Commond.SubForm;
-using Commond.MajorClass.matSection;
 
 namespace Commond.SubForm.Member
 {

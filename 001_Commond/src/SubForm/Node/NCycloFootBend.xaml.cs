@@ -10,7 +10,7 @@ using System.Windows.Media.Imaging;
 using System.Xml;
 using System.IO;
 using Commond.UserContorl;
-using Commond.MajorClass.steelStruc;
+using static Commond.MajorClass.steelStruc;
 using Commond.MajorClass;
 using System.ComponentModel;
 using System.Threading;

@@ -11,7 +11,7 @@ using System.Threading;
 using System.ComponentModel;
 using Commond.UserContorl;
 using Commond.MajorClass;
-using Commond.MajorClass.steelStruc;
+using static Commond.MajorClass.steelStruc;
 using Commond.Entity;
 
 namespace Commond.SubForm.Node

@@ -9,9 +9,8 @@ using System.ComponentModel;
 using System.Windows.Media.Imaging;
 using Commond.Entity;
 using Commond.MajorClass;
-using Commond.MajorClass.steelStruc;
+using static Commond.MajorClass.steelStruc;
 using Commond.UserContorl;
-using Commond.SubForm.Window;
 using Binding = System.Windows.Data.Binding;
 using MessageBox = System.Windows.MessageBox;
 

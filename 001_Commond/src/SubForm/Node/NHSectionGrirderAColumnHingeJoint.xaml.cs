@@ -4,6 +4,7 @@ using System.Windows.Controls;
 namespace Commond.SubForm.Node
 {
     using System;
+    using AppContext = Commond.AppContext;
     using System.Windows.Documents;
     using System.Windows.Input;
     using System.Windows.Media.Imaging;

@@ -5,7 +5,7 @@ using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Media.Imaging;
 using Commond.Entity;
-using Commond.MajorClass.steelStruc;
+using static Commond.MajorClass.steelStruc;
 using System.Data.SQLite;
 using Commond.SubForm.Node;
 using Commond.MajorClass;

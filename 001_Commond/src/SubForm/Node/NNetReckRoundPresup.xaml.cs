@@ -5,7 +5,7 @@ using System.Data;
 using Commond.MajorClass;
 using System.Windows.Controls;
 using System.Windows.Documents;
-using Commond.MajorClass.steelStruc;
+using static Commond.MajorClass.steelStruc;
 using System.Threading;
 using Commond.UserContorl;
 using System.ComponentModel;

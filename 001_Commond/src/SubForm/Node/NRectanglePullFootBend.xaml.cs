@@ -5,7 +5,6 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Media.Imaging;
-using SQLite;
 using System.Windows.Resources;
 using Commond.UserContorl;
 using Commond.MajorClass;

@@ -10,7 +10,6 @@ using Commond.UserContorl;
 using Commond.MajorClass;
 using System.Data;
 using System.ComponentModel;
-using Commond.EvaluationClass;
 using System.Threading;
 using System.Windows.Media.Effects;
 using System.Windows.Threading;

@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using System.Xml;
 using System.Text;
-using Commond.MajorClass.steelStruc;
+using static Commond.MajorClass.steelStruc;
 using Commond.MajorClass;
 
 namespace Commond.SubForm.Node

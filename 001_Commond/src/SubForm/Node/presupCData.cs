@@ -1,5 +1,5 @@
 using Commond.MajorClass;
-using Commond.MajorClass.steelStruc;
+using static Commond.MajorClass.steelStruc;
 using System;
 using System.IO;
 using Commond.UserContorl;

@@ -3,7 +3,7 @@ using System.IO;
 using System.Text;
 using System.Xml;
 using Commond.MajorClass;
-using Commond.MajorClass.steelStruc;
+using static Commond.MajorClass.steelStruc;
 
 namespace Commond.SubForm.Node
 {

@@ -9,10 +9,8 @@ using Commond.Entity;
 using Commond.MajorClass;
 using Commond.MajorClass.Other;
 using System.Windows.Markup;
-using EntityHelper;
 using System.Xml;
 using System.IO;
-using Commond.Utils;
 using System.Windows.Controls.Primitives;
 using Commond.UserContorl;
 

@@ -8,7 +8,7 @@ using System.Windows.Input;
 using System.Threading;
 using Commond.Entity;
 using Commond.MajorClass;
-using Commond.MajorClass.steelStruc;
+using static Commond.MajorClass.steelStruc;
 using Commond.MajorClass.Other;
 using System.Windows.Threading;
 using System.Xml;

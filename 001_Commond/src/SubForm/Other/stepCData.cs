@@ -1,5 +1,5 @@
 using System;
-using Commond.MajorClass.section;
+using static Commond.MajorClass.section;
 using System.IO;
 using System.Xml;
 

@@ -5,7 +5,7 @@ using System.Windows.Input;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using Commond.Entity;
-using Commond.MajorClass.section;
+using static Commond.MajorClass.section;
 using System.ComponentModel;
 using System.Threading;
 using System.Data.SQLite;

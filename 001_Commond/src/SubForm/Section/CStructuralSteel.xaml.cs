@@ -5,7 +5,7 @@ using Commond.UserContorl;
 using System.Windows;
 using System.Windows.Documents;
 using Commond.Entity;
-using Commond.MajorClass.section;
+using static Commond.MajorClass.section;
 using System.Windows.Controls;
 
 namespace Commond.SubForm.Section

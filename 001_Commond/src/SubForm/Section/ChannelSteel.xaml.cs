@@ -5,7 +5,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using Commond.Entity;
-using Commond.MajorClass.section;
+using static Commond.MajorClass.section;
 using System.Data;
 using System.Data.SqlTypes;
 using System.ComponentModel;

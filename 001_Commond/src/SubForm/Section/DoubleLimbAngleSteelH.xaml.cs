@@ -24,7 +24,7 @@ using System.Windows.Input;
 using System.Windows.Markup;
 using System.Windows.Media.Animation;
 using Commond.Entity;
-using Commond.MajorClass.section;
+using static Commond.MajorClass.section;
 using Commond.UserContorl;
 using Commond.SubForm;
 namespace Commond.SubForm.Section

@@ -6,13 +6,11 @@ using System.Data;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
-using Commond.Calculate;
 using Commond.Entity;
 using System.ComponentModel;
 using System.Windows.Documents;
 using System.Windows.Media.Animation;
-using Commond.MajorClass.section;
-using Commond.SubForm.Common;
+using static Commond.MajorClass.section;
 
 namespace Commond.SubForm.Section
 {

@@ -1,5 +1,5 @@
 using Commond.Entity;
-using Commond.MajorClass.section;
+using static Commond.MajorClass.section;
 using Commond.UserContorl;
 using System;
 using System.Data;

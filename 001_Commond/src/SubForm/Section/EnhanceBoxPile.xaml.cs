@@ -1,5 +1,4 @@
-using Commond.MajorClass.section;
-using Commond.MajorEntity;
+using static Commond.MajorClass.section;
 using Commond.SubForm;
 using Commond.UserContorl;
 using System;
@@ -10,7 +9,6 @@ using System.Windows.Documents;
 using System.Windows.Input;
 using System.ComponentModel;
 using Commond.Entity;
-using DataBaseCommond;
 using Commond.MajorClass;
 using System.Collections;
 using Point = Commond.MajorClass.section.Point;

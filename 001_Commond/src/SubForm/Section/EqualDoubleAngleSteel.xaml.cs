@@ -7,7 +7,7 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
 using System.Collections;
-using Commond.MajorClass.section;
+using static Commond.MajorClass.section;
 using System.Windows.Media.Animation;
 using System.Threading;
 using System.Windows.Threading;

@@ -14,10 +14,7 @@ using Forms = System.Windows.Forms;
 using System.Timers;
 using System.Windows.Threading;
 using Commond.Entity;
-using Commond.MajorClass.section;
-using Commond.Data;
-using Commond.Data.DataBase;
-using Commond.BasicCode;
+using static Commond.MajorClass.section;
 using System.Data.SQLite;
 using Point = Commond.MajorClass.section.Point;
 namespace Commond.SubForm.Section

@@ -5,14 +5,11 @@ using System.Data.Common;
 using System.Data.OleDb;
 using System.ComponentModel;
 using Commond.Entity;
-using CPPCalc;
-using WPF.DialogAssistance;
 using Commond.UserContorl;
-using Commond.MajorClass.section;
+using static Commond.MajorClass.section;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
-using Commond.SubForm.JieMian;
 
 namespace Commond.SubForm.Section
 {
@@ -139,11 +136,11 @@ namespace Commond.SubForm.Section
             {
                 // The combo index is used directly as an index into SecAll.cn_H, so the item order
                 // in cbLibrary must match cn_H; Load fills it in that order.
-                uctbh.tbNumber.Text = Convert.ToString((SecAll.cn_H[cbLibrary.SelectedIndex] as Lib_H).H_h);
-                uctbb.tbNumber.Text = Convert.ToString((SecAll.cn_H[cbLibrary.SelectedIndex] as Lib_H).H_b);
-                uctbT.tbNumber.Text = Convert.ToString((SecAll.cn_H[cbLibrary.SelectedIndex] as Lib_H).H_t);
-                uctbTw.tbNumber.Text = Convert.ToString((SecAll.cn_H[cbLibrary.SelectedIndex] as Lib_H).H_tw);
-                uctbR.tbNumber.Text = Convert.ToString((SecAll.cn_H[cbLibrary.SelectedIndex] as Lib_H).H_r);
+                uctbh.tbNumber.Text = Convert.ToString(((Lib_H)SecAll.cn_H[cbLibrary.SelectedIndex]).H_h);
+                uctbb.tbNumber.Text = Convert.ToString(((Lib_H)SecAll.cn_H[cbLibrary.SelectedIndex]).H_b);
+                uctbT.tbNumber.Text = Convert.ToString(((Lib_H)SecAll.cn_H[cbLibrary.SelectedIndex]).H_t);
+                uctbTw.tbNumber.Text = Convert.ToString(((Lib_H)SecAll.cn_H[cbLibrary.SelectedIndex]).H_tw);
+                uctbR.tbNumber.Text = Convert.ToString(((Lib_H)SecAll.cn_H[cbLibrary.SelectedIndex]).H_r);
                 string str = cbLibrary.SelectedItem.ToString();
                 // Splits the item's text on double quotes and takes the second piece as the
                 // section name; if the text holds no quote, st[1] throws IndexOutOfRangeException.
@@ -215,7 +212,7 @@ namespace Commond.SubForm.Section
                 cbLibrary.Items.Clear();
                 for (int i = 0; i < SecAll.cn_H.Count; i++)
                 {
-                    cbLibrary.Items.Add((SecAll.cn_H[i] as Lib_H).H_name);
+                    cbLibrary.Items.Add(((Lib_H)SecAll.cn_H[i]).H_name);
                 }
                 // Setting the index raises cbLibrary_SelectionChanged, which fills the fields from
                 // cn_H[0]; the lines after it then overwrite them with the tmpS defaults.

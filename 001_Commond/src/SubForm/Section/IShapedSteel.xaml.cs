@@ -6,7 +6,7 @@ using System.Windows.Documents;
 using Commond.Entity;
 using System.Data;
 using System.ComponentModel;
-using Commond.MajorClass.section;
+using static Commond.MajorClass.section;
 using System.Threading;
 using System.Linq;
 

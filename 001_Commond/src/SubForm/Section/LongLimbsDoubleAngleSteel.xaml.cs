@@ -1,6 +1,7 @@
 namespace Commond.SubForm.Section
 {
     using System;
+    using AppContext = Commond.AppContext;
     using System.Collections;
     using System.ComponentModel;
     using System.Data.SQLite;
@@ -11,8 +12,7 @@ namespace Commond.SubForm.Section
     using System.Windows.Media.Animation;
     using Commond;
     using Commond.Entity;
-    using Commond.MajorClass.coldWorks;
-    using Commond.MajorClass.section;
+    using static Commond.MajorClass.section;
     using Commond.UserContorl;
     using System.Windows.Threading;
     using Point = Commond.MajorClass.section.Point;

@@ -8,7 +8,7 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Media.Effects;
-using Commond.MajorClass.section;
+using static Commond.MajorClass.section;
 using Commond.Entity;
 using Commond.UserContorl;
 namespace Commond.SubForm.Section

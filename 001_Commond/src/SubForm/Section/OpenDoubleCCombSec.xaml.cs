@@ -10,12 +10,11 @@ using System.Windows.Media.Animation;
 using System.Windows.Media.Effects;
 using System.Windows.Threading;
 using Commond.Entity;
-using Cpp_Form;
 using System.Threading;
 using Commond.SubForm;
 using System.Data;
 using System.Data.SQLite;
-using Commond.MajorClass.section;
+using static Commond.MajorClass.section;
 
 namespace Commond.SubForm.Section
 {

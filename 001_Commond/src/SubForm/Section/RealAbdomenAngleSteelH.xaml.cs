@@ -9,12 +9,9 @@ using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Threading;
 using System.Data.SQLite;
-using Commond.Utils;
-using CPPCalc;
-using Commond.MajorClass.section;
+using static Commond.MajorClass.section;
 using Commond.Entity;
 using System.Threading;
-using Resource_res;
 using System.Windows.Media.Animation;
 using Point = Commond.MajorClass.section.Point;
 

@@ -10,7 +10,7 @@ using System.Windows.Input;
 using System.Windows.Threading;
 using System.Linq;
 using Commond.Entity;
-using Commond.MajorClass.section;
+using static Commond.MajorClass.section;
 using System.Windows.Media.Animation;
 using Point = Commond.MajorClass.section.Point;
 

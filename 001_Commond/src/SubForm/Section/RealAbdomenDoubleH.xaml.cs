@@ -4,7 +4,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Animation;
-using Commond.MajorClass.section;
+using static Commond.MajorClass.section;
 using Commond.UserContorl;
 using System.Windows.Threading;
 using System.ComponentModel;

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Documents;
-using Commond.MajorClass.section;
+using static Commond.MajorClass.section;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Animation;

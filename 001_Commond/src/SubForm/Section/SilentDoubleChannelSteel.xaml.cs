@@ -1,8 +1,7 @@
-using BenTools.Mathematics;
 
 using Commond.Entity;
 
-using Commond.MajorClass.section;
+using static Commond.MajorClass.section;
 using Commond.UserContorl;
 
 using System;
@@ -20,7 +19,6 @@ using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Media.Animation;
 using System.Windows.Threading;
-using Commond.Base.Imagehelper;
 
 
 namespace Commond.SubForm.Section

@@ -7,10 +7,8 @@ using System.Windows.Documents;
 using System.Windows.Media.Animation;
 using Commond.MajorClass;
 using System.Linq;
-using Commond.SubForm.ComponentBox;
 using System.Threading;
-using Commond.MajorClass.section;
-using Commond.ManagementForm;
+using static Commond.MajorClass.section;
 using System.Windows.Threading;
 
 namespace Commond.SubForm.Section
@@ -252,7 +250,7 @@ namespace Commond.SubForm.Section
                     {
                         for (int i = 0; i < SecAll.cn_Hh.Count; i++)
                         {
-                            this.cbLibrary.Items.Add((SecAll.cn_Hh[i] as Lib_Hh).Hh_name);
+                            this.cbLibrary.Items.Add(((Lib_Hh)SecAll.cn_Hh[i]).Hh_name);
                         }
                         ((SecOriData)curSec).formed_Sub[0] = new Formed_HH(1000, 400, 400, 14, 20, 20, 1, "GB_H1000x400x14x20");
                         this.cbLibrary.SelectedIndex = 0;
@@ -263,12 +261,12 @@ namespace Commond.SubForm.Section
                     {
                         str = ClearChar(this.cbLibrary.SelectedItem.ToString());//去掉明细库单元名称左右两边的“”
                         this.uctbHOrder.tbNumber.Text = str;
-                        this.uctbWeldh.tbNumber.Text = Convert.ToString((SecAll.cn_Hh[this.cbLibrary.SelectedIndex] as Lib_Hh).Hh_h);
-                        this.uctbWeldB1.tbNumber.Text = Convert.ToString((SecAll.cn_Hh[this.cbLibrary.SelectedIndex] as Lib_Hh).Hh_b1);
-                        this.uctbWeldB2.tbNumber.Text = Convert.ToString((SecAll.cn_Hh[this.cbLibrary.SelectedIndex] as Lib_Hh).Hh_b2);
-                        this.uctbWeldTw.tbNumber.Text = Convert.ToString((SecAll.cn_Hh[this.cbLibrary.SelectedIndex] as Lib_Hh).Hh_tw);
-                        this.uctbWeldTF1.tbNumber.Text = Convert.ToString((SecAll.cn_Hh[this.cbLibrary.SelectedIndex] as Lib_Hh).Hh_tf1);
-                        this.uctbWeldTF2.tbNumber.Text = Convert.ToString((SecAll.cn_Hh[this.cbLibrary.SelectedIndex] as Lib_Hh).Hh_tf2);
+                        this.uctbWeldh.tbNumber.Text = Convert.ToString(((Lib_Hh)SecAll.cn_Hh[this.cbLibrary.SelectedIndex]).Hh_h);
+                        this.uctbWeldB1.tbNumber.Text = Convert.ToString(((Lib_Hh)SecAll.cn_Hh[this.cbLibrary.SelectedIndex]).Hh_b1);
+                        this.uctbWeldB2.tbNumber.Text = Convert.ToString(((Lib_Hh)SecAll.cn_Hh[this.cbLibrary.SelectedIndex]).Hh_b2);
+                        this.uctbWeldTw.tbNumber.Text = Convert.ToString(((Lib_Hh)SecAll.cn_Hh[this.cbLibrary.SelectedIndex]).Hh_tw);
+                        this.uctbWeldTF1.tbNumber.Text = Convert.ToString(((Lib_Hh)SecAll.cn_Hh[this.cbLibrary.SelectedIndex]).Hh_tf1);
+                        this.uctbWeldTF2.tbNumber.Text = Convert.ToString(((Lib_Hh)SecAll.cn_Hh[this.cbLibrary.SelectedIndex]).Hh_tf2);
                     }
                 }
                 else if (index == 1)
@@ -277,18 +275,18 @@ namespace Commond.SubForm.Section
                     {
                         for (int i = 0; i < SecAll.cn_H.Count; i++)
                         {
-                            this.cbRotHLibrary.Items.Add((SecAll.cn_H[i] as Lib_H).H_name);
+                            this.cbRotHLibrary.Items.Add(((Lib_H)SecAll.cn_H[i]).H_name);
                         }
                         ((SecOriData)curSec).formed_Sub[0] = new Formed_H(148, 100, 9, 6, 13, "GB_HM150x100x6x9");
                         this.cbRotHLibrary.SelectedIndex = 0;
                     }
                     if (this.cbRotHLibrary.SelectedIndex > -1)
                     {
-                        this.uctbRotH.tbNumber.Text = Convert.ToString((SecAll.cn_H[this.cbRotHLibrary.SelectedIndex] as Lib_H).H_h);
-                        this.uctbRotb.tbNumber.Text = Convert.ToString((SecAll.cn_H[this.cbRotHLibrary.SelectedIndex] as Lib_H).H_b);
-                        this.uctbRotT.tbNumber.Text = Convert.ToString((SecAll.cn_H[this.cbRotHLibrary.SelectedIndex] as Lib_H).H_t);
-                        this.uctbRotTw.tbNumber.Text = Convert.ToString((SecAll.cn_H[this.cbRotHLibrary.SelectedIndex] as Lib_H).H_tw);
-                        this.uctbRotR.tbNumber.Text = Convert.ToString((SecAll.cn_H[this.cbRotHLibrary.SelectedIndex] as Lib_H).H_r);
+                        this.uctbRotH.tbNumber.Text = Convert.ToString(((Lib_H)SecAll.cn_H[this.cbRotHLibrary.SelectedIndex]).H_h);
+                        this.uctbRotb.tbNumber.Text = Convert.ToString(((Lib_H)SecAll.cn_H[this.cbRotHLibrary.SelectedIndex]).H_b);
+                        this.uctbRotT.tbNumber.Text = Convert.ToString(((Lib_H)SecAll.cn_H[this.cbRotHLibrary.SelectedIndex]).H_t);
+                        this.uctbRotTw.tbNumber.Text = Convert.ToString(((Lib_H)SecAll.cn_H[this.cbRotHLibrary.SelectedIndex]).H_tw);
+                        this.uctbRotR.tbNumber.Text = Convert.ToString(((Lib_H)SecAll.cn_H[this.cbRotHLibrary.SelectedIndex]).H_r);
                         str = ClearChar(this.cbRotHLibrary.SelectedItem.ToString());//去掉明细库单元名称左右两边的“”
                         this.uctbRotHOrder.tbNumber.Text = str;
                     }
@@ -299,7 +297,7 @@ namespace Commond.SubForm.Section
                     {
                         for (int i = 0; i < SecAll.cn_I.Count; i++)
                         {
-                            this.cbILibrary.Items.Add((SecAll.cn_I[i] as Lib_I).I_name);
+                            this.cbILibrary.Items.Add(((Lib_I)SecAll.cn_I[i]).I_name);
                         }
                         ((SecOriData)curSec).formed_Sub[0] = new Formed_I(100, 68, 7.6, 4.5, 6.5, 3.3, "GB_I10");
                         this.cbILibrary.SelectedIndex = 0;
@@ -307,12 +305,12 @@ namespace Commond.SubForm.Section
                        
                     if (this.cbILibrary.SelectedIndex > -1)
                     {
-                        this.uctbIh.tbNumber.Text = Convert.ToString((SecAll.cn_I[this.cbILibrary.SelectedIndex] as Lib_I).I_h);
-                        this.uctbIb.tbNumber.Text = Convert.ToString((SecAll.cn_I[this.cbILibrary.SelectedIndex] as Lib_I).I_b);
-                        this.uctbIT.tbNumber.Text = Convert.ToString((SecAll.cn_I[this.cbILibrary.SelectedIndex] as Lib_I).I_t);
-                        this.uctbITw.tbNumber.Text = Convert.ToString((SecAll.cn_I[this.cbILibrary.SelectedIndex] as Lib_I).I_tw);
-                        this.uctbIR.tbNumber.Text = Convert.ToString((SecAll.cn_I[this.cbILibrary.SelectedIndex] as Lib_I).I_r);
-                        this.uctbIR1.tbNumber.Text = Convert.ToString((SecAll.cn_I[this.cbILibrary.SelectedIndex] as Lib_I).I_r1);
+                        this.uctbIh.tbNumber.Text = Convert.ToString(((Lib_I)SecAll.cn_I[this.cbILibrary.SelectedIndex]).I_h);
+                        this.uctbIb.tbNumber.Text = Convert.ToString(((Lib_I)SecAll.cn_I[this.cbILibrary.SelectedIndex]).I_b);
+                        this.uctbIT.tbNumber.Text = Convert.ToString(((Lib_I)SecAll.cn_I[this.cbILibrary.SelectedIndex]).I_t);
+                        this.uctbITw.tbNumber.Text = Convert.ToString(((Lib_I)SecAll.cn_I[this.cbILibrary.SelectedIndex]).I_tw);
+                        this.uctbIR.tbNumber.Text = Convert.ToString(((Lib_I)SecAll.cn_I[this.cbILibrary.SelectedIndex]).I_r);
+                        this.uctbIR1.tbNumber.Text = Convert.ToString(((Lib_I)SecAll.cn_I[this.cbILibrary.SelectedIndex]).I_r1);
                         str = ClearChar(this.cbILibrary.SelectedItem.ToString());//去掉明细库单元名称左右两边的“”
                         this.uctbIOrder.tbNumber.Text = str;
                     }

@@ -8,7 +8,7 @@ using System.Windows.Threading;
 using System.Collections;
 using Commond;
 using Commond.Entity;
-using Commond.MajorClass.section;
+using static Commond.MajorClass.section;
 using Commond.UserContorl;
 namespace Commond.SubForm.Section
 {

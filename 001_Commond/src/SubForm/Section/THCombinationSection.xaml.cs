@@ -1,6 +1,7 @@
 namespace Commond.SubForm.Section
 {
     using System;
+    using AppContext = Commond.AppContext;
     using System.CodeDom.Compiler;
     using System.Collections;
     using System.ComponentModel;
@@ -15,7 +16,7 @@ namespace Commond.SubForm.Section
     using System.Windows.Threading;
     using Commond.Entity;
     using Commond.UserContorl;
-    using Commond.MajorClass.section;
+    using static Commond.MajorClass.section;
     using Point = Commond.MajorClass.section.Point;
     
     

@@ -17,7 +17,7 @@ using sys = System.Windows;
 using Thickness = System.Windows.Thickness;
 using TextBox = System.Windows.Controls.TextBox;
 using Commond.Entity;
-using Commond.MajorClass.section;
+using static Commond.MajorClass.section;
 using Commond.UserContorl;
 using File = System.IO.File;
 using Point = Commond.MajorClass.section.Point;

@@ -1,4 +1,4 @@
-using Commond.MajorClass.section;
+using static Commond.MajorClass.section;
 using Commond.UserContorl;
 using System;
 using System.Collections;

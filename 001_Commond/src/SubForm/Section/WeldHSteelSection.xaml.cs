@@ -1,9 +1,7 @@
-using Commond.DataLibrary;
 using Commond.Entity;
 using Commond.MajorClass;
-using Commond.MajorClass.section;
+using static Commond.MajorClass.section;
 using Commond.UserContorl;
-using Commond.SubForm.Project;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -5,11 +5,10 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
 using System.ComponentModel;
-using Bramevia.Entity;
-using CPPCalc;
-using Bramevia.MajorClass;
+using Commond.Entity;
+using Commond.MajorClass;
 
-namespace Bramevia.SubForm.Member
+namespace Commond.SubForm.Member
 {
     public partial class MRoofSLContinuousSpanPurlin : Window
     {
@@ -169,7 +168,7 @@ namespace Bramevia.SubForm.Member
             }
             try
             {
-                BrameviaEntity _comondEntity = this.dgSaveData.SelectedCells[0].Item as BrameviaEntity;
+                CommondEntity _comondEntity = this.dgSaveData.SelectedCells[0].Item as CommondEntity;
                 if (_comondEntity != null)
                 {
                     string _action = (e.OriginalSource as Hyperlink).NavigateUri.OriginalString;
@@ -202,7 +201,7 @@ namespace Bramevia.SubForm.Member
                 // Empty or non-numeric input makes SaveCurData throw. The catch below turns that
                 // into the "enter correct data" tip.
                 result = calResult.calResult(cur_purlinSMData.xmlData(), res);
-                System.Windows.Documents.FlowDocument _myFlowDocument = Bramevia.Entity.usua.res_doc.textcon(result, this.rtbResult);
+                System.Windows.Documents.FlowDocument _myFlowDocument = Commond.Entity.usua.res_doc.textcon(result, this.rtbResult);
                 this.rtbResult.VerticalScrollBarVisibility = System.Windows.Controls.ScrollBarVisibility.Visible;
                 this.rtbResult.Document = _myFlowDocument;
                 this.rtbResult.IsReadOnly = true;
@@ -322,7 +321,7 @@ namespace Bramevia.SubForm.Member
         private void linkLabel1_Click(object sender, RoutedEventArgs e)
         {
             // Opens the help page for this member type.
-            BrameviaWebBrowser cdd = new BrameviaWebBrowser("方管主檩条");
+            CommondWebBrowser cdd = new CommondWebBrowser("方管主檩条");
         }
     }
 }

@@ -2,16 +2,16 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System;
-using Bramevia.MajorClass;
-using Bramevia.Entity;
-using Bramevia.UserContorl;
-using Bramevia.SubForm;
-using Bramevia.MajorClass.steelStruc;
+using Commond.MajorClass;
+using Commond.Entity;
+using Commond.UserContorl;
+using Commond.SubForm;
+using static Commond.MajorClass.steelStruc;
 using System.ComponentModel;
 using System.Windows.Documents;
 using System.Threading;
 
-namespace Bramevia.SubForm.Member
+namespace Commond.SubForm.Member
 {
     /// <summary>
     /// [屋面Z型次檩条]主页面
@@ -210,7 +210,7 @@ namespace Bramevia.SubForm.Member
             }
             try
             {
-                BrameviaEntity entity = dgSaveData.SelectedCells[0].Item as BrameviaEntity;
+                CommondEntity entity = dgSaveData.SelectedCells[0].Item as CommondEntity;
                 if (entity != null)
                 {
                     string clickName = ((Hyperlink)e.OriginalSource).NavigateUri.OriginalString;
@@ -339,7 +339,7 @@ namespace Bramevia.SubForm.Member
         private void linkLabel1_Click(object sender, RoutedEventArgs e)
         {
             // The created object is not kept in any field.
-            BrameviaWebBrowser wb = new BrameviaWebBrowser("Z型次檩条");
+            CommondWebBrowser wb = new CommondWebBrowser("Z型次檩条");
         }
 
 

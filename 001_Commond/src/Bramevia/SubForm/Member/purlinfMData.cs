@@ -6,7 +6,7 @@ using System.Windows.Documents;
 using System.IO;
 using System.Xml;
 
-namespace Bramevia.SubForm.Member
+namespace Commond.SubForm.Member
 {
     /// <summary>
     /// [数据类]屋面矩形管主檩

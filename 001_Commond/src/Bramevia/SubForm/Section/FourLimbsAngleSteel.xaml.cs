@@ -1,4 +1,3 @@
-using CPPCalc.Second_Part.Chapter6;
 using System;
 using System.Collections;
 using System.ComponentModel;
@@ -11,14 +10,12 @@ using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Media.Animation;
 using System.Windows.Threading;
-using Bramevia.Entity;
-using Bramevia.MajorClass.section;
-using Bramevia.UserContorl;
-using Bramevia.SQLiteHelperClass;
-using Network;
+using Commond.Entity;
+using static Commond.MajorClass.section;
+using Commond.UserContorl;
 
 
-namespace Bramevia.SubForm.Section
+namespace Commond.SubForm.Section
 {
     /// <summary>
     /// FourLimbsAngleSteel.xaml 的交互逻辑
@@ -32,7 +29,7 @@ namespace Bramevia.SubForm.Section
         private static string sType = "sec402";
         #region 窗体层数据
         BackgroundWorker backgroundWorker1 = null;
-        private Bramevia.MajorClass.section.SecOriData curSec;
+        private Commond.MajorClass.section.SecOriData curSec;
         DispatcherTimer timer = new DispatcherTimer();
         string result = "";
         DataOperate dop = new DataOperate();
@@ -199,7 +196,7 @@ namespace Bramevia.SubForm.Section
             // curSec later and skips this block.
             if (curSec == null)
             {
-                curSec = new Bramevia.MajorClass.section.SecOriData();
+                curSec = new Commond.MajorClass.section.SecOriData();
                 //窗体名称数据
                 ucDiffsetName.tbNumber.Text = "四肢角钢柱1";
                 uctbH.tbNumber.Text = "1000";
@@ -393,7 +390,7 @@ namespace Bramevia.SubForm.Section
             }
             try
             {
-                Bramevia.Entity.BrameviaEntity cdEntity = dgSaveData.SelectedCells[0].Item as Bramevia.Entity.BrameviaEntity;
+                Commond.Entity.CommondEntity cdEntity = dgSaveData.SelectedCells[0].Item as Commond.Entity.CommondEntity;
                 if (cdEntity != null)
                 {
                     string name = ((Hyperlink)e.OriginalSource).NavigateUri.OriginalString;
@@ -407,8 +404,8 @@ namespace Bramevia.SubForm.Section
                         ucDiffsetName.tbNumber.Text = curSec.Sec_Name;
                         uctbH.tbNumber.Text = curSec.sec_Para["H"].ToString();
                         uctbB.tbNumber.Text = curSec.sec_Para["B"].ToString();
-                        tbSteelTube.Text = ((Bramevia.MajorClass.section.IFormedSecData)curSec.formed_Sub[0]).Name;
-                        tbSteelTube2.Text = ((Bramevia.MajorClass.section.IFormedSecData)curSec.formed_Sub[1]).Name;
+                        tbSteelTube.Text = ((Commond.MajorClass.section.IFormedSecData)curSec.formed_Sub[0]).Name;
+                        tbSteelTube2.Text = ((Commond.MajorClass.section.IFormedSecData)curSec.formed_Sub[1]).Name;
                         dop.CheckBoxF(curSec, cbSubjoinNode, ucSubjoinNode);
                         object sender1 = null;
                         // Applies the checkbox state set by CheckBoxF to the node panel and grid
@@ -446,7 +443,7 @@ namespace Bramevia.SubForm.Section
                 string[] pointArray = subNodeTxt.Split(';');
                 // Pieces without a comma, including the empty one after the trailing ';', are
                 // skipped. Each remaining "x,y" becomes a Point.
-                foreach (var v in pointArray.Where(s => s.Contains(',')).Select(s => s.Split(',')).Select(st => new Bramevia.MajorClass.section.Point(Convert.ToDouble(st[0]), Convert.ToDouble(st[1]))))
+                foreach (var v in pointArray.Where(s => s.Contains(',')).Select(s => s.Split(',')).Select(st => new Commond.MajorClass.section.Point(Convert.ToDouble(st[0]), Convert.ToDouble(st[1]))))
                 {
                     curSec.anoCal_P.Add(v);
                 }
@@ -472,7 +469,7 @@ namespace Bramevia.SubForm.Section
                 // The report unit comes from the Content text of the selected item, mm or cm.
                 ComboBoxItem unit = cbUnit.SelectedValue as ComboBoxItem;
                 result = sc.OutText(unit.Content.ToString());
-                FlowDocument doc = Bramevia.Entity.usua.res_doc.textcon(result, rtbResult);
+                FlowDocument doc = Commond.Entity.usua.res_doc.textcon(result, rtbResult);
                 rtbResult.VerticalScrollBarVisibility = ScrollBarVisibility.Visible;
                 rtbResult.Document = doc;
                 rtbResult.IsReadOnly = true;
@@ -622,7 +619,7 @@ namespace Bramevia.SubForm.Section
         #region 添加链接跳转
         private void linkLabel1_Click(object sender, RoutedEventArgs e)
         {          
-            BrameviaWebBrowser co = new BrameviaWebBrowser("四肢角钢格构柱");
+            CommondWebBrowser co = new CommondWebBrowser("四肢角钢格构柱");
         }
         #endregion
     }

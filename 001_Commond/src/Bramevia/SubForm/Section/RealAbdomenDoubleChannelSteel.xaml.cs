@@ -8,16 +8,16 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
 
-using Bramevia.MajorClass.section;
-using Bramevia.Entity;
+using static Commond.MajorClass.section;
+using Commond.Entity;
 using System.Threading;
 using System.Windows.Media.Animation;
-using Bramevia.UserContorl;
+using Commond.UserContorl;
 using System.Windows.Threading;
 using System.ComponentModel;
-using Point = Bramevia.MajorClass.section.Point;
+using Point = Commond.MajorClass.section.Point;
 
-namespace Bramevia.SubForm.Section
+namespace Commond.SubForm.Section
 {
     /// <summary>
     /// RealAbdomenDoubleChannelSteel.xaml 的交互逻辑
@@ -263,7 +263,7 @@ namespace Bramevia.SubForm.Section
             try
             {
                 // 获得点击行数据
-                BrameviaEntity currentEntity = dgSaveData.SelectedCells[0].Item as BrameviaEntity;
+                CommondEntity currentEntity = dgSaveData.SelectedCells[0].Item as CommondEntity;
                 if (currentEntity != null)
                 {
 
@@ -339,7 +339,7 @@ namespace Bramevia.SubForm.Section
                 // input.
                 ComboBoxItem item = this.cbUnit.SelectedValue as ComboBoxItem;
                 result = sec1.OutText(item.Content.ToString());
-                FlowDocument res_dd = Bramevia.Entity.usua.res_doc.textcon(result, rtbResult);
+                FlowDocument res_dd = Commond.Entity.usua.res_doc.textcon(result, rtbResult);
                 rtbResult.VerticalScrollBarVisibility = ScrollBarVisibility.Visible;
                 rtbResult.Document = res_dd;
                 //设置只读
@@ -470,7 +470,7 @@ namespace Bramevia.SubForm.Section
 
         private void linkLabel1_Click(object sender, RoutedEventArgs e)
         {
-            BrameviaWebBrowser wb = new BrameviaWebBrowser("实腹双槽钢");
+            CommondWebBrowser wb = new CommondWebBrowser("实腹双槽钢");
         }
     }
 

@@ -9,14 +9,12 @@ using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Media.Animation;
 using System.Windows.Threading;
-using Bramevia.Entity;
-using Bramevia.MajorClass.section;
-using Bramevia.Properties;
-using Bramevia.UserContorl;
-using CPPCalc;
-using Point = Bramevia.MajorClass.section.Point;
+using Commond.Entity;
+using static Commond.MajorClass.section;
+using Commond.UserContorl;
+using Point = Commond.MajorClass.section.Point;
 
-namespace Bramevia.SubForm.Section
+namespace Commond.SubForm.Section
 {
     /// <summary>
     /// ShortLimbDoubleAngleSteel.xaml 的交互逻辑
@@ -261,7 +259,7 @@ namespace Bramevia.SubForm.Section
             {
                 // The row is taken from the first selected cell, so the selection must already be
                 // on the clicked row.
-                BrameviaEntity curPro = dgSaveData.SelectedCells[0].Item as BrameviaEntity;
+                CommondEntity curPro = dgSaveData.SelectedCells[0].Item as CommondEntity;
                 if (curPro != null)
                 {
                     string txt = ((Hyperlink)e.OriginalSource).NavigateUri.OriginalString;
@@ -448,7 +446,7 @@ namespace Bramevia.SubForm.Section
 
         private void linkLabel1_Click(object sender, RoutedEventArgs e)
         {
-            new BrameviaWebBrowser("短肢相连不等边双角钢");
+            new CommondWebBrowser("短肢相连不等边双角钢");
         }
     }
 }

@@ -1,7 +1,6 @@
-using Bramevia.MajorClass.section;
-using Bramevia.Entity;
-using Bramevia.UserContorl;
-using CPPCalc;
+using static Commond.MajorClass.section;
+using Commond.Entity;
+using Commond.UserContorl;
 using System;
 using System.Collections;
 using System.ComponentModel;
@@ -12,7 +11,7 @@ using System.Linq;
 using System.Windows.Media.Animation;
 using System.Threading;
 using System.Windows.Threading;
-namespace Bramevia.SubForm.Section
+namespace Commond.SubForm.Section
 {
     /// <summary>
     /// TenSidesTwoAngleSteel.xaml 的交互逻辑
@@ -229,7 +228,7 @@ namespace Bramevia.SubForm.Section
 
             try
             {
-                BrameviaEntity c = dgSaveData.SelectedCells[0].Item as BrameviaEntity;
+                CommondEntity c = dgSaveData.SelectedCells[0].Item as CommondEntity;
                 if (c != null)
                 {
                     // The link text names the action. ClickEvent returns true only when the row
@@ -278,7 +277,7 @@ namespace Bramevia.SubForm.Section
                 var Points = from t in s
                              where t.Contains(',')
                              select t.Split(',') into o
-                             select new Bramevia.MajorClass.section.Point(Convert.ToDouble(o[0]), Convert.ToDouble(o[1]));
+                             select new Commond.MajorClass.section.Point(Convert.ToDouble(o[0]), Convert.ToDouble(o[1]));
                 foreach (var item in Points)
                 {
                     curSec.anoCal_P.Add(item);
@@ -408,7 +407,7 @@ namespace Bramevia.SubForm.Section
 
         private void linkLabel1_Click(object sender, RoutedEventArgs e)
         {
-            new BrameviaWebBrowser("十字等边双角钢");
+            new CommondWebBrowser("十字等边双角钢");
         }
     }
 }
