@@ -30,237 +30,238 @@ internal partial class Module1
   [FixedAddressValueType]
   internal static int ModuleLockCount;
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
-  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [DllImport(NativeLib, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+  [MethodImpl(MethodImplOptions.PreserveSig)]
   [SuppressUnmanagedCodeSecurity]
   public static extern unsafe NativeBlock* ConstructBlock(NativeBlock* p0, NativeBlock* p1);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
-  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [DllImport(NativeLib, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+  [MethodImpl(MethodImplOptions.PreserveSig)]
   [SuppressUnmanagedCodeSecurity]
   public static extern unsafe void DestroyBlock(NativeBlock* p0);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
-  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [DllImport(NativeLib, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+  [MethodImpl(MethodImplOptions.PreserveSig)]
   [SuppressUnmanagedCodeSecurity]
   public static extern unsafe sbyte* GetBlockText(NativeBlock* p0);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
-  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [DllImport(NativeLib, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+  [MethodImpl(MethodImplOptions.PreserveSig)]
   [SuppressUnmanagedCodeSecurity]
   public static extern unsafe NativeBlock* ConstructBlock(NativeBlock* p0, sbyte* p1);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-  [MethodImpl(MethodImplOptions.Unmanaged)]
-  [SuppressUnmanagedCodeSecurity]
-  public static extern unsafe void* @new(uint p0);
+  // operator new / delete on the process heap, with full-width pointers.
+  public static unsafe void* @new(uint p0)
+  {
+    return (void*) Marshal.AllocHGlobal((IntPtr) p0);
+  }
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [DllImport(NativeLib, SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+  [MethodImpl(MethodImplOptions.PreserveSig)]
   [SuppressUnmanagedCodeSecurity]
   public static extern int __CxxQueryExceptionSize();
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [DllImport(NativeLib, SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+  [MethodImpl(MethodImplOptions.PreserveSig)]
   [SuppressUnmanagedCodeSecurity]
   public static extern unsafe int __CxxDetectRethrow(void* p0);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
-  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [DllImport(NativeLib, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+  [MethodImpl(MethodImplOptions.PreserveSig)]
   [SuppressUnmanagedCodeSecurity]
   public static extern unsafe void _CxxThrowException(void* p0, _s__ThrowInfo* p1);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [DllImport(NativeLib, SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+  [MethodImpl(MethodImplOptions.PreserveSig)]
   [SuppressUnmanagedCodeSecurity]
   public static extern unsafe void __CxxUnregisterExceptionObject(void* p0, int p1);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-  [MethodImpl(MethodImplOptions.Unmanaged)]
-  [SuppressUnmanagedCodeSecurity]
-  public static extern unsafe void delete(void* p0);
+  public static unsafe void delete(void* p0)
+  {
+    if (p0 != null) Marshal.FreeHGlobal((IntPtr) p0);
+  }
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [DllImport(NativeLib, SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+  [MethodImpl(MethodImplOptions.PreserveSig)]
   [SuppressUnmanagedCodeSecurity]
   public static extern unsafe int __CxxExceptionFilter(void* p0, void* p1, int p2, void* p3);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [DllImport(NativeLib, SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+  [MethodImpl(MethodImplOptions.PreserveSig)]
   [SuppressUnmanagedCodeSecurity]
   public static extern unsafe void ReleaseMemory(void* p0);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [DllImport(NativeLib, SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+  [MethodImpl(MethodImplOptions.PreserveSig)]
   [SuppressUnmanagedCodeSecurity]
   public static extern void _invalid_parameter_noinfo();
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [DllImport(NativeLib, SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+  [MethodImpl(MethodImplOptions.PreserveSig)]
   [SuppressUnmanagedCodeSecurity]
   public static extern unsafe int __CxxRegisterExceptionObject(void* p0, void* p1);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
-  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [DllImport(NativeLib, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+  [MethodImpl(MethodImplOptions.PreserveSig)]
   [SuppressUnmanagedCodeSecurity]
   public static extern unsafe std.exception* ConstructException(std.exception* p0, std.exception* p1);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
-  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [DllImport(NativeLib, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+  [MethodImpl(MethodImplOptions.PreserveSig)]
   [SuppressUnmanagedCodeSecurity]
   public static extern unsafe std.exception* ConstructException(std.exception* p0, sbyte** p1);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
-  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [DllImport(NativeLib, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+  [MethodImpl(MethodImplOptions.PreserveSig)]
   [SuppressUnmanagedCodeSecurity]
   public static extern unsafe std.exception* ConstructException(std.exception* p0);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
-  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [DllImport(NativeLib, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+  [MethodImpl(MethodImplOptions.PreserveSig)]
   [SuppressUnmanagedCodeSecurity]
   public static extern unsafe void DestroyException(std.exception* p0);
 
-  [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+  [DllImport(NativeLib), MethodImpl(MethodImplOptions.PreserveSig)]
   [SuppressUnmanagedCodeSecurity]
   public static extern unsafe void FreeSection_(void* p0);
 
-  [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+  [DllImport(NativeLib), MethodImpl(MethodImplOptions.PreserveSig)]
   [SuppressUnmanagedCodeSecurity]
   public static extern unsafe void _FormulaEval_(void* p0, char* p1, float* p2, float* p3);
 
-  [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+  [DllImport(NativeLib), MethodImpl(MethodImplOptions.PreserveSig)]
   [SuppressUnmanagedCodeSecurity]
   public static extern unsafe void* _CreateFormula_(float p0);
 
-  [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+  [DllImport(NativeLib), MethodImpl(MethodImplOptions.PreserveSig)]
   [SuppressUnmanagedCodeSecurity]
   public static extern unsafe void _DeleteFormula_(void* p0);
 
-  [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+  [DllImport(NativeLib), MethodImpl(MethodImplOptions.PreserveSig)]
   [SuppressUnmanagedCodeSecurity]
   public static extern unsafe void _FormulaDraw2_(void* p0, TextStringCanvas* p1);
 
-  [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+  [DllImport(NativeLib), MethodImpl(MethodImplOptions.PreserveSig)]
   [SuppressUnmanagedCodeSecurity]
   [return: MarshalAs(UnmanagedType.U1)]
   public static extern unsafe bool DrawSection_(void* p0, HDC__* p1, int p2, int p3);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [DllImport(NativeLib, SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+  [MethodImpl(MethodImplOptions.PreserveSig)]
   [SuppressUnmanagedCodeSecurity]
   public static extern unsafe void* AllocateArray(uint p0);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
-  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [DllImport(NativeLib, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+  [MethodImpl(MethodImplOptions.PreserveSig)]
   [SuppressUnmanagedCodeSecurity]
   public static extern unsafe NativeSegment* CopySegment(NativeSegment* p0, NativeSegment* p1);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
-  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [DllImport(NativeLib, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+  [MethodImpl(MethodImplOptions.PreserveSig)]
   [SuppressUnmanagedCodeSecurity]
   public static extern unsafe int WideCharToMultiByte(uint p0, uint p1, char* p2, int p3, sbyte* p4, int p5, sbyte* p6, int* p7);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [DllImport(NativeLib, SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+  [MethodImpl(MethodImplOptions.PreserveSig)]
   [SuppressUnmanagedCodeSecurity]
   [return: MarshalAs(UnmanagedType.U1)]
   public static extern unsafe bool BlockEquals(NativeBlock* p0, sbyte* p1);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [DllImport(NativeLib, SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+  [MethodImpl(MethodImplOptions.PreserveSig)]
   [SuppressUnmanagedCodeSecurity]
   public static extern unsafe int memmove_s(void* p0, uint p1, void* p2, uint p3);
 
-  [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+  [DllImport(NativeLib), MethodImpl(MethodImplOptions.PreserveSig)]
   [SuppressUnmanagedCodeSecurity]
   public static extern unsafe void* _getFiberPtrId();
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [DllImport(NativeLib, SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+  [MethodImpl(MethodImplOptions.PreserveSig)]
   [SuppressUnmanagedCodeSecurity]
   public static extern void _amsg_exit(int p0);
 
-  [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+  [DllImport(NativeLib), MethodImpl(MethodImplOptions.PreserveSig)]
   [SuppressUnmanagedCodeSecurity]
   public static extern void __security_init_cookie();
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
-  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [DllImport(NativeLib, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+  [MethodImpl(MethodImplOptions.PreserveSig)]
   [SuppressUnmanagedCodeSecurity]
   public static extern void Sleep(uint p0);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [DllImport(NativeLib, SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+  [MethodImpl(MethodImplOptions.PreserveSig)]
   [SuppressUnmanagedCodeSecurity]
   public static extern void ReportModuleLoadFailure(string p0, Exception p1);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [DllImport(NativeLib, SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+  [MethodImpl(MethodImplOptions.PreserveSig)]
   [SuppressUnmanagedCodeSecurity]
   public static extern void ReportModuleLoadFailure(string p0);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [DllImport(NativeLib, SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+  [MethodImpl(MethodImplOptions.PreserveSig)]
   [SuppressUnmanagedCodeSecurity]
   public static extern void InvokeNativeRoutine();
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [DllImport(NativeLib, SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+  [MethodImpl(MethodImplOptions.PreserveSig)]
   [SuppressUnmanagedCodeSecurity]
   public static extern void ReportNestedModuleFailure(Exception p0, Exception p1);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [DllImport(NativeLib, SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+  [MethodImpl(MethodImplOptions.PreserveSig)]
   [SuppressUnmanagedCodeSecurity]
   public static extern void RegisterDomainUnload(EventHandler p0);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [DllImport(NativeLib, SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+  [MethodImpl(MethodImplOptions.PreserveSig)]
   [SuppressUnmanagedCodeSecurity]
   public static extern void _cexit();
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [DllImport(NativeLib, SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+  [MethodImpl(MethodImplOptions.PreserveSig)]
   [SuppressUnmanagedCodeSecurity]
   public static extern unsafe int __FrameUnwindFilter(_EXCEPTION_POINTERS* p0);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [DllImport(NativeLib, SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+  [MethodImpl(MethodImplOptions.PreserveSig)]
   [SuppressUnmanagedCodeSecurity]
   public static extern void terminate();
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
-  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [DllImport(NativeLib, SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+  [MethodImpl(MethodImplOptions.PreserveSig)]
   [SuppressUnmanagedCodeSecurity]
   public static extern unsafe std.locale.facet* ReleaseFacet(std.locale.facet* p0);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [DllImport(NativeLib, SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+  [MethodImpl(MethodImplOptions.PreserveSig)]
   [SuppressUnmanagedCodeSecurity]
   public static extern void LockCrt(int p0);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [DllImport(NativeLib, SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+  [MethodImpl(MethodImplOptions.PreserveSig)]
   [SuppressUnmanagedCodeSecurity]
   public static extern void UnlockCrt(int p0);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [DllImport(NativeLib, SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+  [MethodImpl(MethodImplOptions.PreserveSig)]
   [SuppressUnmanagedCodeSecurity]
   public static extern void abort();
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [DllImport(NativeLib, SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+  [MethodImpl(MethodImplOptions.PreserveSig)]
   [SuppressUnmanagedCodeSecurity]
   public static extern unsafe void* _encode_pointer(void* p0);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [DllImport(NativeLib, SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+  [MethodImpl(MethodImplOptions.PreserveSig)]
   [SuppressUnmanagedCodeSecurity]
   public static extern unsafe void* _decode_pointer(void* p0);
 
-  [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-  [MethodImpl(MethodImplOptions.Unmanaged)]
+  [DllImport(NativeLib, SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+  [MethodImpl(MethodImplOptions.PreserveSig)]
   [SuppressUnmanagedCodeSecurity]
   public static extern unsafe void* _encoded_null();
 

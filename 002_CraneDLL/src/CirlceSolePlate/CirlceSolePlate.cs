@@ -4,6 +4,11 @@ namespace CirlceSolePlate
     {
         public double AxialForce, Eccentricity, Radius, LateralLoad, BearingArea, ModularRatio;
         public double Thickness, ContactPressure, NeutralDepth;
+        // The same results under the names the callers read: bolt tension T (N), greatest
+        // concrete pressure Pc (MPa), compression depth Xn (mm).
+        public double T { get { return Thickness; } }
+        public double Pc { get { return ContactPressure; } }
+        public double Xn { get { return NeutralDepth; } }
 
         public CirlceSolePlate(double _N, double _e, double _R, double _Lt, double _A, double _n)
         {

@@ -73,6 +73,24 @@ public unsafe class CraneBeamNet : IDisposable
         }
     }
 
+    /// <summary>
+    /// Runs the moving-load scan: M = absolute maximum moment (kN·m), V = maximum shear (kN),
+    /// D = place of the maximum-moment section (m from the left support).
+    /// </summary>
+    public void Calc(ref double M, ref double V, ref double D)
+    {
+        Module1.CalcCraneBeam(pCB);
+        M = pCB->MaxM;
+        V = pCB->MaxV;
+        D = pCB->XatMaxM;
+    }
+
+    // Shear at the maximum-moment section, as the last Calc found it.
+    public void GetMaxVatMaxM(ref double V)
+    {
+        V = pCB->VatMaxM;
+    }
+
     private void Release()
     {
         CraneBeam* beam = pCB;
