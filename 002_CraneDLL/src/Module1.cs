@@ -125,21 +125,7 @@ internal partial class Module1
   [SuppressUnmanagedCodeSecurity]
   public static extern unsafe void FreeSection_(void* p0);
 
-  [DllImport(NativeLib), MethodImpl(MethodImplOptions.PreserveSig)]
-  [SuppressUnmanagedCodeSecurity]
-  public static extern unsafe void _FormulaEval_(void* p0, char* p1, float* p2, float* p3);
-
-  [DllImport(NativeLib), MethodImpl(MethodImplOptions.PreserveSig)]
-  [SuppressUnmanagedCodeSecurity]
-  public static extern unsafe void* _CreateFormula_(float p0);
-
-  [DllImport(NativeLib), MethodImpl(MethodImplOptions.PreserveSig)]
-  [SuppressUnmanagedCodeSecurity]
-  public static extern unsafe void _DeleteFormula_(void* p0);
-
-  [DllImport(NativeLib), MethodImpl(MethodImplOptions.PreserveSig)]
-  [SuppressUnmanagedCodeSecurity]
-  public static extern unsafe void _FormulaDraw2_(void* p0, TextStringCanvas* p1);
+  // _FormulaEval_, _CreateFormula_, _DeleteFormula_, _FormulaDraw2_: Formula/FormulaStandIn.cs.
 
   [DllImport(NativeLib), MethodImpl(MethodImplOptions.PreserveSig)]
   [SuppressUnmanagedCodeSecurity]
@@ -463,7 +449,7 @@ internal partial class Module1
   /// <summary>
   /// Returns R times the segment area minus (2Rx - x^2)^(3/2)/3, the first moment of the segment
   /// measured from the tangent line at x = 0. For x = 2R the cube term vanishes and the result is
-  /// pi*R^3.
+  /// pi*R^3/2.
   /// </summary>
   internal static double F1(double R, double x)
   {

@@ -1,6 +1,7 @@
 namespace Formula;
 
 using System;
+using System.Drawing;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
@@ -28,6 +29,43 @@ public unsafe class Canvas : IDisposable
         m_fCanvasHeight = 1.0F;
         bParsed = false;
         m_hFormula = Module1._CreateFormula_(m_fHeight);
+    }
+
+    /// <summary>
+    /// Size of the formula; the first call hands the content to the native formula, which lays it
+    /// out.
+    /// </summary>
+    public SizeF Size
+    {
+        get
+        {
+            if (!bParsed)
+            {
+                float w, h;
+                fixed (char* s = m_strContent)
+                    Module1._FormulaEval_(m_hFormula, s, &w, &h);
+                m_fCanvasWidth = w;
+                m_fCanvasHeight = h;
+                bParsed = true;
+            }
+            return new SizeF(m_fCanvasWidth, m_fCanvasHeight);
+        }
+    }
+
+    public void Draw(Graphics g)
+    {
+        SizeF size = Size;
+        GCHandle hg = GCHandle.Alloc(g);
+        TextStringCanvas tcs;
+        tcs.hGraphics = GCHandle.ToIntPtr(hg);
+        try
+        {
+            Module1._FormulaDraw2_(m_hFormula, &tcs);
+        }
+        finally
+        {
+            hg.Free();
+        }
     }
 
     private void Release()

@@ -1,0 +1,74 @@
+using System;
+using System.Linq;
+using Xunit;
+
+namespace Commond.Tests
+{
+    public class CraneTests
+    {
+        // Crane beam as MajorClass/dclData.cs builds it: span L (m), wheel loads (kN), spacings (m, last 0).
+        // Hand results: one wheel P=100, L=12: M = PL/4 = 300, V = P = 100, shear at midspan P/2 = 50.
+        // Two wheels P=100 at a=4 < 0.586L: M = P(2L-a)^2/(8L) = 100*400/96 = 416.667; V = 100 + 100*8/12
+        // = 166.667; maximum moment under the wheel at L/2 - a/4 = 5 m, resultant at 7 m: left shear
+        // R_A = 200*5/12 = 83.333, right 83.333 - 100 = -16.667.
+        // Train longer than span: L=6, three wheels 100 at 5 m: two wheels give 100*(12-5)^2/48 = 102.1 < PL/4
+        // = 150; V = 100 + 100*1/6 = 116.667. Zero spacing: two 50 kN wheels at one place act as 100 kN.
+        [Theory]
+        [InlineData(12.0, "100", "0", 300.0, 100.0, 50.0)]
+        [InlineData(12.0, "100,100", "4,0", 416.667, 166.667, 83.333)]
+        [InlineData(6.0, "100,100,100", "5,5,0", 150.0, 116.667, 50.0)]
+        [InlineData(10.0, "50,50", "0,0", 250.0, 100.0, 50.0)]
+        public void CraneBeamMovingLoads(double L, string f, string d, double M, double V, double Vm)
+        {
+            double[] F = f.Split(',').Select(double.Parse).ToArray(), D = d.Split(',').Select(double.Parse).ToArray();
+            double maxM = 0.0, maxV = 0.0, maxdelta = 0.0, maxVm = 0.0;
+            CraneDLL.CraneBeamNet beam = new CraneDLL.CraneBeamNet(L, F, D);
+            beam.Calc(ref maxM, ref maxV, ref maxdelta);
+            beam.GetMaxVatMaxM(ref maxVm);
+            beam.Dispose();
+            Assert.Equal(M, maxM, 3);
+            Assert.Equal(V, maxV, 3);
+            Assert.Equal(Vm, maxVm, 3);
+        }
+
+        // ∫ g(t)·b(t) dt over the compressed depth [0, x] of a circle of radius R, b the chord width;
+        // t = R(1 - cos θ) makes the integrand smooth (Simpson).
+        static double Integrate(double R, double x, Func<double, double> g)
+        {
+            double th = Math.Acos(1.0 - x / R), h = th / 2000, s = 0.0;
+            for (int i = 0; i <= 2000; i++)
+            {
+                double a = i * h, w = (i == 0 || i == 2000) ? 1 : (i % 2 == 1 ? 4 : 2);
+                s += w * g(R * (1 - Math.Cos(a))) * 2 * R * R * Math.Sin(a) * Math.Sin(a);
+            }
+            return s * h / 3;
+        }
+
+        // Plates as the node windows build them: N (N), e, R = L/2, bolt line Lt (mm), n = 206000/Ec, A = bolts' area.
+        // Triangular cases: pressure Pc·(1 - t/Xn) over depth Xn from the compressed edge, bolts at
+        // v = 2R - Lt carry T = nA·Pc·(v - Xn)/Xn (0 when Xn ≥ v). Checked: forces and moments about the
+        // compressed edge balance. Compression (Calc): C = N + T, ∫p·t = N(R - e) + T·v.
+        // Tension (Calc2): C = T - N, ∫p·t = T·v - N(R + e).
+        // Hand cases: Calc e = 50 ≤ R/4: trapezoid, Pc = N/(πR²)(1 + 4e/R) = 3.5368·1.6667 = 5.895 MPa.
+        // Calc2 e = 100 ≤ R - Lt = 226: bolts alone, T·2·226 = N(226 + 100): T = 2e5·326/452 = 144247.8 N.
+        [Theory]
+        [InlineData(false, 1e6, 50.0, 1)]
+        [InlineData(false, 1e6, 90.0, 2)]
+        [InlineData(false, 1e6, 400.0, 3)]
+        [InlineData(true, 2e5, 100.0, 1)]
+        [InlineData(true, 2e5, 500.0, 2)]
+        public void CircleSolePlateCases(bool tension, double N, double e, int code)
+        {
+            double R = 300.0, Lt = 74.0, n = 206000.0 / 30000.0, A = 706.0, v = 2 * R - Lt;
+            CirlceSolePlate.CirlceSolePlate csp = new CirlceSolePlate.CirlceSolePlate(N, e, R, Lt, n, A);
+            Assert.Equal(code, tension ? csp.Calc2() : csp.Calc());
+            if (!tension && code == 1) { Assert.Equal(5.895, csp.Pc, 3); Assert.Equal(0.0, csp.T); return; }
+            if (tension && code == 1) { Assert.Equal(144247.8, csp.T, 1); Assert.Equal(0.0, csp.Pc); return; }
+            double x = csp.Xn, Pc = csp.Pc, T = csp.T;
+            Assert.Equal(x < v ? n * A * Pc * (v - x) / x : 0.0, T, 3);
+            double C = Integrate(R, x, t => Pc * (1 - t / x)), Mc = Integrate(R, x, t => Pc * (1 - t / x) * t);
+            Assert.Equal(tension ? T - N : N + T, C, 1e-6 * N);
+            Assert.Equal(tension ? T * v - N * (R + e) : N * (R - e) + T * v, Mc, 1e-6 * N * R);
+        }
+    }
+}
