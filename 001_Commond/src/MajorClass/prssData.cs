@@ -420,7 +420,7 @@ namespace Commond.MajorClass
                                     case "pro_no":
                                         pro = Convert.ToInt32(reader5.ReadString());
                                         break;
-                                    case "cit_no":
+                                    case "city_no":
                                         cit = Convert.ToInt32(reader5.ReadString());
                                         break;
                                     case "reyear":
