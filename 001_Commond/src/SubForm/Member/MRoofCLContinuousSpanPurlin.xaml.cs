@@ -412,7 +412,7 @@ namespace Commond.SubForm.Member
             if (!this._contentLoaded)
             {
                 this._contentLoaded = true;
-                Uri resourceLocator = new Uri("/Commond;component/subform/member/mroofclcontinuousspanpurlin.xaml", UriKind.Relative);
+                Uri resourceLocator = new Uri("/Commond;component/src/subform/member/mroofclcontinuousspanpurlin.xaml", UriKind.Relative);
                 Application.LoadComponent(this, resourceLocator);
             }
         }
