@@ -458,8 +458,9 @@ namespace Commond.SubForm.Member
                 cur_dcl.cSec = new craneSecData();
             }
             cur_dcl.setsec();//设置截面数据
-            // The steel grade index is passed as 1 to 4, matching Q235 to Q420 in cbbType.
-            MCraneSec mcs = new MCraneSec(cur_dcl.mat);
+            // The steel grade goes zero-based (0 to 3 for Q235 to Q420), as MCraneSec adds 1 for matF;
+            // the dialog starts from the section setsec has just proposed.
+            MCraneSec mcs = new MCraneSec(cur_dcl.mat - 1, cur_dcl.cSec);
             mcs.TEventHandler += new MCraneSec.TransferEventHandler(mcs_TEventHandler);
             mcs.ShowDialog();
         }

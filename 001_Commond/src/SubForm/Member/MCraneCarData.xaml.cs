@@ -55,6 +55,8 @@ namespace Commond.SubForm.Member
             // The database path is relative to the application's base directory, so crane.mdb has
             // to ship under Data\Section beside the executable.
             string fileInfo = AppDomain.CurrentDomain.BaseDirectory + @"Data\Section\crane.mdb";
+            // Without the crane catalogue the list stays empty and the crane data are typed in.
+            if (!System.IO.File.Exists(fileInfo)) return;
             // The Jet 4.0 provider only runs in a 32-bit process.
             string strCon = "Provider=Microsoft.Jet.OleDb.4.0;Data Source=";
 

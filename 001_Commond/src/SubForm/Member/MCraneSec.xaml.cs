@@ -11,10 +11,12 @@ namespace Commond.SubForm.Member
     public partial class MCraneSec : Window
     {
         private craneSecData craneSec = new craneSecData();
-        public MCraneSec(int mat)
+        public MCraneSec(int mat, craneSecData sec)
         {
             InitializeComponent();
             this.Mat = mat;
+            // Starts from the section the crane beam proposed (dclData.setsec).
+            this.craneSec = new craneSecData(sec);
         }
 
         public class TransferOprationEventArgs

@@ -253,6 +253,7 @@ namespace Commond.SubForm.Member
 
             #region linpurlinMPData
             this.cur_purlinrData.L = Convert.ToDouble(this.uctbPurlineSpan2.tbNumber.Text);
+            this.cur_purlinrData.S = Convert.ToDouble(this.uctbLinFromM2.tbNumber.Text);
             this.cur_purlinrData.gra = Convert.ToDouble(this.uctbGradient2.tbNumber.Text);
             this.cur_purlinrData.area = Convert.ToDouble(this.uctbAxialForceKN2.tbNumber.Text);
             this.cur_purlinrData.p0 = Convert.ToDouble(this.uctbFoolWeight2.tbNumber.Text);

@@ -233,6 +233,7 @@ namespace Commond.SubForm.Member
             cur_purlinSMData.sMat = Convert.ToInt32(this.cbSupOrder.SelectedIndex);
 
             cur_purlinrData.L = Convert.ToDouble(this.uctbPurlineSpan2.tbNumber.Text);
+            cur_purlinrData.S = Convert.ToDouble(this.uctbLinFromM2.tbNumber.Text);
             cur_purlinrData.gra = Convert.ToDouble(this.uctbGradient2.tbNumber.Text);
             cur_purlinrData.area = Convert.ToDouble(this.uctbAxialForceKN2.tbNumber.Text);
 
