@@ -43,7 +43,8 @@ namespace Commond.UserContorl
         public string SubName
         {
             get { return subName; }
-            set { subName = value; }
+            // The button is fully transparent, so the label is the visible title.
+            set { subName = value; this.TranLabel.Content = value; }
         }
 
         private int subInt;
