@@ -68,8 +68,8 @@ namespace Commond
             AppContext.User.IsOnline = false;
             btnLocal.Background = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Colors.Red);
             btnNet.Background = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Colors.AliceBlue);
-            dghc.Header = "上传";
-            VisitNetColumn.Visibility = Visibility.Hidden;
+            if (dghc != null) dghc.Header = "上传";
+            if (VisitNetColumn != null) VisitNetColumn.Visibility = Visibility.Hidden;
 
             wd.Dispatcher.BeginInvoke(new Action(delegate()
             {
@@ -96,8 +96,8 @@ namespace Commond
             }
             AppContext.User.IsOnline = true;
             btnNet.Background = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Colors.Red);
-            dghc.Header = "下载";
-            VisitNetColumn.Visibility = Visibility.Visible;
+            if (dghc != null) dghc.Header = "下载";
+            if (VisitNetColumn != null) VisitNetColumn.Visibility = Visibility.Visible;
 
             wd.Dispatcher.BeginInvoke(new Action(delegate()
             {

@@ -53,7 +53,7 @@ namespace Commond {
         public static int saveCalculateData(string calculateDataName, SqlXml calculateDataContents,
             string _UserName, string _CalculateDataType, string _CalculateDataVersion, string remark) {
             using (SQLiteConnection conn = Open()) {
-                using (SQLiteCommand cmd = Command(conn, "SELECT count(*) FROM calculateData WHERE name=@p0", calculateDataName))
+                using (SQLiteCommand cmd = Command(conn, "SELECT count(*) FROM calculateData WHERE name=@p0 AND type=@p1", calculateDataName, _CalculateDataType))
                     if (Convert.ToInt32(cmd.ExecuteScalar()) > 0)
                         return 1;
                 using (SQLiteCommand cmd = Command(conn, "SELECT count(*) FROM calculateData"))

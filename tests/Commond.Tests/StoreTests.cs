@@ -28,7 +28,8 @@ namespace Commond.Tests
             // 圆管 D=100, t=5, as CircularTube's SaveCurData builds it
             string xml = new Formed_O(100, 5, "圆管").outOriData().xmlData();
             Assert.Equal(0, AppContext.SaveExample("case1", Xml(xml), "sec6"));
-            Assert.Equal(0, AppContext.SaveExample("other", Xml(xml), "sec7"));
+            // the same name in another window (type) is another case: the replace after code 1 updates by name and type
+            Assert.Equal(0, AppContext.SaveExample("case1", Xml(xml), "sec7"));
 
             var listed = AppContext.GetList("sec6");
             Assert.Equal(new[] { "case1" }, listed.Select(c => c.Name));

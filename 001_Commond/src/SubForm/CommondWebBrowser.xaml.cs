@@ -15,6 +15,8 @@ namespace Commond.SubForm
             // Data\Word\abc.doc under the program folder.
             WebBroCommond.Navigate(new Uri(AppDomain.CurrentDomain.BaseDirectory + @"Data\Word\" + html + ".doc", UriKind.Absolute));
             htm = html;
+            // The windows' help links only construct this window, so it shows itself.
+            this.Show();
         }
 
         private void WebBroCommond_Loaded(object sender, RoutedEventArgs e)
