@@ -37,16 +37,16 @@ namespace Commond.Tests
             }
         }
 
-        [Fact]
-        public void EveryLauncherOpensAWindowOfTheAssembly()
+        [Theory]
+        [InlineData("UserContorl/UCSectionButton.xaml")]
+        [InlineData("MainWindow.xaml")]
+        public void EveryLauncherOpensAWindowOfTheAssembly(string xaml)
         {
             var windows = WindowTypes();
-            foreach (var xaml in new[] { "MainWindow.xaml", "UserContorl/UCSectionButton.xaml" })
-            {
-                var names = Regex.Matches(File.ReadAllText(Src(xaml)), "SubFormName=\"([^\"]+)\"").Cast<Match>().Select(m => m.Groups[1].Value).ToList();
-                Assert.All(names, n => Assert.Contains(n, windows));
-                if (xaml.StartsWith("UserContorl")) Assert.Equal(41, names.Distinct().Count());
-            }
+            var names = Regex.Matches(File.ReadAllText(Src(xaml)), "SubFormName=\"([^\"]+)\"").Cast<Match>().Select(m => m.Groups[1].Value).ToList();
+            // The picker offers each of the 41 section windows once.
+            if (xaml.StartsWith("UserContorl")) Assert.Equal(41, names.Distinct().Count());
+            Assert.All(names, n => Assert.Contains(n, windows));
         }
 
         [Fact]
