@@ -1924,7 +1924,7 @@ namespace Commond.MajorClass
             /// <param name="_formedSec"></param>
             /// <param name="_p0"></param>
             /// <param name="_ang0"></param>
-            public SubSecData(IFormedSecData _formedSec, Point _p0, double _ang0)
+            public SubSecData(IFormedSecData _formedSec, Point _p0, double _ang0 = 0)
             {
                 p0 = _p0;
                 ang0 = _ang0;

@@ -17,7 +17,7 @@ namespace Commond.MajorClass
 
                 if (OriData.CombingMode == "型钢")
                 {
-                    var sbsecdata = new SubSecData(OriData.formed_Sub[0], new Point());
+                    var sbsecdata = new SubSecData((IFormedSecData)OriData.formed_Sub[0], new Point());
                     sec_Sub.Add(sbsecdata);
 
                 }
@@ -31,6 +31,8 @@ namespace Commond.MajorClass
                         // A value of 0 in HH_STY adds no plates for this type.
                         if (Convert.ToDouble(OriData.sec_Para["HH_STY"]) != 0)
                         {
+                            // The three plates replace the whole welded H added above.
+                            sec_Sub.Clear();
                             double H = Convert.ToDouble(OriData.sec_Para["HH_H"]);
                             double B1 = Convert.ToDouble(OriData.sec_Para["HH_B1"]);
                             double B2 = Convert.ToDouble(OriData.sec_Para["HH_B2"]);
@@ -115,7 +117,7 @@ namespace Commond.MajorClass
                             // formed_Sub[0] decides which branch runs. If its Type_Name matches
                             // none of the three names, only nothing is added here, apart from the
                             // "型钢" part.
-                            var sbsecLI = OriData.formed_Sub[0];
+                            var sbsecLI = (IFormedSecData)OriData.formed_Sub[0];
 
                             if (sbsecLI.Type_Name == "焊接H型钢")
                             {
@@ -185,7 +187,7 @@ namespace Commond.MajorClass
                                     // The whole shape is placed at the origin. Its own reference
                                     // point must therefore coincide with the section's bottom for
                                     // the top plate at H + T3/2 to sit flush.
-                                    var subsecT = new SubSecData(OriData.formed_Sub[0], new Point(0, 0), 0);
+                                    var subsecT = new SubSecData((IFormedSecData)OriData.formed_Sub[0], new Point(0, 0), 0);
                                     sec_Sub.Add(subsecT);
 
                                     string 名 = string.Format("-{0,0:F1}x{1,0:F1}", B3, T3);
@@ -210,7 +212,7 @@ namespace Commond.MajorClass
                                 var subsec下分 = new section.SubSecData(FtfrFormed_P, 位置F, 0);
                                 sec_Sub.Add(subsec下分);
 
-                                var subsectw = new section.SubSecData(OriData.formed_Sub[0], new section.Point(0, 0), 0);
+                                var subsectw = new section.SubSecData((IFormedSecData)OriData.formed_Sub[0], new section.Point(0, 0), 0);
                                 sec_Sub.Add(subsectw);
 
                                 string 名 = string.Format("-{0,0:F1}x{1,0:F1}", B3, T3);
@@ -235,7 +237,8 @@ namespace Commond.MajorClass
                                 var subsec下分 = new section.SubSecData(FtfrFormed_P, 位置F, 0);
                                 sec_Sub.Add(subsec下分);
 
-                                var subsectw = new section.SubSecData(OriData.formed_Sub[0], new section.Point(0, 0), 0);
+                                // The I-beam's reference point is its centre, so it sits at H/2.
+                                var subsectw = new section.SubSecData((IFormedSecData)OriData.formed_Sub[0], new section.Point(0, H / 2), 0);
                                 sec_Sub.Add(subsectw);
 
                                 string 名 = string.Format("-{0,0:F1}x{1,0:F1}", B3, T3);
@@ -311,7 +314,7 @@ namespace Commond.MajorClass
                             double DO = (OriData.formed_Sub[0] as Formed_O).O_d;
                             double tO = (OriData.formed_Sub[0] as Formed_O).O_t;
 
-                            var subsec下分 = new SubSecData(OriData.formed_Sub[0], new Point(0, 0));
+                            var subsec下分 = new SubSecData((IFormedSecData)OriData.formed_Sub[0], new Point(0, 0));
                             sec_Sub.Add(subsec下分);
 
                             // The web spans from the tube top (DO/2) to the underside of the top
@@ -345,7 +348,7 @@ namespace Commond.MajorClass
                             // formed_Sub[1] is the lower tube at the origin and formed_Sub[0] the
                             // upper one at height H. The plate fills the clear gap between their
                             // outer diameters.
-                            var subsec下分 = new SubSecData(OriData.formed_Sub[1], new Point(0, 0));
+                            var subsec下分 = new SubSecData((IFormedSecData)OriData.formed_Sub[1], new Point(0, 0));
                             sec_Sub.Add(subsec下分);
 
                             string 名下 = string.Format("-{0,0:F1}x{1,0:F1}", H - Do1 / 2 - Do2 / 2, T1);
@@ -354,7 +357,7 @@ namespace Commond.MajorClass
                             var 下钢板子 = new MajorClass.section.SubSecData(下钢板, 位置下, Math.PI / 2);
                             sec_Sub.Add(下钢板子);
 
-                            var 实腹板上子 = new MajorClass.section.SubSecData(OriData.formed_Sub[0], new Point(0, H));
+                            var 实腹板上子 = new MajorClass.section.SubSecData((IFormedSecData)OriData.formed_Sub[0], new Point(0, H));
                             sec_Sub.Add(实腹板上子);
 
                         }
@@ -372,7 +375,7 @@ namespace Commond.MajorClass
                             double tO2 = (OriData.formed_Sub[1] as Formed_O).O_t;
 
 
-                            var subsecO2 = new SubSecData(OriData.formed_Sub[1], new Point(0, 0));
+                            var subsecO2 = new SubSecData((IFormedSecData)OriData.formed_Sub[1], new Point(0, 0));
                             sec_Sub.Add(subsecO2);
 
                             double struBian = B - T;
@@ -405,7 +408,7 @@ namespace Commond.MajorClass
                             var 下钢板子2 = new MajorClass.section.SubSecData(下钢板2, 位置下2, Math.PI / 2);
                             sec_Sub.Add(下钢板子2);
 
-                            var subsec上 = new SubSecData(OriData.formed_Sub[0], new Point(0, H));
+                            var subsec上 = new SubSecData((IFormedSecData)OriData.formed_Sub[0], new Point(0, H));
                             sec_Sub.Add(subsec上);
 
                         }
@@ -418,10 +421,10 @@ namespace Commond.MajorClass
                             double B1 = (OriData.formed_Sub[0] as Formed_CB).CB_b;
                             // Each outer edge is offset by the member's flange width B1 beyond
                             // ±A/2. The right copy is turned by π to mirror the left one.
-                            var subsec = new SubSecData(OriData.formed_Sub[0], new Point(-A / 2 - B1, 0));
+                            var subsec = new SubSecData((IFormedSecData)OriData.formed_Sub[0], new Point(-A / 2 - B1, 0));
                             sec_Sub.Add(subsec);
 
-                            var subsec1 = new SubSecData(OriData.formed_Sub[0], new Point(A / 2 + B1, 0), Math.PI);
+                            var subsec1 = new SubSecData((IFormedSecData)OriData.formed_Sub[0], new Point(A / 2 + B1, 0), Math.PI);
                             sec_Sub.Add(subsec1);
                         }
                         break;
@@ -432,10 +435,10 @@ namespace Commond.MajorClass
                             double A = Convert.ToDouble(OriData.sec_Para["A"]);
                             // Copies sit at ±A/2 with no width offset, and only the left copy is
                             // turned by π.
-                            var subLEFT = new SubSecData(OriData.formed_Sub[0], new Point(-A / 2, 0), Math.PI);
+                            var subLEFT = new SubSecData((IFormedSecData)OriData.formed_Sub[0], new Point(-A / 2, 0), Math.PI);
                             sec_Sub.Add(subLEFT);
 
-                            var subsub = new SubSecData(OriData.formed_Sub[0], new Point(A / 2, 0));
+                            var subsub = new SubSecData((IFormedSecData)OriData.formed_Sub[0], new Point(A / 2, 0));
                             sec_Sub.Add(subsub);
                         }
                         break;
@@ -444,10 +447,10 @@ namespace Commond.MajorClass
                     case 109:
                         {
                             double A = Convert.ToDouble(OriData.sec_Para["A"]);
-                            var subLEFT = new SubSecData(OriData.formed_Sub[0], new Point(-A / 2, 0), Math.PI);
+                            var subLEFT = new SubSecData((IFormedSecData)OriData.formed_Sub[0], new Point(-A / 2, 0), Math.PI);
                             sec_Sub.Add(subLEFT);
 
-                            var subsub = new SubSecData(OriData.formed_Sub[0], new Point(A / 2, 0));
+                            var subsub = new SubSecData((IFormedSecData)OriData.formed_Sub[0], new Point(A / 2, 0));
                             sec_Sub.Add(subsub);
                         }
                         break;
@@ -457,10 +460,10 @@ namespace Commond.MajorClass
                         {
                             double A = Convert.ToDouble(OriData.sec_Para["A"]);
                             double B1 = (OriData.formed_Sub[0] as Formed_C).C_b;
-                            var subsubLEFT = new SubSecData(OriData.formed_Sub[0], new Point(-A / 2 - B1, 0));
+                            var subsubLEFT = new SubSecData((IFormedSecData)OriData.formed_Sub[0], new Point(-A / 2 - B1, 0));
                             sec_Sub.Add(subsubLEFT);
 
-                            var subsub = new SubSecData(OriData.formed_Sub[0], new Point(A / 2 + B1, 0), Math.PI);
+                            var subsub = new SubSecData((IFormedSecData)OriData.formed_Sub[0], new Point(A / 2 + B1, 0), Math.PI);
                             sec_Sub.Add(subsub);
                         }
                         break;
@@ -469,10 +472,10 @@ namespace Commond.MajorClass
                     case 111:
                         {
                             double A = Convert.ToDouble(OriData.sec_Para["A"]);
-                            var subsubLEFT = new SubSecData(OriData.formed_Sub[0], new Point(-A / 2, 0), Math.PI);
+                            var subsubLEFT = new SubSecData((IFormedSecData)OriData.formed_Sub[0], new Point(-A / 2, 0), Math.PI);
                             sec_Sub.Add(subsubLEFT);
 
-                            var subsub = new SubSecData(OriData.formed_Sub[0], new Point(A / 2, 0), -Math.PI / 2);
+                            var subsub = new SubSecData((IFormedSecData)OriData.formed_Sub[0], new Point(A / 2, 0), -Math.PI / 2);
                             sec_Sub.Add(subsub);
                         }
                         break;
@@ -491,7 +494,7 @@ namespace Commond.MajorClass
                             var subsubLEFT = new SubSecData(framBL, new Point(-A / 2, 0), Math.PI);
                             sec_Sub.Add(subsubLEFT);
 
-                            var subsub = new SubSecData(OriData.formed_Sub[0], new Point(A / 2, 0), -Math.PI / 2);
+                            var subsub = new SubSecData((IFormedSecData)OriData.formed_Sub[0], new Point(A / 2, 0), -Math.PI / 2);
                             sec_Sub.Add(subsub);
                         }
                         break;
@@ -500,7 +503,7 @@ namespace Commond.MajorClass
                     case 113:
                         {
                             double A = Convert.ToDouble(OriData.sec_Para["A"]);
-                            var subsubLEFT = new SubSecData(OriData.formed_Sub[0], new Point(-A / 2, 0), Math.PI);
+                            var subsubLEFT = new SubSecData((IFormedSecData)OriData.formed_Sub[0], new Point(-A / 2, 0), Math.PI);
                             sec_Sub.Add(subsubLEFT);
 
                             // The right-hand angle here gets the swapped copy, and the left one
@@ -519,10 +522,10 @@ namespace Commond.MajorClass
                             double A = Convert.ToDouble(OriData.sec_Para["A"]);
                             // The two copies lie on a diagonal, at (A/2, -A/2) and (-A/2, A/2),
                             // with opposite quarter turns.
-                            var subsubLEFT = new SubSecData(OriData.formed_Sub[0], new Point(A / 2, -A / 2), -Math.PI / 2);
+                            var subsubLEFT = new SubSecData((IFormedSecData)OriData.formed_Sub[0], new Point(A / 2, -A / 2), -Math.PI / 2);
                             sec_Sub.Add(subsubLEFT);
 
-                            var subsub = new SubSecData(OriData.formed_Sub[0], new Point(-A / 2, A / 2), Math.PI / 2);
+                            var subsub = new SubSecData((IFormedSecData)OriData.formed_Sub[0], new Point(-A / 2, A / 2), Math.PI / 2);
                             sec_Sub.Add(subsub);
                         }
                         break;
@@ -533,15 +536,15 @@ namespace Commond.MajorClass
                             double A = Convert.ToDouble(OriData.sec_Para["A"]);
                             // Four copies occupy the corners (±A/2, ±A/2). Rotations step by
                             // quarter turns so that each faces the centre the same way.
-                            var subsubLEFT = new SubSecData(OriData.formed_Sub[0], new Point(-A / 2, -A / 2), Math.PI);
+                            var subsubLEFT = new SubSecData((IFormedSecData)OriData.formed_Sub[0], new Point(-A / 2, -A / 2), Math.PI);
                             sec_Sub.Add(subsubLEFT);
 
-                            var subsubdown = new SubSecData(OriData.formed_Sub[0], new Point(A / 2, -A / 2), -Math.PI / 2);
+                            var subsubdown = new SubSecData((IFormedSecData)OriData.formed_Sub[0], new Point(A / 2, -A / 2), -Math.PI / 2);
                             sec_Sub.Add(subsubdown);
-                            var subsubup = new SubSecData(OriData.formed_Sub[0], new Point(-A / 2, A / 2), Math.PI / 2);
+                            var subsubup = new SubSecData((IFormedSecData)OriData.formed_Sub[0], new Point(-A / 2, A / 2), Math.PI / 2);
                             sec_Sub.Add(subsubup);
 
-                            var subsub = new SubSecData(OriData.formed_Sub[0], new Point(A / 2, A / 2), 0);
+                            var subsub = new SubSecData((IFormedSecData)OriData.formed_Sub[0], new Point(A / 2, A / 2), 0);
                             sec_Sub.Add(subsub);
                         }
                         break;
@@ -555,7 +558,7 @@ namespace Commond.MajorClass
                             double B1 = Convert.ToDouble(OriData.sec_Para["B1"]);
                             double T1 = Convert.ToDouble(OriData.sec_Para["T1"]);
 
-                            if (OriData.formed_Sub[0].Type_Name == "焊接H型钢")
+                            if (((IFormedSecData)OriData.formed_Sub[0]).Type_Name == "焊接H型钢")
                             {
                                 var tem_sub = OriData.formed_Sub[0] as Formed_HH;
                                 if (tem_sub.HH_sty == 1)
@@ -594,7 +597,7 @@ namespace Commond.MajorClass
                                     string 名腹 = string.Format("-{0,0:F1}x{1,0:F1}", H - tw / 2 - T1, T);
                                     var 腹板 = new section.Formed_P(H - tw / 2 - T1, T, 名腹);
                                     var 位置腹 = new MajorClass.section.Point(0, (H - tw / 2 - T1) / 2 + tw / 2);
-                                    var 腹板子 = new MajorClass.section.SubSecData(腹板, 位置腹, 0);
+                                    var 腹板子 = new MajorClass.section.SubSecData(腹板, 位置腹, Math.PI / 2);
                                     sec_Sub.Add(腹板子);
                                 }
                                 else
@@ -608,17 +611,17 @@ namespace Commond.MajorClass
                                     // The rolled or welded H is turned a quarter turn and shifted
                                     // by h/2, while the I-beam branch uses no shift. Each member's
                                     // own reference point decides this offset.
-                                    var subssub = new SubSecData(OriData.formed_Sub[0], new Point(h / 2, 0), Math.PI / 2);
+                                    var subssub = new SubSecData((IFormedSecData)OriData.formed_Sub[0], new Point(h / 2, 0), Math.PI / 2);
                                     sec_Sub.Add(subssub);
 
                                     string 名腹 = string.Format("-{0,0:F1}x{1,0:F1}", H - tw / 2 - T1, T);
                                     var 腹板 = new section.Formed_P(H - tw / 2 - T1, T, 名腹);
                                     var 位置腹 = new MajorClass.section.Point(0, (H - tw / 2 - T1) / 2 + tw / 2);
-                                    var 腹板子 = new MajorClass.section.SubSecData(腹板, 位置腹, 0);
+                                    var 腹板子 = new MajorClass.section.SubSecData(腹板, 位置腹, Math.PI / 2);
                                     sec_Sub.Add(腹板子);
                                 }
                             }
-                            if (OriData.formed_Sub[0].Type_Name == "热轧H型钢")
+                            if (((IFormedSecData)OriData.formed_Sub[0]).Type_Name == "热轧H型钢")
                             {
                                 var tem_sub = OriData.formed_Sub[0] as Formed_H;
                                 double h = tem_sub.H_h;
@@ -627,16 +630,16 @@ namespace Commond.MajorClass
                                 double tw = tem_sub.H_tw;
                                 double r = tem_sub.H_r;
 
-                                var subssub = new SubSecData(OriData.formed_Sub[0], new Point(h / 2, 0), Math.PI / 2);
+                                var subssub = new SubSecData((IFormedSecData)OriData.formed_Sub[0], new Point(h / 2, 0), Math.PI / 2);
                                 sec_Sub.Add(subssub);
 
                                 string 名腹 = string.Format("-{0,0:F1}x{1,0:F1}", H - tw / 2 - T1, T);
                                 var 腹板 = new section.Formed_P(H - tw / 2 - T1, T, 名腹);
                                 var 位置腹 = new MajorClass.section.Point(0, (H - tw / 2 - T1) / 2 + tw / 2);
-                                var 腹板子 = new MajorClass.section.SubSecData(腹板, 位置腹, 0);
+                                var 腹板子 = new MajorClass.section.SubSecData(腹板, 位置腹, Math.PI / 2);
                                 sec_Sub.Add(腹板子);
                             }
-                            if (OriData.formed_Sub[0].Type_Name == "工字钢")
+                            if (((IFormedSecData)OriData.formed_Sub[0]).Type_Name == "工字钢")
                             {
                                 var tem_sub = OriData.formed_Sub[0] as Formed_I;
                                 double h = tem_sub.I_h;
@@ -646,26 +649,26 @@ namespace Commond.MajorClass
                                 double r = tem_sub.I_r;
                                 double r1 = tem_sub.I_r1;
 
-                                var subssub = new SubSecData(OriData.formed_Sub[0], new Point(0, 0), Math.PI / 2);
+                                var subssub = new SubSecData((IFormedSecData)OriData.formed_Sub[0], new Point(0, 0), Math.PI / 2);
                                 sec_Sub.Add(subssub);
 
                                 string 名腹 = string.Format("-{0,0:F1}x{1,0:F1}", H - tw / 2 - T1, T);
                                 var 腹板 = new section.Formed_P(H - tw / 2 - T1, T, 名腹);
                                 var 位置腹 = new MajorClass.section.Point(0, (H - tw / 2 - T1) / 2 + tw / 2);
-                                var 腹板子 = new MajorClass.section.SubSecData(腹板, 位置腹, 0);
+                                var 腹板子 = new MajorClass.section.SubSecData(腹板, 位置腹, Math.PI / 2);
                                 sec_Sub.Add(腹板子);
                             }
-                            if (OriData.formed_Sub[1].Type_Name == "等边角钢")
+                            if (((IFormedSecData)OriData.formed_Sub[1]).Type_Name == "等边角钢")
                             {
                                 // The two angles sit at the top corners (±B/2, H - T1), just under
                                 // the top plate, and are turned so their legs point inward.
-                                var subssubLeft = new SubSecData(OriData.formed_Sub[1], new Point(-B / 2, H - T1), -Math.PI / 2);
+                                var subssubLeft = new SubSecData((IFormedSecData)OriData.formed_Sub[1], new Point(-B / 2, H - T1), -Math.PI / 2);
                                 sec_Sub.Add(subssubLeft);
 
-                                var subssub = new SubSecData(OriData.formed_Sub[1], new Point(B / 2, H - T1), Math.PI);
+                                var subssub = new SubSecData((IFormedSecData)OriData.formed_Sub[1], new Point(B / 2, H - T1), Math.PI);
                                 sec_Sub.Add(subssub);
                             }
-                            if (OriData.formed_Sub[1].Type_Name == "不等边角钢")
+                            if (((IFormedSecData)OriData.formed_Sub[1]).Type_Name == "不等边角钢")
                             {
                                 // The left angle takes the leg-swapped copy so that the unequal
                                 // legs face the same way after the -π/2 turn as the right angle
@@ -676,7 +679,7 @@ namespace Commond.MajorClass
                                 var subssubLeft = new SubSecData(framBL, new Point(-B / 2, H - T1), -Math.PI / 2);
                                 sec_Sub.Add(subssubLeft);
 
-                                var subssub = new SubSecData(OriData.formed_Sub[1], new Point(B / 2, H - T1), Math.PI);
+                                var subssub = new SubSecData((IFormedSecData)OriData.formed_Sub[1], new Point(B / 2, H - T1), Math.PI);
                                 sec_Sub.Add(subssub);
                             }
 
@@ -699,7 +702,7 @@ namespace Commond.MajorClass
                             // length H - tw - tw_2 between the two channel webs.
                             double tw = (OriData.formed_Sub[0] as Formed_C).C_tw;
                             double tw_2 = (OriData.formed_Sub[1] as Formed_C).C_tw;
-                            var subssubLeft = new SubSecData(OriData.formed_Sub[0], new Point(0, 0), Math.PI / 2);
+                            var subssubLeft = new SubSecData((IFormedSecData)OriData.formed_Sub[0], new Point(0, 0), Math.PI / 2);
                             sec_Sub.Add(subssubLeft);
 
                             string 名F = string.Format("-{0,0:F1}x{1,0:F1}", H - tw - tw_2, T);
@@ -710,7 +713,7 @@ namespace Commond.MajorClass
 
                             // The upper channel sits at y = H, turned the opposite way to the
                             // lower one so that both open toward the plate.
-                            var subssub = new SubSecData(OriData.formed_Sub[1], new Point(0, H), -Math.PI / 2);
+                            var subssub = new SubSecData((IFormedSecData)OriData.formed_Sub[1], new Point(0, H), -Math.PI / 2);
                             sec_Sub.Add(subssub);
                         }
                         break;
@@ -723,7 +726,7 @@ namespace Commond.MajorClass
 
                             int add_LI = 0;
                             double sec_ADD = 0;
-                            if (OriData.formed_Sub[1].Type_Name == "焊接H型钢")
+                            if (((IFormedSecData)OriData.formed_Sub[1]).Type_Name == "焊接H型钢")
                             {
                                 var tem_sub = OriData.formed_Sub[1] as Formed_HH;
                                 if (tem_sub.HH_sty == 1)
@@ -764,13 +767,13 @@ namespace Commond.MajorClass
                                     double tw = tem_sub.HH_tw;
                                     double tf1 = tem_sub.HH_tf1;
                                     double tf2 = tem_sub.hh_tf2;
-                                    var subssub = new SubSecData(OriData.formed_Sub[1], new Point(h / 2, 0), Math.PI / 2);
+                                    var subssub = new SubSecData((IFormedSecData)OriData.formed_Sub[1], new Point(h / 2, 0), Math.PI / 2);
                                     sec_Sub.Add(subssub);
                                     sec_ADD = tw;
                                     add_LI = 1;
                                 }
                             }
-                            if (OriData.formed_Sub[1].Type_Name == "热轧H型钢")
+                            if (((IFormedSecData)OriData.formed_Sub[1]).Type_Name == "热轧H型钢")
                             {
                                 var tem_sub = OriData.formed_Sub[1] as Formed_H;
                                 double h = tem_sub.H_h;
@@ -779,12 +782,12 @@ namespace Commond.MajorClass
                                 double tw = tem_sub.H_tw;
                                 double r = tem_sub.H_r;
 
-                                var subssub = new SubSecData(OriData.formed_Sub[1], new Point(h / 2, 0), Math.PI / 2);
+                                var subssub = new SubSecData((IFormedSecData)OriData.formed_Sub[1], new Point(h / 2, 0), Math.PI / 2);
                                 sec_Sub.Add(subssub);
                                 sec_ADD = tw;
                                 add_LI = 1;
                             }
-                            if (OriData.formed_Sub[1].Type_Name == "工字钢")
+                            if (((IFormedSecData)OriData.formed_Sub[1]).Type_Name == "工字钢")
                             {
                                 var tem_sub = OriData.formed_Sub[1] as Formed_I;
                                 double h = tem_sub.I_h;
@@ -794,14 +797,14 @@ namespace Commond.MajorClass
                                 double r = tem_sub.I_r;
                                 double r1 = tem_sub.I_r1;
 
-                                var subssub = new SubSecData(OriData.formed_Sub[1], new Point(0, 0), Math.PI / 2);
+                                var subssub = new SubSecData((IFormedSecData)OriData.formed_Sub[1], new Point(0, 0), Math.PI / 2);
                                 sec_Sub.Add(subssub);
                                 sec_ADD = tw;
                                 add_LI = 1;
                             }
 
                             double LASTADD = 0;
-                            if (OriData.formed_Sub[0].Type_Name == "焊接H型钢")
+                            if (((IFormedSecData)OriData.formed_Sub[0]).Type_Name == "焊接H型钢")
                             {
                                 var tem_sub = OriData.formed_Sub[0] as Formed_HH;
                                 if (tem_sub.HH_sty == 1)
@@ -841,12 +844,12 @@ namespace Commond.MajorClass
                                     double tw = tem_sub.HH_tw;
                                     double tf1 = tem_sub.HH_tf1;
                                     double tf2 = tem_sub.hh_tf2;
-                                    var subssub = new SubSecData(OriData.formed_Sub[0], new Point(h / 2, H), Math.PI / 2);
+                                    var subssub = new SubSecData((IFormedSecData)OriData.formed_Sub[0], new Point(h / 2, H), Math.PI / 2);
                                     sec_Sub.Add(subssub);
                                     LASTADD = tw;
                                 }
                             }
-                            if (OriData.formed_Sub[0].Type_Name == "热轧H型钢")
+                            if (((IFormedSecData)OriData.formed_Sub[0]).Type_Name == "热轧H型钢")
                             {
                                 var tem_sub = OriData.formed_Sub[0] as Formed_H;
                                 double h = tem_sub.H_h;
@@ -855,11 +858,11 @@ namespace Commond.MajorClass
                                 double tw = tem_sub.H_tw;
                                 double r = tem_sub.H_r;
 
-                                var subssub = new SubSecData(OriData.formed_Sub[0], new Point(h / 2, H), Math.PI / 2);
+                                var subssub = new SubSecData((IFormedSecData)OriData.formed_Sub[0], new Point(h / 2, H), Math.PI / 2);
                                 sec_Sub.Add(subssub);
                                 LASTADD = tw;
                             }
-                            if (OriData.formed_Sub[0].Type_Name == "工字钢")
+                            if (((IFormedSecData)OriData.formed_Sub[0]).Type_Name == "工字钢")
                             {
                                 var tem_sub = OriData.formed_Sub[0] as Formed_I;
                                 double h = tem_sub.I_h;
@@ -869,7 +872,7 @@ namespace Commond.MajorClass
                                 double r = tem_sub.I_r;
                                 double r1 = tem_sub.I_r1;
 
-                                var subssub = new SubSecData(OriData.formed_Sub[0], new Point(0, H), Math.PI / 2);
+                                var subssub = new SubSecData((IFormedSecData)OriData.formed_Sub[0], new Point(0, H), Math.PI / 2);
                                 sec_Sub.Add(subssub);
                                 LASTADD = tw;
                             }
@@ -900,7 +903,7 @@ namespace Commond.MajorClass
                             double T1 = Convert.ToDouble(OriData.sec_Para["T1"]);
 
                             double sec_ADD = 0;
-                            if (OriData.formed_Sub[0].Type_Name == "焊接H型钢")
+                            if (((IFormedSecData)OriData.formed_Sub[0]).Type_Name == "焊接H型钢")
                             {
                                 var tem_sub = OriData.formed_Sub[0] as Formed_HH;
                                 if (tem_sub.HH_sty == 1)
@@ -940,12 +943,12 @@ namespace Commond.MajorClass
                                     double tw = tem_sub.HH_tw;
                                     double tf1 = tem_sub.HH_tf1;
                                     double tf2 = tem_sub.hh_tf2;
-                                    var subssub = new SubSecData(OriData.formed_Sub[0], new Point(h / 2, 0), Math.PI / 2);
+                                    var subssub = new SubSecData((IFormedSecData)OriData.formed_Sub[0], new Point(h / 2, 0), Math.PI / 2);
                                     sec_Sub.Add(subssub);
                                     sec_ADD = tw;
                                 }
                             }
-                            if (OriData.formed_Sub[0].Type_Name == "热轧H型钢")
+                            if (((IFormedSecData)OriData.formed_Sub[0]).Type_Name == "热轧H型钢")
                             {
                                 var tem_sub = OriData.formed_Sub[0] as Formed_H;
                                 double h = tem_sub.H_h;
@@ -954,11 +957,11 @@ namespace Commond.MajorClass
                                 double tw = tem_sub.H_tw;
                                 double r = tem_sub.H_r;
 
-                                var subssub = new SubSecData(OriData.formed_Sub[0], new Point(h / 2, 0), Math.PI / 2);
+                                var subssub = new SubSecData((IFormedSecData)OriData.formed_Sub[0], new Point(h / 2, 0), Math.PI / 2);
                                 sec_Sub.Add(subssub);
                                 sec_ADD = tw;
                             }
-                            if (OriData.formed_Sub[0].Type_Name == "工字钢")
+                            if (((IFormedSecData)OriData.formed_Sub[0]).Type_Name == "工字钢")
                             {
                                 var tem_sub = OriData.formed_Sub[0] as Formed_I;
                                 double h = tem_sub.I_h;
@@ -968,7 +971,7 @@ namespace Commond.MajorClass
                                 double r = tem_sub.I_r;
                                 double r1 = tem_sub.I_r1;
 
-                                var subssub = new SubSecData(OriData.formed_Sub[0], new Point(0, 0), Math.PI / 2);
+                                var subssub = new SubSecData((IFormedSecData)OriData.formed_Sub[0], new Point(0, 0), Math.PI / 2);
                                 sec_Sub.Add(subssub);
                                 sec_ADD = tw;
                             }
@@ -996,7 +999,7 @@ namespace Commond.MajorClass
 
                             double sec_ADD = 0;
                             int add_LI = 0;
-                            if (OriData.formed_Sub[0].Type_Name == "焊接H型钢")
+                            if (((IFormedSecData)OriData.formed_Sub[0]).Type_Name == "焊接H型钢")
                             {
                                 var tem_sub = OriData.formed_Sub[0] as Formed_HH;
                                 if (tem_sub.HH_sty == 1)
@@ -1036,13 +1039,13 @@ namespace Commond.MajorClass
                                     double tw = tem_sub.HH_tw;
                                     double tf1 = tem_sub.HH_tf1;
                                     double tf2 = tem_sub.hh_tf2;
-                                    var subssub = new SubSecData(OriData.formed_Sub[0], new Point(h / 2, 0), Math.PI / 2);
+                                    var subssub = new SubSecData((IFormedSecData)OriData.formed_Sub[0], new Point(h / 2, 0), Math.PI / 2);
                                     sec_Sub.Add(subssub);
                                     sec_ADD = tw;
                                     add_LI = 1;
                                 }
                             }
-                            if (OriData.formed_Sub[0].Type_Name == "热轧H型钢")
+                            if (((IFormedSecData)OriData.formed_Sub[0]).Type_Name == "热轧H型钢")
                             {
                                 var tem_sub = OriData.formed_Sub[0] as Formed_H;
                                 double h = tem_sub.H_h;
@@ -1051,12 +1054,12 @@ namespace Commond.MajorClass
                                 double tw = tem_sub.H_tw;
                                 double r = tem_sub.H_r;
 
-                                var subssub = new SubSecData(OriData.formed_Sub[0], new Point(h / 2, 0), Math.PI / 2);
+                                var subssub = new SubSecData((IFormedSecData)OriData.formed_Sub[0], new Point(h / 2, 0), Math.PI / 2);
                                 sec_Sub.Add(subssub);
                                 sec_ADD = tw;
                                 add_LI = 1;
                             }
-                            if (OriData.formed_Sub[0].Type_Name == "工字钢")
+                            if (((IFormedSecData)OriData.formed_Sub[0]).Type_Name == "工字钢")
                             {
                                 var tem_sub = OriData.formed_Sub[0] as Formed_I;
                                 double h = tem_sub.I_h;
@@ -1066,12 +1069,12 @@ namespace Commond.MajorClass
                                 double r = tem_sub.I_r;
                                 double r1 = tem_sub.I_r1;
 
-                                var subssub = new SubSecData(OriData.formed_Sub[0], new Point(0, 0), Math.PI / 2);
+                                var subssub = new SubSecData((IFormedSecData)OriData.formed_Sub[0], new Point(0, 0), Math.PI / 2);
                                 sec_Sub.Add(subssub);
                                 sec_ADD = tw;
                                 add_LI = 1;
                             }
-                            var subssubLeft = new SubSecData(OriData.formed_Sub[1], new Point(0, H), -Math.PI / 2);
+                            var subssubLeft = new SubSecData((IFormedSecData)OriData.formed_Sub[1], new Point(0, H), -Math.PI / 2);
                             sec_Sub.Add(subssubLeft);
 
                             double tw_1 = (OriData.formed_Sub[1] as Formed_C).C_tw;
@@ -1093,7 +1096,7 @@ namespace Commond.MajorClass
                             double B = Convert.ToDouble(OriData.sec_Para["B"]);
                             double T1 = Convert.ToDouble(OriData.sec_Para["T1"]);
 
-                            if (OriData.formed_Sub[0].Type_Name == "焊接H型钢")
+                            if (((IFormedSecData)OriData.formed_Sub[0]).Type_Name == "焊接H型钢")
                             {
                                 var tem_sub = OriData.formed_Sub[0] as Formed_HH;
                                 if (tem_sub.HH_sty == 1)
@@ -1107,8 +1110,8 @@ namespace Commond.MajorClass
 
                                     string 名 = string.Format("-{0,0:F1}x{1,0:F1}", b1, tf1);
                                     var 实腹板小 = new section.Formed_P(b1, tf1, 名);
-                                    var 位置小 = new MajorClass.section.Point(-h / 2 + tf1 / 2, 0);
-                                    var 实腹板小子 = new MajorClass.section.SubSecData(实腹板小, 位置小, Math.PI / 2);
+                                    var 位置小 = new MajorClass.section.Point(0, h / 2 - tf1 / 2);
+                                    var 实腹板小子 = new MajorClass.section.SubSecData(实腹板小, 位置小, 0);
                                     sec_Sub.Add(实腹板小子);
 
                                     string 名左 = string.Format("-{0,0:F1}x{1,0:F1}", B, T);
@@ -1130,8 +1133,8 @@ namespace Commond.MajorClass
 
                                     string 名2 = string.Format("-{0,0:F1}x{1,0:F1}", h - tf1 - tf2, tw);
                                     var 实腹板中 = new section.Formed_P(h - tf1 - tf2, tw, 名2);
-                                    var 位置中 = new MajorClass.section.Point(0, 0);
-                                    var 实腹板中子 = new MajorClass.section.SubSecData(实腹板中, 位置中, 0);
+                                    var 位置中 = new MajorClass.section.Point(0, (tf2 - tf1) / 2);
+                                    var 实腹板中子 = new MajorClass.section.SubSecData(实腹板中, 位置中, Math.PI / 2);
                                     sec_Sub.Add(实腹板中子);
 
                                     string 名右中 = string.Format("-{0,0:F1}x{1,0:F1}", H / 2 - T - tw / 2, T1);
@@ -1148,8 +1151,8 @@ namespace Commond.MajorClass
 
                                     string 名3 = string.Format("-{0,0:F1}x{1,0:F1}", b2, tf2);
                                     var 实腹板大 = new section.Formed_P(b2, tf2, 名3);
-                                    var 位置大 = new MajorClass.section.Point(h / 2 - tf2 / 2, 0);
-                                    var 实腹板大子 = new MajorClass.section.SubSecData(实腹板大, 位置大, Math.PI / 2);
+                                    var 位置大 = new MajorClass.section.Point(0, -h / 2 + tf2 / 2);
+                                    var 实腹板大子 = new MajorClass.section.SubSecData(实腹板大, 位置大, 0);
                                     sec_Sub.Add(实腹板大子);
                                 }
                                 else
@@ -1157,8 +1160,8 @@ namespace Commond.MajorClass
                                     double h = tem_sub.HH_h;
                                     double tw = tem_sub.HH_tw;
                                     // The unsplit member is placed at (0, -h/2) with no rotation,
-                                    // unlike the split branch, which centres its plates at y = 0.
-                                    var subssub = new SubSecData(OriData.formed_Sub[0], new Point(0, -h / 2), 0);
+                                    // standing centred on y = 0 like the split branch.
+                                    var subssub = new SubSecData((IFormedSecData)OriData.formed_Sub[0], new Point(0, -h / 2), 0);
                                     sec_Sub.Add(subssub);
 
                                     string 名左 = string.Format("-{0,0:F1}x{1,0:F1}", B, T);
@@ -1186,13 +1189,13 @@ namespace Commond.MajorClass
                                     sec_Sub.Add(右钢板子);
                                 }
                             }
-                            if (OriData.formed_Sub[0].Type_Name == "热轧H型钢")
+                            if (((IFormedSecData)OriData.formed_Sub[0]).Type_Name == "热轧H型钢")
                             {
                                 var tem_sub = OriData.formed_Sub[0] as Formed_H;
                                 double h = tem_sub.H_h;
                                 double tw = tem_sub.H_tw;
 
-                                var subssub = new SubSecData(OriData.formed_Sub[0], new Point(0, -h / 2), 0);
+                                var subssub = new SubSecData((IFormedSecData)OriData.formed_Sub[0], new Point(0, -h / 2), 0);
                                 sec_Sub.Add(subssub);
 
                                 string 名左 = string.Format("-{0,0:F1}x{1,0:F1}", B, T);
@@ -1219,7 +1222,7 @@ namespace Commond.MajorClass
                                 var 右钢板子 = new MajorClass.section.SubSecData(右钢板, 位置右, Math.PI / 2);
                                 sec_Sub.Add(右钢板子);
                             }
-                            if (OriData.formed_Sub[0].Type_Name == "工字钢")
+                            if (((IFormedSecData)OriData.formed_Sub[0]).Type_Name == "工字钢")
                             {
                                 var tem_sub = OriData.formed_Sub[0] as Formed_I;
                                 double tw = tem_sub.I_tw;
@@ -1239,7 +1242,7 @@ namespace Commond.MajorClass
                                 // For the I-beam the member is placed at the origin and added
                                 // between the two connecting plates, so part order here differs
                                 // from the other branches.
-                                var subssub = new SubSecData(OriData.formed_Sub[0], new Point(0, 0), 0);
+                                var subssub = new SubSecData((IFormedSecData)OriData.formed_Sub[0], new Point(0, 0), 0);
                                 sec_Sub.Add(subssub);
 
                                 string 名右中 = string.Format("-{0,0:F1}x{1,0:F1}", H / 2 - T - tw / 2, T1);
@@ -1268,7 +1271,7 @@ namespace Commond.MajorClass
                             subUR = new ArrayList();
                             subDR = new ArrayList();
 
-                            var subssub_L_001 = new SubSecData(OriData.formed_Sub[0], new Point(0, 0), Math.PI / 2);
+                            var subssub_L_001 = new SubSecData((IFormedSecData)OriData.formed_Sub[0], new Point(0, 0), Math.PI / 2);
                             sec_Sub.Add(subssub_L_001);
                             // Each quadrant list receives its own new SubSecData built from the
                             // placed part, not the same object that was added to sec_Sub.
@@ -1276,7 +1279,7 @@ namespace Commond.MajorClass
 
                             // The upper member at y = H is turned the opposite way from the lower
                             // one. It is grouped as upper-left, and the lower one as lower-left.
-                            var subssub_R_002 = new SubSecData(OriData.formed_Sub[1], new Point(0, H), -Math.PI / 2);
+                            var subssub_R_002 = new SubSecData((IFormedSecData)OriData.formed_Sub[1], new Point(0, H), -Math.PI / 2);
                             sec_Sub.Add(subssub_R_002);
                             subUL.Add(new SubSecData(subssub_R_002));
                         }
@@ -1289,7 +1292,7 @@ namespace Commond.MajorClass
                             subDR = new ArrayList();
                             double H = Convert.ToDouble(OriData.sec_Para["H"]);
 
-                            if (OriData.formed_Sub[1].Type_Name == "焊接H型钢")
+                            if (((IFormedSecData)OriData.formed_Sub[1]).Type_Name == "焊接H型钢")
                             {
                                 var tem_sub = OriData.formed_Sub[1] as Formed_HH;
                                 if (tem_sub.HH_sty == 1)
@@ -1328,28 +1331,28 @@ namespace Commond.MajorClass
                                 else
                                 {
                                     double h = tem_sub.HH_h;
-                                    var subssub = new SubSecData(OriData.formed_Sub[1], new Point(h / 2, 0), Math.PI / 2);
+                                    var subssub = new SubSecData((IFormedSecData)OriData.formed_Sub[1], new Point(h / 2, 0), Math.PI / 2);
                                     sec_Sub.Add(subssub);
                                     subDL.Add(new SubSecData(subssub));
                                 }
                             }
-                            if (OriData.formed_Sub[1].Type_Name == "热轧H型钢")
+                            if (((IFormedSecData)OriData.formed_Sub[1]).Type_Name == "热轧H型钢")
                             {
                                 var tem_sub = OriData.formed_Sub[1] as Formed_H;
                                 double h = tem_sub.H_h;
 
-                                var subssub = new SubSecData(OriData.formed_Sub[1], new Point(h / 2, 0), Math.PI / 2);
+                                var subssub = new SubSecData((IFormedSecData)OriData.formed_Sub[1], new Point(h / 2, 0), Math.PI / 2);
                                 sec_Sub.Add(subssub);
                                 subDL.Add(new SubSecData(subssub));
                             }
-                            if (OriData.formed_Sub[1].Type_Name == "工字钢")
+                            if (((IFormedSecData)OriData.formed_Sub[1]).Type_Name == "工字钢")
                             {
-                                var subssub = new SubSecData(OriData.formed_Sub[1], new Point(0, 0), Math.PI / 2);
+                                var subssub = new SubSecData((IFormedSecData)OriData.formed_Sub[1], new Point(0, 0), Math.PI / 2);
                                 sec_Sub.Add(subssub);
                                 subDL.Add(new SubSecData(subssub));
                             }
 
-                            if (OriData.formed_Sub[0].Type_Name == "焊接H型钢")
+                            if (((IFormedSecData)OriData.formed_Sub[0]).Type_Name == "焊接H型钢")
                             {
                                 var tem_sub = OriData.formed_Sub[0] as Formed_HH;
                                 if (tem_sub.HH_sty == 1)
@@ -1385,23 +1388,23 @@ namespace Commond.MajorClass
                                 else
                                 {
                                     double h = tem_sub.HH_h;
-                                    var subssub = new SubSecData(OriData.formed_Sub[0], new Point(h / 2, H), Math.PI / 2);
+                                    var subssub = new SubSecData((IFormedSecData)OriData.formed_Sub[0], new Point(h / 2, H), Math.PI / 2);
                                     sec_Sub.Add(subssub);
                                     subUL.Add(new SubSecData(subssub));
                                 }
                             }
-                            if (OriData.formed_Sub[0].Type_Name == "热轧H型钢")
+                            if (((IFormedSecData)OriData.formed_Sub[0]).Type_Name == "热轧H型钢")
                             {
                                 var tem_sub = OriData.formed_Sub[0] as Formed_H;
                                 double h = tem_sub.H_h;
 
-                                var subssub = new SubSecData(OriData.formed_Sub[0], new Point(h / 2, H), Math.PI / 2);
+                                var subssub = new SubSecData((IFormedSecData)OriData.formed_Sub[0], new Point(h / 2, H), Math.PI / 2);
                                 sec_Sub.Add(subssub);
                                 subUL.Add(new SubSecData(subssub));
                             }
-                            if (OriData.formed_Sub[0].Type_Name == "工字钢")
+                            if (((IFormedSecData)OriData.formed_Sub[0]).Type_Name == "工字钢")
                             {
-                                var subssub = new SubSecData(OriData.formed_Sub[0], new Point(0, H), Math.PI / 2);
+                                var subssub = new SubSecData((IFormedSecData)OriData.formed_Sub[0], new Point(0, H), Math.PI / 2);
                                 sec_Sub.Add(subssub);
                                 subUL.Add(new SubSecData(subssub));
                             }
@@ -1418,7 +1421,7 @@ namespace Commond.MajorClass
                             double B1 = Convert.ToDouble(OriData.sec_Para["B1"]);
                             double T1 = Convert.ToDouble(OriData.sec_Para["T1"]);
 
-                            if (OriData.formed_Sub[0].Type_Name == "焊接H型钢")
+                            if (((IFormedSecData)OriData.formed_Sub[0]).Type_Name == "焊接H型钢")
                             {
                                 var tem_sub = OriData.formed_Sub[0] as Formed_HH;
                                 if (tem_sub.HH_sty == 1)
@@ -1454,12 +1457,12 @@ namespace Commond.MajorClass
                                 else
                                 {
                                     double h = tem_sub.HH_h;
-                                    var subssub = new SubSecData(OriData.formed_Sub[0], new Point(h / 2, 0), Math.PI / 2);
+                                    var subssub = new SubSecData((IFormedSecData)OriData.formed_Sub[0], new Point(h / 2, 0), Math.PI / 2);
                                     sec_Sub.Add(subssub);
                                     subDL.Add(new SubSecData(subssub));
                                 }
                             }
-                            if (OriData.formed_Sub[0].Type_Name == "热轧H型钢")
+                            if (((IFormedSecData)OriData.formed_Sub[0]).Type_Name == "热轧H型钢")
                             {
                                 var tem_sub = OriData.formed_Sub[0] as Formed_H;
                                 double h = tem_sub.H_h;
@@ -1468,11 +1471,11 @@ namespace Commond.MajorClass
                                 double tw = tem_sub.H_tw;
                                 double r = tem_sub.H_r;
 
-                                var subssub = new SubSecData(OriData.formed_Sub[0], new Point(h / 2, 0), Math.PI / 2);
+                                var subssub = new SubSecData((IFormedSecData)OriData.formed_Sub[0], new Point(h / 2, 0), Math.PI / 2);
                                 sec_Sub.Add(subssub);
                                 subDL.Add(new SubSecData(subssub));
                             }
-                            if (OriData.formed_Sub[0].Type_Name == "工字钢")
+                            if (((IFormedSecData)OriData.formed_Sub[0]).Type_Name == "工字钢")
                             {
                                 var tem_sub = OriData.formed_Sub[0] as Formed_I;
                                 double h = tem_sub.I_h;
@@ -1482,21 +1485,21 @@ namespace Commond.MajorClass
                                 double r = tem_sub.I_r;
                                 double r1 = tem_sub.I_r1;
 
-                                var subssub = new SubSecData(OriData.formed_Sub[0], new Point(0, 0), Math.PI / 2);
+                                var subssub = new SubSecData((IFormedSecData)OriData.formed_Sub[0], new Point(0, 0), Math.PI / 2);
                                 sec_Sub.Add(subssub);
                                 subDL.Add(new SubSecData(subssub));
                             }
-                            if (OriData.formed_Sub[1].Type_Name == "等边角钢")
+                            if (((IFormedSecData)OriData.formed_Sub[1]).Type_Name == "等边角钢")
                             {
-                                var subssub_L_001 = new SubSecData(OriData.formed_Sub[1], new Point(-B / 2, H - T1), -Math.PI / 2);
+                                var subssub_L_001 = new SubSecData((IFormedSecData)OriData.formed_Sub[1], new Point(-B / 2, H - T1), -Math.PI / 2);
                                 sec_Sub.Add(subssub_L_001);
                                 subUL.Add(new SubSecData(subssub_L_001));
 
-                                var subssubLeft = new SubSecData(OriData.formed_Sub[1], new Point(B / 2, H - T1), Math.PI);
+                                var subssubLeft = new SubSecData((IFormedSecData)OriData.formed_Sub[1], new Point(B / 2, H - T1), Math.PI);
                                 sec_Sub.Add(subssubLeft);
                                 subUL.Add(new SubSecData(subssubLeft));
                             }
-                            if (OriData.formed_Sub[1].Type_Name == "不等边角钢")
+                            if (((IFormedSecData)OriData.formed_Sub[1]).Type_Name == "不等边角钢")
                             {
                                 var framBL = new Formed_BL(OriData.formed_Sub[1] as Formed_BL);
                                 framBL.BL_bb = (OriData.formed_Sub[1] as Formed_BL).BL_b;
@@ -1505,7 +1508,7 @@ namespace Commond.MajorClass
                                 sec_Sub.Add(subssub_L_001);
                                 subUL.Add(new SubSecData(subssub_L_001));
 
-                                var subssubLeft = new SubSecData(OriData.formed_Sub[1], new Point(B / 2, H - T1), Math.PI);
+                                var subssubLeft = new SubSecData((IFormedSecData)OriData.formed_Sub[1], new Point(B / 2, H - T1), Math.PI);
                                 sec_Sub.Add(subssubLeft);
                                 subUL.Add(new SubSecData(subssubLeft));
                             }
@@ -1528,7 +1531,7 @@ namespace Commond.MajorClass
                             subDR = new ArrayList();
                             double H = Convert.ToDouble(OriData.sec_Para["H"]);
 
-                            if (OriData.formed_Sub[0].Type_Name == "焊接H型钢")
+                            if (((IFormedSecData)OriData.formed_Sub[0]).Type_Name == "焊接H型钢")
                             {
                                 var tem_sub = OriData.formed_Sub[0] as Formed_HH;
                                 if (tem_sub.HH_sty == 1)
@@ -1564,28 +1567,28 @@ namespace Commond.MajorClass
                                 else
                                 {
                                     double h = tem_sub.HH_h;
-                                    var subssub = new SubSecData(OriData.formed_Sub[0], new Point(h / 2, 0), Math.PI / 2);
+                                    var subssub = new SubSecData((IFormedSecData)OriData.formed_Sub[0], new Point(h / 2, 0), Math.PI / 2);
                                     sec_Sub.Add(subssub);
                                     subDL.Add(new SubSecData(subssub));
                                 }
                             }
-                            if (OriData.formed_Sub[0].Type_Name == "热轧H型钢")
+                            if (((IFormedSecData)OriData.formed_Sub[0]).Type_Name == "热轧H型钢")
                             {
                                 var tem_sub = OriData.formed_Sub[0] as Formed_H;
                                 double h = tem_sub.H_h;
 
-                                var subssub = new SubSecData(OriData.formed_Sub[0], new Point(h / 2, 0), Math.PI / 2);
+                                var subssub = new SubSecData((IFormedSecData)OriData.formed_Sub[0], new Point(h / 2, 0), Math.PI / 2);
                                 sec_Sub.Add(subssub);
                                 subDL.Add(new SubSecData(subssub));
                             }
-                            if (OriData.formed_Sub[0].Type_Name == "工字钢")
+                            if (((IFormedSecData)OriData.formed_Sub[0]).Type_Name == "工字钢")
                             {
-                                var subssub = new SubSecData(OriData.formed_Sub[0], new Point(0, 0), Math.PI / 2);
+                                var subssub = new SubSecData((IFormedSecData)OriData.formed_Sub[0], new Point(0, 0), Math.PI / 2);
                                 sec_Sub.Add(subssub);
                                 subDL.Add(new SubSecData(subssub));
                             }
 
-                            var subssubUp = new SubSecData(OriData.formed_Sub[1], new Point(0, H), -Math.PI / 2);
+                            var subssubUp = new SubSecData((IFormedSecData)OriData.formed_Sub[1], new Point(0, H), -Math.PI / 2);
                             sec_Sub.Add(subssubUp);
                             subUL.Add(new SubSecData(subssubUp));
                         }
@@ -1601,20 +1604,20 @@ namespace Commond.MajorClass
                             double H = Convert.ToDouble(OriData.sec_Para["H"]);
                             double B = Convert.ToDouble(OriData.sec_Para["B"]);
 
-                            if (OriData.formed_Sub[0].Type_Name == "等边角钢")
+                            if (((IFormedSecData)OriData.formed_Sub[0]).Type_Name == "等边角钢")
                             {
                                 // Angles are placed at the four corners (±B/2, ±H/2). Lower ones
                                 // go to the lower quadrants and upper ones to the upper quadrants,
                                 // left or right by the sign of x.
-                                var subsubL = new SubSecData(OriData.formed_Sub[0], new Point(-B / 2, -H / 2), 0);
+                                var subsubL = new SubSecData((IFormedSecData)OriData.formed_Sub[0], new Point(-B / 2, -H / 2), 0);
                                 sec_Sub.Add(subsubL);
                                 subDL.Add(new SubSecData(subsubL));
 
-                                var subsubR = new SubSecData(OriData.formed_Sub[0], new Point(B / 2, -H / 2), Math.PI / 2);
+                                var subsubR = new SubSecData((IFormedSecData)OriData.formed_Sub[0], new Point(B / 2, -H / 2), Math.PI / 2);
                                 sec_Sub.Add(subsubR);
                                 subDR.Add(new SubSecData(subsubR));
                             }
-                            if (OriData.formed_Sub[0].Type_Name == "不等边角钢")
+                            if (((IFormedSecData)OriData.formed_Sub[0]).Type_Name == "不等边角钢")
                             {
                                 var framBL = new Formed_BL(OriData.formed_Sub[0] as Formed_BL);
                                 framBL.BL_bb = (OriData.formed_Sub[0] as Formed_BL).BL_b;
@@ -1623,24 +1626,24 @@ namespace Commond.MajorClass
                                 sec_Sub.Add(subsubL);
                                 subDL.Add(new SubSecData(subsubL));
 
-                                var subsubR = new SubSecData(OriData.formed_Sub[0], new Point(B / 2, -H / 2), Math.PI / 2);
+                                var subsubR = new SubSecData((IFormedSecData)OriData.formed_Sub[0], new Point(B / 2, -H / 2), Math.PI / 2);
                                 sec_Sub.Add(subsubR);
                                 subDR.Add(new SubSecData(subsubR));
                             }
-                            if (OriData.formed_Sub[1].Type_Name == "等边角钢")
+                            if (((IFormedSecData)OriData.formed_Sub[1]).Type_Name == "等边角钢")
                             {
-                                var subsubL_U = new SubSecData(OriData.formed_Sub[1], new Point(-B / 2, H / 2), -Math.PI / 2);
+                                var subsubL_U = new SubSecData((IFormedSecData)OriData.formed_Sub[1], new Point(-B / 2, H / 2), -Math.PI / 2);
                                 sec_Sub.Add(subsubL_U);
                                 subUL.Add(new SubSecData(subsubL_U));
 
-                                var subsubR_U = new SubSecData(OriData.formed_Sub[1], new Point(B / 2, H / 2), Math.PI);
+                                var subsubR_U = new SubSecData((IFormedSecData)OriData.formed_Sub[1], new Point(B / 2, H / 2), Math.PI);
                                 sec_Sub.Add(subsubR_U);
                                 subUR.Add(new SubSecData(subsubR_U));
 
                             }
-                            if (OriData.formed_Sub[1].Type_Name == "不等边角钢")
+                            if (((IFormedSecData)OriData.formed_Sub[1]).Type_Name == "不等边角钢")
                             {
-                                var subsubL_U = new SubSecData(OriData.formed_Sub[1], new Point(-B / 2, H / 2), -Math.PI / 2);
+                                var subsubL_U = new SubSecData((IFormedSecData)OriData.formed_Sub[1], new Point(-B / 2, H / 2), -Math.PI / 2);
                                 sec_Sub.Add(subsubL_U);
                                 subUL.Add(new SubSecData(subsubL_U));
 
@@ -1668,15 +1671,15 @@ namespace Commond.MajorClass
                             double B = Convert.ToDouble(OriData.sec_Para["B"]);
                             // formed_Sub[1] is the single lower member at the origin, and
                             // formed_Sub[0] is placed twice at the top corners (±B/2, H).
-                            var subsubU = new SubSecData(OriData.formed_Sub[1], new Point(0, 0));
+                            var subsubU = new SubSecData((IFormedSecData)OriData.formed_Sub[1], new Point(0, 0));
                             sec_Sub.Add(subsubU);
                             subDL.Add(new SubSecData(subsubU));
 
-                            var subsub = new SubSecData(OriData.formed_Sub[0], new Point(-B / 2, H));
+                            var subsub = new SubSecData((IFormedSecData)OriData.formed_Sub[0], new Point(-B / 2, H));
                             sec_Sub.Add(subsub);
                             subUL.Add(new SubSecData(subsub));
 
-                            var subsub2 = new SubSecData(OriData.formed_Sub[0], new Point(B / 2, H));
+                            var subsub2 = new SubSecData((IFormedSecData)OriData.formed_Sub[0], new Point(B / 2, H));
                             sec_Sub.Add(subsub2);
                             subUR.Add(new SubSecData(subsub2));
                         }
@@ -1693,19 +1696,19 @@ namespace Commond.MajorClass
                             // Four copies without rotation sit at the corners (±B/2, ±H/2):
                             // formed_Sub[1] along the bottom and formed_Sub[0] along the top, each
                             // assigned to the quadrant of its corner.
-                            var subsubL = new SubSecData(OriData.formed_Sub[1], new Point(-B / 2, -H / 2));
+                            var subsubL = new SubSecData((IFormedSecData)OriData.formed_Sub[1], new Point(-B / 2, -H / 2));
                             sec_Sub.Add(subsubL);
                             subDL.Add(new SubSecData(subsubL));
 
-                            var subsubR = new SubSecData(OriData.formed_Sub[1], new Point(B / 2, -H / 2));
+                            var subsubR = new SubSecData((IFormedSecData)OriData.formed_Sub[1], new Point(B / 2, -H / 2));
                             sec_Sub.Add(subsubR);
                             subDR.Add(new SubSecData(subsubR));
 
-                            var subsubLU = new SubSecData(OriData.formed_Sub[0], new Point(-B / 2, H / 2));
+                            var subsubLU = new SubSecData((IFormedSecData)OriData.formed_Sub[0], new Point(-B / 2, H / 2));
                             sec_Sub.Add(subsubLU);
                             subUL.Add(new SubSecData(subsubLU));
 
-                            var subsubRU = new SubSecData(OriData.formed_Sub[0], new Point(B / 2, H / 2));
+                            var subsubRU = new SubSecData((IFormedSecData)OriData.formed_Sub[0], new Point(B / 2, H / 2));
                             sec_Sub.Add(subsubRU);
                             subUR.Add(new SubSecData(subsubRU));
                         }

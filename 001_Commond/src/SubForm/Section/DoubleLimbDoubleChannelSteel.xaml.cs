@@ -190,7 +190,7 @@ namespace Commond.SubForm.Section
                 this.ucDiffsetName.tbNumber.Text = "双槽钢双肢柱1";
                 this.uctbh.tbNumber.Text = "200";
                 this.tbSteelTube.Text = ((IFormedSecData)curSec.formed_Sub[0]).Name;
-                curSec.CombingMode = "实腹式"; curSec.Sec_Type = FunctionClass.sec201; curSec.Type_Name = "双槽钢双肢柱"; curSec.Sec_Name = "\"双槽钢双肢柱\"";
+                curSec.CombingMode = "双肢格构式"; curSec.Sec_Type = FunctionClass.sec201; curSec.Type_Name = "双槽钢双肢柱"; curSec.Sec_Name = "\"双槽钢双肢柱\"";
                 curSec.Pare_Num = 1; curSec.Formed_Num = 2; curSec.AnoCal_Num = 0;
                 curSec.sec_Para = new Hashtable();
                 // Both limbs start as the same Formed_C object. btnBack_Click puts in a new object
