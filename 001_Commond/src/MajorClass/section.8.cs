@@ -37,8 +37,9 @@ namespace Commond.MajorClass
 
         public partial class SecData
         {
-            // 计算单元: k=0 板件(矩形, 中心x,y, 宽w, 高h); k=1 圆管(外径w=h, 壁厚t); k=2 型钢根部圆角(小方块, 只计面积和惯性矩)
-            private struct El { public double x, y, w, h, t; public int k; }
+            // 计算单元: k=0 板件(矩形, 中心x,y, 宽w, 高h); k=1 圆管(外径w=h, 壁厚t);
+            // k=2 轧制型钢的根部圆角和翼缘斜度(小矩形, neg为扣除, 只计面积和惯性矩)
+            private struct El { public double x, y, w, h, t; public int k; public bool neg; }
             private const double eps = 0.01;
 
             /// <summary>
@@ -104,7 +105,7 @@ namespace Commond.MajorClass
                 {
                     double c = Math.Round(Math.Cos(s.Ang0)), n = Math.Round(Math.Sin(s.Ang0));
                     foreach (El e in Local(s.formedSec))
-                        r.Add(new El { x = s.P0.X + c * e.x - n * e.y, y = s.P0.Y + n * e.x + c * e.y, w = Math.Abs(c) * e.w + Math.Abs(n) * e.h, h = Math.Abs(n) * e.w + Math.Abs(c) * e.h, t = e.t, k = e.k });
+                        r.Add(new El { x = s.P0.X + c * e.x - n * e.y, y = s.P0.Y + n * e.x + c * e.y, w = Math.Abs(c) * e.w + Math.Abs(n) * e.h, h = Math.Abs(n) * e.w + Math.Abs(c) * e.h, t = e.t, k = e.k, neg = e.neg });
                 }
                 return r;
             }
@@ -112,21 +113,28 @@ namespace Commond.MajorClass
             // 型钢在自身坐标中的单元(插入点即自身原点): 钢板、方管、矩形管、工字钢、圆管以形心为原点;
             // 角钢以肢背交点为原点, 两肢沿+x(肢宽b)和+y(不等边角钢的长肢bb); 槽钢、C型钢以腹板背面中点为原点, 翼缘朝+x;
             // H型钢、焊接H型钢(下翼缘b2)、T型钢以底面中点为原点; Z型钢以腹板中心为原点。
-            // 轧制型钢按平均翼缘厚度取矩形, 根部圆角按GB/T 706的面积公式计入。
+            // 轧制型钢按平均翼缘厚度取矩形, 根部圆角按GB/T 706的面积公式计入, 工字钢(1:6)和槽钢(1:10)的翼缘斜度以两个三角形增减。
             private static List<El> Local(IFormedSecData f)
             {
                 List<El> r = new List<El>();
                 const double g = 0.2234, q = 1 - Math.PI / 4;   // 圆角面积形心至两边的距离/r, 直角圆角面积/r²
                 void P(double x, double y, double w, double h) { if (w > 0 && h > 0) r.Add(new El { x = x, y = y, w = w, h = h }); }
-                void L(double x, double y, double a) { if (a > 0) r.Add(new El { x = x, y = y, w = Math.Sqrt(a), h = Math.Sqrt(a), k = 2 }); }
+                void L(double x, double y, double w, double h, bool neg) { if (w * h > 0) r.Add(new El { x = x, y = y, w = w, h = h, k = 2, neg = neg }); }
+                // 翼缘斜度: 外伸宽c的翼缘(外表面在yo, 向内为sy)自根部xr向外(sx)变薄, 坡度1:sl, 平均厚t
+                void Slope(double xr, double sx, double yo, double sy, double c, double t, double sl)
+                {
+                    double dl = c / 2 / sl;
+                    L(xr + sx * c / 6, yo + sy * (t + dl / 3), c / 2, dl / 2, false);
+                    L(xr + sx * 5 * c / 6, yo + sy * (t - dl / 3), c / 2, dl / 2, true);
+                }
                 // 工字形: 底面在y0, 上翼缘b1×t1, 下翼缘b2×t2, 腹板厚tw, 每个根部圆角面积a
                 void Ish(double y0, double h, double b1, double t1, double b2, double t2, double tw, double a, double rr)
                 {
                     P(0, y0 + t2 / 2, b2, t2); P(0, y0 + h - t1 / 2, b1, t1); P(0, y0 + t2 + (h - t1 - t2) / 2, tw, h - t1 - t2);
                     for (int s = -1; s <= 1; s += 2)
                     {
-                        L(s * (tw / 2 + g * rr), y0 + h - t1 - g * rr, a);
-                        if (t2 > 0) L(s * (tw / 2 + g * rr), y0 + t2 + g * rr, a);
+                        L(s * (tw / 2 + g * rr), y0 + h - t1 - g * rr, Math.Sqrt(a), Math.Sqrt(a), false);
+                        if (t2 > 0) L(s * (tw / 2 + g * rr), y0 + t2 + g * rr, Math.Sqrt(a), Math.Sqrt(a), false);
                     }
                 }
                 // 槽形: 腹板背面在x=0, 卷边高lip
@@ -137,7 +145,7 @@ namespace Commond.MajorClass
                     {
                         P((b + tw) / 2, s * (h - t) / 2, b - tw, t);
                         P(b - t / 2, s * (h - lip - t) / 2, t, lip - t);
-                        L(tw + g * rr, s * (h / 2 - t - g * rr), a);
+                        L(tw + g * rr, s * (h / 2 - t - g * rr), Math.Sqrt(a), Math.Sqrt(a), false);
                     }
                 }
                 void Box(double h, double b, double t)
@@ -146,13 +154,22 @@ namespace Commond.MajorClass
                 }
                 void Ang(double b, double bb, double t, double rr)
                 {
-                    P(b / 2, t / 2, b, t); P(t / 2, (bb + t) / 2, t, bb - t); L(t + g * rr, t + g * rr, 0.215 * (rr * rr - 2 * t * t / 9));
+                    P(b / 2, t / 2, b, t); P(t / 2, (bb + t) / 2, t, bb - t); double a = Math.Sqrt(Math.Max(0, 0.215 * (rr * rr - 2 * t * t / 9))); L(t + g * rr, t + g * rr, a, a, false);
                 }
                 if (f is Formed_P p) P(0, 0, p.P_b, p.P_t);
                 else if (f is Formed_DL dl) Ang(dl.DL_b, dl.DL_b, dl.DL_t, dl.DL_r);
                 else if (f is Formed_BL bl) Ang(bl.BL_b, bl.BL_bb, bl.BL_t, bl.BL_r);
-                else if (f is Formed_I i) Ish(-i.I_h / 2, i.I_h, i.I_b, i.I_t, i.I_b, i.I_t, i.I_tw, 0.615 * (i.I_r * i.I_r - i.I_r1 * i.I_r1) / 4, i.I_r);
-                else if (f is Formed_C c) Chan(c.C_h, c.C_b, c.C_t, c.C_tw, 0.349 * (c.C_r * c.C_r - c.C_r1 * c.C_r1) / 2, c.C_r, 0);
+                else if (f is Formed_I i)
+                {
+                    Ish(-i.I_h / 2, i.I_h, i.I_b, i.I_t, i.I_b, i.I_t, i.I_tw, 0.615 * (i.I_r * i.I_r - i.I_r1 * i.I_r1) / 4, i.I_r);
+                    for (int s = -1; s <= 1; s += 2)
+                        for (int sy = -1; sy <= 1; sy += 2) Slope(s * i.I_tw / 2, s, -sy * i.I_h / 2, sy, (i.I_b - i.I_tw) / 2, i.I_t, 6);
+                }
+                else if (f is Formed_C c)
+                {
+                    Chan(c.C_h, c.C_b, c.C_t, c.C_tw, 0.349 * (c.C_r * c.C_r - c.C_r1 * c.C_r1) / 2, c.C_r, 0);
+                    for (int sy = -1; sy <= 1; sy += 2) Slope(c.C_tw, 1, -sy * c.C_h / 2, sy, c.C_b - c.C_tw, c.C_t, 10);
+                }
                 else if (f is Formed_O o) r.Add(new El { w = o.O_d, h = o.O_d, t = o.O_t, k = 1 });
                 else if (f is Formed_H hr) Ish(0, hr.H_h, hr.H_b, hr.H_t, hr.H_b, hr.H_t, hr.H_tw, q * hr.H_r * hr.H_r, hr.H_r);
                 else if (f is Formed_T tt) Ish(0, tt.T_h, tt.T_b, tt.T_t, 0, 0, tt.T_tw, q * tt.T_r * tt.T_r, tt.T_r);
@@ -174,13 +191,13 @@ namespace Commond.MajorClass
 
             private static double Ar(El e)
             {
-                return e.k == 1 ? Math.PI / 4 * (e.w * e.w - (e.w - 2 * e.t) * (e.w - 2 * e.t)) : e.w * e.h;
+                return e.k == 1 ? Math.PI / 4 * (e.w * e.w - (e.w - 2 * e.t) * (e.w - 2 * e.t)) : e.neg ? -e.w * e.h : e.w * e.h;
             }
 
-            // 单元对自身形心水平轴的惯性矩(b为水平向尺寸, d为竖向尺寸)
-            private static double I0(El e, double b, double d)
+            // 单元对自身形心轴的惯性矩(d为垂直于该轴的尺寸)
+            private static double I0(El e, double d)
             {
-                return e.k == 1 ? Math.PI / 64 * (Math.Pow(e.w, 4) - Math.Pow(e.w - 2 * e.t, 4)) : b * d * d * d / 12;
+                return e.k == 1 ? Math.PI / 64 * (Math.Pow(e.w, 4) - Math.Pow(e.w - 2 * e.t, 4)) : Ar(e) * d * d / 12;
             }
 
             // 一组单元的几何特性
@@ -200,8 +217,8 @@ namespace Commond.MajorClass
                 foreach (El e in es)
                 {
                     double a = Ar(e);
-                    Ix += I0(e, e.w, e.h) + a * (e.y - cy) * (e.y - cy);
-                    Iy += I0(e, e.h, e.w) + a * (e.x - cx) * (e.x - cx);
+                    Ix += I0(e, e.h) + a * (e.y - cy) * (e.y - cy);
+                    Iy += I0(e, e.w) + a * (e.x - cx) * (e.x - cx);
                     Ixy += a * (e.x - cx) * (e.y - cy);
                     // 表面积按外周长: 板件周长减去相贴的边, 圆管取外周
                     P += e.k == 1 ? Math.PI * e.w : e.k == 0 ? 2 * (e.w + e.h) : 0;
@@ -242,7 +259,7 @@ namespace Commond.MajorClass
                     }
                     double lo = Math.Max(u - s / 2, c), hi = u + s / 2;
                     if (hi <= lo) continue;
-                    double a = (v ? e.h : e.w) * (hi - lo);
+                    double a = Ar(e) / s * (hi - lo);
                     A += a; Q += a * ((hi + lo) / 2 - c);
                 }
                 return new[] { A, Q };
