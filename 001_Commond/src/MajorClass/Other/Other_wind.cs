@@ -178,12 +178,10 @@ namespace Commond.MajorClass.Other
 							ye = Convert.ToDouble(xr.ReadString());
 							break;
 						case "alf":
-							// alf and hp are parsed as integers, so decimal text such as "12.5"
-							// makes Convert.ToInt32 throw.
-							alf = Convert.ToInt32(xr.ReadString());
+							alf = Convert.ToDouble(xr.ReadString());
 							break;
 						case "hp":
-							hp = Convert.ToInt32(xr.ReadString());
+							hp = Convert.ToDouble(xr.ReadString());
 							break;
 						case "aa":
 							aa = Convert.ToDouble(xr.ReadString());
@@ -196,6 +194,8 @@ namespace Commond.MajorClass.Other
 							st = Convert.ToInt32(xr["st_No"]);
 							ss_s = xr["ss"];
 							st_s = xr["st"];
+							tat = Convert.ToInt32(xr["tat_No"]);
+							tat_s = xr["tat"];
 							break;
 						case "h":
 							h = Convert.ToDouble(xr.ReadString());
@@ -205,10 +205,6 @@ namespace Commond.MajorClass.Other
 							break;
 						case "b1":
 							b1 = Convert.ToDouble(xr.ReadString());
-							break;
-						case "自振周期":
-							tat = Convert.ToInt32(xr["tat_No"]);
-							tat_s = xr["tat"];
 							break;
 						case "d":
 							d = Convert.ToDouble(xr.ReadString());

@@ -100,8 +100,7 @@ namespace Commond.MajorClass.Other
                             B = Convert.ToDouble(r.ReadString());
                             break;
                         case "L":
-                            // L is parsed as an integer, so a decimal length throws here.
-                            L = Convert.ToInt32(r.ReadString());
+                            L = Convert.ToDouble(r.ReadString());
                             break;
                         case "A":
                             A = Convert.ToDouble(r.ReadString());
@@ -112,8 +111,7 @@ namespace Commond.MajorClass.Other
             }
         }
         /// <summary>
-        /// p5 is the rainfall intensity in L/s per 100 m². A and the wetted depth H are multiplied
-        /// as if both are in metres, even though the report labels H in mm.
+        /// p5 is the rainfall intensity in L/s per 100 m². A and the wetted depth H are in metres.
         /// </summary>
         public string OutText(double p5,bool is_simple)
         {
@@ -126,7 +124,7 @@ namespace Commond.MajorClass.Other
             result += "\r4天沟长度: " + Convert.ToString(L) + "m";
             result += "\r4计算坡长: " + Convert.ToString(B) + "m";
             result += "\r4天沟槽宽: " + Convert.ToString(A) + "m";
-            result += "\r4积水深度: " + Convert.ToString(H) + "mm";
+            result += "\r4积水深度: " + Convert.ToString(H) + "m";
             result += "\r4天沟表面粗糙系数: " + Convert.ToString(N);
             result += "\r4天沟坡度: " + Convert.ToString(i);
             result += "\r2天沟排水计算";

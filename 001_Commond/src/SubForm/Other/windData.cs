@@ -163,10 +163,10 @@ namespace Commond.SubForm.Other
                 xmlW.WriteAttributeString("tat", tat_s);
                 xmlW.WriteElementString("h", h.ToString());
                 xmlW.WriteElementString("b", b.ToString());
-                // When ss is not 0, b1 is left out and a "自振周期" element is opened instead, which
-                // then holds d, ts and bz; that element is never given the tat_No and tat
-                // attributes, so loading leaves tat at 0.
-                if (ss == 0)
+                // b1 (width ratio at the height) belongs to a towering structure (st 0); otherwise a
+                // "自振周期" element is opened instead, which then holds d, ts and bz; tat_No and tat
+                // are read from the "风振系数" element.
+                if (st == 0)
                 {
                     xmlW.WriteElementString("b1", b1.ToString());
                 }
@@ -288,6 +288,8 @@ namespace Commond.SubForm.Other
                             this.st = Convert.ToInt32(xmlR["st_No"]);
                             ss_s = xmlR["ss"];
                             st_s = xmlR["st"];
+                            this.tat = Convert.ToInt32(xmlR["tat_No"]);
+                            tat_s = xmlR["tat"];
                             break;
                         case "h":
                             h = Convert.ToDouble(xmlR.ReadString());
@@ -297,10 +299,6 @@ namespace Commond.SubForm.Other
                             break;
                         case "b1":
                             b1 = Convert.ToDouble(xmlR.ReadString());
-                            break;
-                        case "自振周期":
-                            this.tat = Convert.ToInt32(xmlR["tat_No"]);
-                            tat_s = xmlR["tat"];
                             break;
                         case "d":
                             d = Convert.ToDouble(xmlR.ReadString());
