@@ -119,10 +119,7 @@ namespace Commond
                                                 hU = Convert.ToDouble(read_Sub.ReadString());
                                                 break;
                                             case "n":
-                                                // Axial force text must be an integer, because
-                                                // Convert.ToInt32 rejects text with a decimal point.
-                                                // The parsed value is stored into a double field.
-                                                nU = Convert.ToInt32(read_Sub.ReadString());
+                                                nU = Convert.ToDouble(read_Sub.ReadString());
                                                 break;
                                             case "i":
                                                 iU = Convert.ToDouble(read_Sub.ReadString());
@@ -164,9 +161,9 @@ namespace Commond
                                                 hD = Convert.ToDouble(read_Sub.ReadString());
                                                 break;
                                             case "n":
-                                                // Same integer-only rule as nU. nD is the divisor
-                                                // inside the square root of every η ratio.
-                                                nD = Convert.ToInt32(read_Sub.ReadString());
+                                                // nD is the divisor inside the square root of every
+                                                // η ratio.
+                                                nD = Convert.ToDouble(read_Sub.ReadString());
                                                 break;
                                             case "i":
                                                 i_D = Convert.ToDouble(read_Sub.ReadString());
@@ -205,7 +202,7 @@ namespace Commond
                                                 hM = Convert.ToDouble(read_Sub.ReadString());
                                                 break;
                                             case "n":
-                                                nM = Convert.ToInt32(read_Sub.ReadString());
+                                                nM = Convert.ToDouble(read_Sub.ReadString());
                                                 break;
                                             case "i":
                                                 iM = Convert.ToDouble(read_Sub.ReadString());

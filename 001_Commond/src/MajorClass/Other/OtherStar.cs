@@ -94,7 +94,7 @@ namespace Commond.MajorClass.Other
                                     case "另一杆受拉,相同截面,都不中断":
                                         cro = 2;
                                         break;
-                                    case "另一杆受拉，并中断":
+                                    case "另一杆受拉,并中断":
                                         cro = 3;
                                         break;
                                 }

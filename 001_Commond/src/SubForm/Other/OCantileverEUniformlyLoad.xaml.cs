@@ -147,8 +147,7 @@ namespace Commond.SubForm.Other
             {
                 SaveCurData();
                 Boolean XMLData;
-                // When the box is checked the brief result is wanted, so the flag passed on is the
-                // inverse of the checkbox.
+                // The box asks for the detailed process, so the brief flag passed on is its inverse.
                 XMLData = !cbDetail.IsChecked.Value;
                 Other_xbb jcxdc = new Other_xbb();
                 // Input is validated and copied into xbData first, so the calculation works from

@@ -103,7 +103,7 @@ namespace Commond.SubForm.Other
             {
                 savecurData();
                 Other_embed pob = new Other_embed();
-                // The checkbox means "brief result", so its negation is passed as the detailed
+                // The checkbox means "detailed process", so its negation is passed as the brief
                 // flag. A conversion failure in the inputs leaves the previous result shown.
                 result = pob.calResult(embedData.xmlData(), (bool)!cbDetail.IsChecked); FlowDocument fd = Commond.Entity.usua.res_doc.textcon(result, rtbResult);
                 rtbResult.VerticalScrollBarVisibility = ScrollBarVisibility.Visible;
