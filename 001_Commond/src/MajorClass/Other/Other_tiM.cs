@@ -2,7 +2,7 @@ using System;
 
 namespace Commond.MajorClass.Other
 {
-    class Other_tiM
+    public class Other_tiM
     {
         public Other_tiM() { }
         /// <summary>

@@ -486,10 +486,9 @@ namespace Commond.MajorClass.Other
 						str += "\r4宽度沿高度变化: ";
 						str += "\r4顶部宽度与底部宽度之比: " + Convert.ToString(b);
 						str += "\r4计算高度处宽度与底部宽度之比: " + Convert.ToString(b1);
-						// Listed in descending order of ratio; interpolation relies on inter1
-						// accepting this order.
-						double[] ff={1,0.9,0.8,0.7,0.6,0.5,0.4,0.3,0.2,0.1};
-						double[] ff1 = {1,1.1,1.2,1.32,1.5,1.75,2.08,2.53,3.3,5.6};
+						// Listed in ascending order of ratio, as inter1 needs.
+						double[] ff={0.1,0.2,0.3,0.4,0.5,0.6,0.7,0.8,0.9,1};
+						double[] ff1 = {5.6,3.3,2.53,2.08,1.75,1.5,1.32,1.2,1.1,1};
 						inter1 gugu = new inter1(ff,ff1,b);
 						double a1 = gugu.value();
 						k2 = k2 *a1* b1;
