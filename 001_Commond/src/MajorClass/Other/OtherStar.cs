@@ -711,7 +711,7 @@ namespace Commond.MajorClass.Other
                     outStr += "\r4左右支座反力分别为:";
                     outStr += "\r8SUB(R,r)#=#" + ftostr(btx / 1000) + "*(" + ftostr(pq) + "*" + ftostr(bty / 1000) + ")*(" + ftostr(lx / 1000) + "-" + ftostr(dx / 1000) + ")/(" + ftostr(lx / 1000) + ")#=#" + ftostr(pReactL) + "#kN;";
                     outStr += "\r8SUB(R,l)#=#" + ftostr(btx / 1000) + "*(" + ftostr(pq) + "*" + ftostr(bty / 1000) + ")-" + ftostr(pReactL) + "#=#" + ftostr(pReactR) + "kN;";
-                    outStr += "\r分段计算的弯矩值为：";
+                    outStr += "\r4分段计算的弯矩值为：";
                     outStr += "\r8SUB(M,r)#=#" + ftostr(pReactL) + "*(" + ftostr(dx) + "-1/2*" + ftostr(btx) + ")#=#" + ftostr(pRectL1) + "#kN.mm;";
                     outStr += "\r8SUB(M,L)#=#" + ftostr(pReactR) + "*(" + ftostr(lx) + "-1/2*" + ftostr(btx) + "-" + ftostr(dx) + ")#=#" + ftostr(pRectL2) + "#kN.mm;";
                     outStr += "\r4叠加分段计算的弯矩值和均布荷载最大弯矩值得到最大弯矩:";

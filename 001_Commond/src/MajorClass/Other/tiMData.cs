@@ -505,7 +505,7 @@ namespace Commond.MajorClass.Other
                         double mu = (a1 * fc * this.b * x * (h0 - 0.5 * x) + a1 * fc * (bf1 - this.b) * this.hf1 * (h0 - this.hf1 / 2.0)) / 1e6;
                         outstring = outstring + "\r5" + "x<ξb*h0";
                         outstring = outstring + "\r4" + "根据规范公式7.2.2-2,以bf1代b,并令受压钢筋及预应力钢筋项为0";
-                        outstring = outstring + "\r" + "M#≤#SUB(α,1)#SUB(f,c)bx#(SUB(h,0)-x/2)+SUB(α,1)#SUB(f,c)#(SUBP(b,f,')-b)#SUBP(h,f,')#(SUB(h,0)-SUBP(h,f,')/2)+SUBP(f,y,')#SUBP(A,s,')#(SUB(h,0)-SUBP(α,s,'));7.2.2-2";
+                        outstring = outstring + "\r8" + "M#≤#SUB(α,1)#SUB(f,c)bx#(SUB(h,0)-x/2)+SUB(α,1)#SUB(f,c)#(SUBP(b,f,')-b)#SUBP(h,f,')#(SUB(h,0)-SUBP(h,f,')/2)+SUBP(f,y,')#SUBP(A,s,')#(SUB(h,0)-SUBP(α,s,'));7.2.2-2";
                         if (!is_simple) outstring = outstring + "\r8" + "SUB(M,u)#=#" + tiMData.ftostr(a1) + "*" + tiMData.ftostr(fc) + "*" + tiMData.ftostr(this.b) + "*" + tiMData.ftostr(x) + "*(" + tiMData.ftostr(h0) + "-0.5*" + tiMData.ftostr(x) + ")+" + tiMData.ftostr(a1) + "*" + tiMData.ftostr(fc) + "*(" + tiMData.ftostr(bf1) + "-" + tiMData.ftostr(this.b) + ")*" + tiMData.ftostr(this.hf1) + "*(" + tiMData.ftostr(h0) + "-0.5*" + tiMData.ftostr(this.hf1) + ")#=#" + tiMData.ftostr(mu * 1e6) + "#N.mm;";
                         outstring = outstring + "\r5" + "受弯承载力Mu=" + mu.ToString("0.0") + "kN.m";
                     }
@@ -515,7 +515,7 @@ namespace Commond.MajorClass.Other
                         double mu = (a1 * fc * this.b * x * (h0 - 0.5 * x) + a1 * fc * (bf1 - this.b) * this.hf1 * (h0 - this.hf1 / 2.0)) / 1e6;
                         outstring = outstring + "\r5" + "x>ξb*h0,取x=ξb*h0";
                         outstring = outstring + "\r4" + "根据规范公式7.2.2-2,以bf1代b,并令受压钢筋及预应力钢筋项为0";
-                        outstring = outstring + "\r" + "M#≤#SUB(α,1)#SUB(f,c)bx#(SUB(h,0)-x/2)+SUB(α,1)#SUB(f,c)#(SUBP(b,f,')-b)#SUBP(h,f,')#(SUB(h,0)-SUBP(h,f,')/2)+SUBP(f,y,')#SUBP(A,s,')#(SUB(h,0)-SUBP(α,s,'));7.2.2-2";
+                        outstring = outstring + "\r8" + "M#≤#SUB(α,1)#SUB(f,c)bx#(SUB(h,0)-x/2)+SUB(α,1)#SUB(f,c)#(SUBP(b,f,')-b)#SUBP(h,f,')#(SUB(h,0)-SUBP(h,f,')/2)+SUBP(f,y,')#SUBP(A,s,')#(SUB(h,0)-SUBP(α,s,'));7.2.2-2";
                         if (!is_simple) outstring = outstring + "\r8" + "SUB(M,u)#=#" + tiMData.ftostr(a1) + "*" + tiMData.ftostr(fc) + "*" + tiMData.ftostr(this.b) + "*" + tiMData.ftostr(x) + "*(" + tiMData.ftostr(h0) + "-0.5*" + tiMData.ftostr(x) + ")+" + tiMData.ftostr(a1) + "*" + tiMData.ftostr(fc) + "*(" + tiMData.ftostr(bf1) + "-" + tiMData.ftostr(this.b) + ")*" + tiMData.ftostr(this.hf1) + "*(" + tiMData.ftostr(h0) + "-0.5*" + tiMData.ftostr(this.hf1) + ")#=#" + tiMData.ftostr(mu * 1e6) + "#N.mm;";
                         outstring = outstring + "\r5" + "受弯承载力Mu=" + mu.ToString("0.0") + "kN.m";
                     }
@@ -680,7 +680,7 @@ namespace Commond.MajorClass.Other
                         double mu = (a1 * fc * this.b * x * (h0 - 0.5 * x) + a1 * fc * (bf1 - this.b) * this.hf1 * (h0 - this.hf1 / 2.0) + stb_fy1 * this.area1 * (h0 - aa11)) / 1e6;
                         outstring = outstring + "\r5" + "x<ξb*h0";
                         outstring = outstring + "\r4" + "根据规范公式7.2.2-2,并令预应力钢筋项为0";
-                        outstring = outstring + "\r" + "M#≤#SUB(α,1)#SUB(f,c)bx#(SUB(h,0)-x/2)+SUB(α,1)#SUB(f,c)#(SUBP(b,f,')-b)#SUBP(h,f,')#(SUB(h,0)-SUBP(h,f,')/2)+SUBP(f,y,')#SUBP(A,s,')#(SUB(h,0)-SUBP(α,s,'));7.2.2-2";
+                        outstring = outstring + "\r8" + "M#≤#SUB(α,1)#SUB(f,c)bx#(SUB(h,0)-x/2)+SUB(α,1)#SUB(f,c)#(SUBP(b,f,')-b)#SUBP(h,f,')#(SUB(h,0)-SUBP(h,f,')/2)+SUBP(f,y,')#SUBP(A,s,')#(SUB(h,0)-SUBP(α,s,'));7.2.2-2";
                         if (!is_simple) outstring = outstring + "\r8" + "SUB(M,u)#=#" + tiMData.ftostr(a1) + "*" + tiMData.ftostr(fc) + "*" + tiMData.ftostr(this.b) + "*" + tiMData.ftostr(x) + "*(" + tiMData.ftostr(h0) + "-0.5*" + tiMData.ftostr(x) + ")+" + tiMData.ftostr(a1) + "*" + tiMData.ftostr(fc) + "*(" + tiMData.ftostr(bf1) + "-" + tiMData.ftostr(this.b) + ")*" + tiMData.ftostr(this.hf1) + "*(" + tiMData.ftostr(h0) + "-0.5*" + tiMData.ftostr(this.hf1) + ")+" + tiMData.ftostr(stb_fy1) + " *" + tiMData.ftostr(this.area1) + " *(" + tiMData.ftostr(h0) + "-" + tiMData.ftostr(aa11) + ")#=#" + tiMData.ftostr(mu * 1e6) + "#N.mm;";
                         outstring = outstring + "\r5" + "受弯承载力Mu=" + mu.ToString("0.0") + "kN.m";
                     }
@@ -690,7 +690,7 @@ namespace Commond.MajorClass.Other
                         double mu = (a1 * fc * this.b * x * (h0 - 0.5 * x) + a1 * fc * (bf1 - this.b) * this.hf1 * (h0 - this.hf1 / 2.0) + stb_fy1 * this.area1 * (h0 - aa11)) / 1e6;
                         outstring = outstring + "\r5" + "x>ξb*h0,取x=ξb*h0";
                         outstring = outstring + "\r4" + "根据规范公式7.2.2-2,并令预应力钢筋项为0";
-                        outstring = outstring + "\r" + "M#≤#SUB(α,1)#SUB(f,c)bx#(SUB(h,0)-x/2)+SUB(α,1)#SUB(f,c)#(SUBP(b,f,')-b)#SUBP(h,f,')#(SUB(h,0)-SUBP(h,f,')/2)+SUBP(f,y,')#SUBP(A,s,')#(SUB(h,0)-SUBP(α,s,'));7.2.2-2";
+                        outstring = outstring + "\r8" + "M#≤#SUB(α,1)#SUB(f,c)bx#(SUB(h,0)-x/2)+SUB(α,1)#SUB(f,c)#(SUBP(b,f,')-b)#SUBP(h,f,')#(SUB(h,0)-SUBP(h,f,')/2)+SUBP(f,y,')#SUBP(A,s,')#(SUB(h,0)-SUBP(α,s,'));7.2.2-2";
                         if (!is_simple) outstring = outstring + "\r8" + "SUB(M,u)#=#" + tiMData.ftostr(a1) + "*" + tiMData.ftostr(fc) + "*" + tiMData.ftostr(this.b) + "*" + tiMData.ftostr(x) + "*(" + tiMData.ftostr(h0) + "-0.5*" + tiMData.ftostr(x) + ")+" + tiMData.ftostr(a1) + "*" + tiMData.ftostr(fc) + "*(" + tiMData.ftostr(bf1) + "-" + tiMData.ftostr(this.b) + ")*" + tiMData.ftostr(this.hf1) + "*(" + tiMData.ftostr(h0) + "-0.5*" + tiMData.ftostr(this.hf1) + ")+" + tiMData.ftostr(stb_fy1) + " *" + tiMData.ftostr(this.area1) + " *(" + tiMData.ftostr(h0) + "-" + tiMData.ftostr(aa11) + ")#=#" + tiMData.ftostr(mu * 1e6) + "#N.mm;";
                         outstring = outstring + "\r5" + "受弯承载力Mu=" + mu.ToString("0.0") + "kN.m";
                     }
