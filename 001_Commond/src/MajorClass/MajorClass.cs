@@ -158,7 +158,7 @@ namespace Commond.MajorClass
                 }
                 else
                 {
-                    for(i = 0;i < mm/2;i ++)
+                    for(i = 1;i <= mm/2;i ++)
                         t1 = t1+dm*i*dm*i;
 
                     ix = t1*2;
@@ -183,14 +183,14 @@ namespace Commond.MajorClass
                 {
                     for(i = 0;i <= n/2;i ++)
                     {
-                        ix = ix + 3*d0*i*3*d0*i;
+                        S1x = S1x + 3*d0*i*3*d0*i;
                         Sx = Sx + 3*d0*i;
                     }
 
                     S1x = S1x*2;
                 }
 
-                S1x = m*S1x;
+                S1x = mm*S1x;
 
                 // Sum of distances divided by the polar sum, giving the factor applied to the
                 // moment Mw in nsmax.
@@ -226,7 +226,7 @@ namespace Commond.MajorClass
                 }
                 else
                 {
-                    for(i = 0;i < mm/2;i ++)
+                    for(i = 1;i <= mm/2;i ++)
                     {
                         t1 = t1+dm*i*dm*i;
                         Sx = dm*i;
@@ -247,12 +247,12 @@ namespace Commond.MajorClass
                 else
                 {
                     for(i = 0;i <= n/2;i ++)
-                        ix = ix + 3*d0*i*3*d0*i;
+                        S1x = S1x + 3*d0*i*3*d0*i;
 
                     S1x = 2*S1x;
                 }
 
-                S1x = m*S1x;
+                S1x = mm*S1x;
 
                 m1y = Sx/(ix +S1x);
             }
