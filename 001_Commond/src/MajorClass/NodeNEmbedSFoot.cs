@@ -235,10 +235,10 @@ namespace Commond.MajorClass
             public string OutText(bool is_simple)
             {
                 string tempText = "";
-                // The material constructors take the 1-based steel number and the concrete index
-                // offset by 4; the web thickness t is passed into the steel lookup.
+                // The material constructors take the 1-based steel and concrete numbers (the
+                // window's list starts at C15); the web thickness t is passed into the steel lookup.
                 steelStruc.matF mat = new steelStruc.matF(cl + 1, t, 2);
-                matClass concrete = new matClass(hd + 4);
+                matClass concrete = new matClass(hd + 1);
                 #region 输出基本信息
                 tempText += "\r2已知参数";
                 tempText += "\r4基本信息";

@@ -178,6 +178,7 @@ namespace Commond.MajorClass
                         Xyt = Convert.ToDouble(xmlReader.ReadString());
                         break;
                     case "Dir_D":
+                    case "Dir_X":
                         if (xmlReader.ReadString() == "强轴")
                             Xk = 0;
                         else

@@ -1,0 +1,216 @@
+using System.Globalization;
+using System.Linq;
+using Commond.MajorClass;
+using Commond.SubForm.Node;
+using Xunit;
+
+namespace Commond.Tests
+{
+    // Each node window as its Calculate button runs it: the window's input object (defaults as the
+    // window shows them, fields set as SaveCurData sets them) → xmlData() → the Node* wrapper → report.
+    // Units as stored: mm, N, N·mm; the reports print kN, kN·m, MPa.
+    public class NodeTests
+    {
+        // The number printed right after a label in the line-coded report.
+        static double Fig(string report, string label)
+        {
+            int i = report.IndexOf(label);
+            Assert.True(i >= 0, "missing: " + label);
+            string s = new string(report.Substring(i + label.Length).TakeWhile(c => char.IsDigit(c) || c == '.' || c == '-').ToArray());
+            return double.Parse(s, CultureInfo.InvariantCulture);
+        }
+
+        // Rectangular base plate, compression + bending, L×B = 400×300, N = 400 kN, lt = 50:
+        // e = 50 ≤ L/6: σ = N/(LB)(1 + 6e/L) = 3.3333·1.75 = 5.833; e = 80 ≤ L/6 + lt/3 = 83.3:
+        // σ = 2N/(3B(L/2 - e)) = 8e5/(900·120) = 7.407. No bolt tension: friction 0.4N = 160 kN.
+        [Theory]
+        [InlineData(50.0, 5.833)]
+        [InlineData(80.0, 7.407)]
+        public void NRectangleFootBend(double e, double sigma)
+        {
+            var d = new Commond.SubForm.Node.prefootData { e = e };
+            string r = new NodeRectanglePreFootBend().calResult(d.xmlData(), false);
+            Assert.Equal(sigma, Fig(r, "底板混凝土最大受压应力="), 3);
+            Assert.Equal(160.0, Fig(r, "底板底面的摩擦力="), 3);
+        }
+
+        // Tension N = 400 kN at e = 100 ≤ L/2 - lt = 150: all bolts pull,
+        // T = N(e + L/2 - lt)/(L - 2lt) = 400·250/300 = 333.333 kN.
+        [Fact]
+        public void NRectanglePullFootBend()
+        {
+            string r = new NodeRectangleFootBend().calResult(new tenPllfootData().xmlData(), false);
+            Assert.Equal(333.333, Fig(r, "得锚拴所受总拉力="), 3);
+        }
+
+        // Circular plate D = 400 (R = 200), N = 400 kN, e = 25 ≤ R/4: trapezoid,
+        // Pc = N/(πR²)(1 + 4e/R) = 3.18310·1.5 = 4.775 MPa, no bolt tension, friction 0.4N = 160 kN.
+        // 4 bolts M30 Q235: 4·561·140·0.8 = 251.328 kN.
+        [Fact]
+        public void NCycloFootBend()
+        {
+            var d = new Commond.SubForm.Node.prefootCData { e = 25 };
+            string r = new NodeCycloFootBend().calResult(d.xmlData(), false);
+            Assert.Contains("梯形分布", r);
+            Assert.Equal(4.775, Fig(r, "底板下混凝土最大压应力: "), 3);
+            Assert.Equal(0.0, Fig(r, "锚栓拉力: "), 3);
+            Assert.Equal(160.0, Fig(r, "底板底面的摩擦力="), 3);
+            Assert.Equal(251.328, Fig(r, "锚拴承载力="), 3);
+        }
+
+        // Circular plate in tension, N = 400 kN, e = 100; bolt line li = Lt + 0.19R = 88, d = R - li = 112
+        // ≥ e: the bolts alone, T·2d = N(d + e): T = 400·212/224 = 378.571 kN.
+        [Fact]
+        public void NCycloPullFootBend()
+        {
+            string r = new NodeCycloPullFootBend().calResult(new Commond.SubForm.Node.tenfootCData().xmlData(), false);
+            Assert.Contains("底板下混凝土无压应力", r);
+            Assert.Equal(378.571, Fig(r, "锚栓拉力: "), 3);
+        }
+
+        // Rectangular space-truss bearing 350×350, R = 400 kN: σ = R/(LB) = 3.265 MPa; stiffener
+        // weld M = R·l/8 = 4e5·175/8 = 8.75 kN·m, V = R/4 = 100 kN.
+        [Fact]
+        public void NNetReckRectanglePresup()
+        {
+            string r = new NodeRectanglePresup().calResult(new Commond.SubForm.Node.presupData().xmlData(), false);
+            Assert.Equal(3.265, Fig(r, "得到支座底板下混凝土分布压应力为:"), 3);
+            Assert.Equal(8.75, Fig(r, "得到偏心弯矩为:"), 3);
+            Assert.Equal(100.0, Fig(r, "得到剪力为:"), 3);
+        }
+
+        // Tension bearing, 4 bolts M20 Q235: one bolt A0·140 = 245·140 = 34.3 kN, four 137.2 kN;
+        // 1.3·100/4 = 32.5 kN ≤ 34.3 passes.
+        [Fact]
+        public void NNetReckRectanglePullsup()
+        {
+            string r = new NodeRectanglePullsup().calResult(new Commond.SubForm.Node.tensupData().xmlData(), false);
+            Assert.Equal(34.3, Fig(r, "即单个锚栓承载力="), 3);
+            Assert.Equal(137.2, Fig(r, "四个锚拴的承载力="), 3);
+            Assert.Contains("锚拴受拉满足", r);
+        }
+
+        // Circular bearing D = 350 (R = 175), N = 400 kN, V = 50 kN at H = 300: e = VH/N = 37.5 ≤ R/4:
+        // Pc = N/(πR²)(1 + 4e/R) = 4.15740·1.85714 = 7.721 MPa, friction 0.4N = 160 kN ≥ V.
+        [Fact]
+        public void NNetReckRoundPresup()
+        {
+            string r = new NodeRoundPresup().calResult(new Commond.SubForm.Node.presupCData().xmlData(), false);
+            Assert.Equal(7.721, Fig(r, "底板下混凝土最大压应力: "), 3);
+            Assert.Equal(160.0, Fig(r, "底板底面的摩擦力="), 3);
+        }
+
+        // Circular tension bearing, N = 100 kN, V = 20 kN at H = 300: e = 60; li = 50 + 0.08·175 = 64,
+        // d = 111 ≥ e: T = N(d + e)/(2d) = 100·171/222 = 77.027 kN; two M30 Q235: 2·561·140·0.8 = 125.664.
+        [Fact]
+        public void NNetReckRoundPullsup()
+        {
+            var d = new Commond.SubForm.Node.tensupCData { Vx = 20000 };
+            string r = new NodeRoundPullsup().calResult(d.xmlData(), false);
+            Assert.Equal(77.027, Fig(r, "锚栓拉力: "), 3);
+            Assert.Equal(125.664, Fig(r, "两个锚拴承载力="), 3);
+        }
+
+        // Rubber bearing 350×300, N = 300 kN: σ = 2.857 MPa; sliding Gr·a·b·Δ/(t - ts) =
+        // 1.1·105000·12/40 = 34.65 kN against 0.2·Nd = 36 kN.
+        [Fact]
+        public void NNetReckRubberSup()
+        {
+            string r = new Node_rubsup().calResult(new Commond.SubForm.Node.rubsupData().xmlData(), false);
+            Assert.Equal(2.857, Fig(r, "得到支座底板下分布压应力为:"), 3);
+            Assert.Equal(34.65, Fig(r, "支座的滑动力: "), 3);
+            Assert.Equal(36.0, Fig(r, "支座的抗滑力: "), 3);
+            Assert.Contains("橡胶垫满足抗滑要求", r);
+        }
+
+        // Embedded foot, H400×250×8×12, Q235: N_B = (250·400 - 242·376)·215 = 1936.72 kN; end
+        // concrete area (250 + 500)(250 + 200) - 250·400/2 = 287500 mm². The concrete is the one the
+        // window's list shows at that index (C15, C20, ... : index 3 is C30, fc 14.3).
+        [Theory]
+        [InlineData(0, "C15", 7.2)]
+        [InlineData(3, "C30", 14.3)]
+        public void NEmbedSFoot(int hd, string grade, double fc)
+        {
+            var d = new Commond.SubForm.Node.SSfootData { hd = hd };
+            string r = new NodeNEmbedSFoot().calResult(d.xmlData(), false);
+            Assert.Contains("混凝土:" + grade, r);
+            Assert.Equal(fc, Fig(r, "混凝土轴心抗压强度设计值fc:"), 3);
+            Assert.Equal(1936.72, Fig(r, "型钢轴力承载力(按型钢截面积等强计算):"), 3);
+            Assert.Equal(287500.0, Fig(r, "端部混凝土受剪面积:"), 3);
+        }
+
+        // Column splice H400×250×8×12, N = 1000 kN, M = 100 kN·m, V = 200 kN: A = 2·3000 + 376·8 = 9008,
+        // I = (250·400³ - 242·376³)/12 = 2.613263e8, W = 1306631.25; σc = 111.012, σb = 76.533,
+        // τ = V/(0.85·3008) = 78.223 MPa. Web bolt M24 10.9 double shear: 0.9·2·0.45·225 = 182.25 kN.
+        [Fact]
+        public void NHColumnSpellConnect()
+        {
+            string r = new NodeNHColumnSpellConnect().calResult(new HColumnSC().xmlData(), false);
+            Assert.Equal(111.012, Fig(r, "受压应力："), 3);
+            Assert.Equal(76.533, Fig(r, "弯曲应力："), 3);
+            Assert.Equal(78.223, Fig(r, "剪应力："), 3);
+            Assert.Contains("0.9*2.0*0.450*225.000#=#182.250kN", r);
+        }
+
+        // Rigid beam-column joint, welded web (type 2): flange butt weld σ = M/((h - tf)·b·tf) =
+        // 300e6/(388·250·12) = 257.732 MPa.
+        [Fact]
+        public void NHSectionGirderAndPillarJC()
+        {
+            var d = new sectionGriderPillarJCData { fp = 2 };
+            string r = new NodeNHSectionGirderAndPillarJC().calResult(d.xmlData(), false);
+            Assert.Equal(257.732, Fig(r, "梁翼缘对接焊缝的强度σ="), 3);
+        }
+
+        // Beam splice H400×250×8×12 Q235, M = 200 kN·m, V = 100 kN, span 6 m. I = 2.613263e8,
+        // Iw = 8·376³/12 = 3.543825e7, W = 1306631.25: Ma = 280.93 kN·m, Va = 3008·125 = 376 kN → V
+        // raised to 188 kN. Web M22 (d0 = 24) single shear, plate 400 - 60 - 24 = 316 → 325:
+        // 4 rows at (325 - 96)/3 = 76.333, columns 3d0 = 72 apart; Nv = 0.9·0.45·190 = 76.95 kN.
+        // Worst bolt = √((Mw·x/Σr²)² + (V/n + Mw·Σy/Σr²)²), Σy over the half-column, Σr² = Σx² + Σy².
+        // a) Mw given 3 kN·m, 2 columns: Σr² = 2·2(38.17² + 114.5²) + 4·2·36² = 68636.0;
+        //    √(1573.5² + (23500 + 3e6·152.667/68636)²) = 30.214 kN. Flange (double shear, M24):
+        //    N_F = (200 - 3)/0.388 = 507.732 kN. Mu = (3000 - 2·12·26)·375·388 = 345.708 kN·m.
+        // b) Mw = M·Iw/I = 27.1220 kN·m: 2 columns give 85.0 kN > 76.95, so 3 (x = 0, ±72):
+        //    Σr² = 3·29134.0 + 4·2·72² = 128874.0; √((27.122e6·72/128874)² + (188000/12 +
+        //    27.122e6·152.667/128874)²) = √(15152.6² + 47796.3²) = 50.140 kN; N_F = 172.878/0.388 = 445.562.
+        // c) welded flanges: Mu = 3000·375·388 = 436.5 kN·m ≥ 1.2Mp, Mp = (250·12·388 + 376²·8/4)·235
+        //    = 339.987 kN·m; Vp = 2Mp/6000 = 113.329 kN.
+        [Theory]
+        [InlineData(1, 3e6, 2, 30.214, 507.732, 345.708)]
+        [InlineData(1, 0.0, 3, 50.140, 445.562, 345.708)]
+        [InlineData(2, 3e6, 2, 30.214, 0.0, 436.5)]
+        public void NHSectionGirderSpliceC(int yp, double mh, int cols, double N1, double NF, double Mu)
+        {
+            var d = new NHSectionGSCData { yp = yp, fp = 0, mh = mh };
+            string r = new NodeNHSectionGirderSpliceC().calResult(d.xmlData(), false);
+            Assert.Contains("腹板一侧螺栓排列为4行" + cols + "列", r);
+            Assert.Equal(N1, Fig(r, "\r4受力最大的一个高强螺栓所受的力为:"), 3);
+            Assert.Equal(Mu, Fig(r, "拼接连接节点抗弯最大承载力为："), 3);
+            Assert.Equal(339.987, Fig(r, "梁的全塑性弯矩为"), 3);
+            Assert.Equal(113.329, Fig(r, "对应的剪力为："), 3);
+            if (yp != 2) Assert.Equal(NF, Fig(r, "翼缘承担的轴向力为："), 3);
+        }
+
+        // Shear-plate hinge joint, M24 10.9, μ = 0.45: 0.9·0.45·225 = 91.125 kN; plate height:
+        // outer row fun5(12 + 25 + 2·26) = 90 from the flange face, n0 = 376 - 2·78 = 220, + 4·26 = 324.
+        [Fact]
+        public void NHSectionGrirderAColumnHingeJoint()
+        {
+            string r = new NodeNHSectionGrirderAColumnHingeJoint().calResult(new NHSGAHingeJoint().xmlData(), false);
+            Assert.Equal(91.125, Fig(r, "一个高强螺栓抗剪承载力为:"), 3);
+            Assert.Equal(324.0, Fig(r, "连接板高度为"), 3);
+        }
+
+        // Lower column H300×250×8×12 about its strong axis: (250·300³ - 242·276³)/12·2/300 = 923362.56;
+        // about its weak axis (window's second choice): (2·12·250³/12 + 276·8³/12)·2/250 = 250094.208.
+        [Theory]
+        [InlineData(0, 923362.56)]
+        [InlineData(1, 250094.208)]
+        public void NSectionConcreteGirderArea(int xk, double w)
+        {
+            var d = new SectionConcreteGirderArea { Xk = xk };
+            string r = new NodeSectionConcreteGirderA().calResult(d.xmlData());
+            Assert.Equal(w, Fig(r, "下柱柱端型钢的截面模量为:"), 3);
+        }
+    }
+}
