@@ -80,7 +80,7 @@ namespace Commond.Tests
         }
 
         // Tension bearing, 4 bolts M20 Q235: one bolt A0·140 = 245·140 = 34.3 kN, four 137.2 kN;
-        // 1.3·100/4 = 32.5 kN ≤ 34.3 passes.
+        // 1.3·100/4 = 32.5 kN ≤ 34.3 passes. Plate under one bolt: lever L/2 - Lt = 175 - 50 = 125 mm.
         [Fact]
         public void NNetReckRectanglePullsup()
         {
@@ -88,6 +88,7 @@ namespace Commond.Tests
             Assert.Equal(34.3, Fig(r, "即单个锚栓承载力="), 3);
             Assert.Equal(137.2, Fig(r, "四个锚拴的承载力="), 3);
             Assert.Contains("锚拴受拉满足", r);
+            Assert.Equal(125.0, Fig(r, "锚拴至支承边距离为"), 3);
         }
 
         // Circular bearing D = 350 (R = 175), N = 400 kN, V = 50 kN at H = 300: e = VH/N = 37.5 ≤ R/4:

@@ -274,14 +274,14 @@ namespace Commond.SubForm.Node
             cur_presupData.cMat = cbSupConcreteOrder.SelectedIndex;
             cur_presupData.bMat = cbOrder.SelectedIndex;
             cur_presupData.bD = cbdia.SelectedIndex;
-            // H, D, Vx, Vy and Lt are read only when horizontal force is checked, and blayType
-            // only when it is not. The inactive fields keep their previous values and are still
-            // serialized.
+            // H and D are used by both methods. Vx, Vy and Lt are read only when horizontal force
+            // is checked, and blayType only when it is not. The inactive fields keep their
+            // previous values and are still serialized.
+            cur_presupData.H = Convert.ToDouble(uctbSupHight.tbNumber.Text);
+            cur_presupData.D = Convert.ToDouble(uctbBallDiameter.tbNumber.Text);
             if (cbHorizontalBending.IsChecked.Value)
             {
                 cur_presupData.isM = 1;
-                cur_presupData.H = Convert.ToDouble(uctbSupHight.tbNumber.Text);
-                cur_presupData.D = Convert.ToDouble(uctbBallDiameter.tbNumber.Text);
                 cur_presupData.Vx = Convert.ToDouble(uctbAndShearKN.tbNumber.Text) * 1000;
                 cur_presupData.Vy = Convert.ToDouble(uctbAndShearKNY.tbNumber.Text) * 1000;
                 cur_presupData.Lt = Convert.ToDouble(uctbMargins.tbNumber.Text);

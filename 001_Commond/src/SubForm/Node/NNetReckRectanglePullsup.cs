@@ -135,7 +135,7 @@ namespace Commond.SubForm.Node
             uctbAndShearKN.tbNumber.Text = Convert.ToString(cur_presupData.Vx / 1000);
             uctbAndShearKNY.tbNumber.Text = Convert.ToString(cur_presupData.Vy / 1000);
             uctbMargins.tbNumber.Text = Convert.ToString(cur_presupData.Lt);
-            // Only isM == 1 enables the shear and anchorage inputs; any other value is treated as
+            // Only isM == 1 enables the shear inputs; any other value is treated as
             // off.
             if (cur_presupData.isM == 1)
             {
@@ -149,7 +149,6 @@ namespace Commond.SubForm.Node
                 cbHorizontalBending.IsChecked = false;
                 uctbAndShearKN.IsEnabled = false;
                 uctbAndShearKNY.IsEnabled = false;
-                uctbMargins.IsEnabled = false;
             }
         }
 
@@ -244,15 +243,16 @@ namespace Commond.SubForm.Node
             cur_presupData.cMat = cbSupConcreteOrder.SelectedIndex;
             cur_presupData.bMat = cbOrder.SelectedIndex;
             cur_presupData.bD = cbdia.SelectedIndex;
+            // Height, ball and bolt edge distance are used with or without horizontal force.
+            cur_presupData.H = Convert.ToDouble(uctbSupHight.tbNumber.Text);
+            cur_presupData.D = Convert.ToDouble(uctbBallDiameter.tbNumber.Text);
+            cur_presupData.Lt = Convert.ToDouble(uctbMargins.tbNumber.Text);
 
             if (cbHorizontalBending.IsChecked.Value)
             {
                 cur_presupData.isM = 1;
-                cur_presupData.H = Convert.ToDouble(uctbSupHight.tbNumber.Text);
-                cur_presupData.D = Convert.ToDouble(uctbBallDiameter.tbNumber.Text);
                 cur_presupData.Vx = Convert.ToDouble(uctbAndShearKN.tbNumber.Text) * 1000;
                 cur_presupData.Vy = Convert.ToDouble(uctbAndShearKNY.tbNumber.Text) * 1000;
-                cur_presupData.Lt = Convert.ToDouble(uctbMargins.tbNumber.Text);
             }
             else
             {
@@ -293,7 +293,6 @@ namespace Commond.SubForm.Node
             }
             else
             {
-                uctbMargins.IsEnabled = false;
                 uctbAndShearKN.IsEnabled = false;
                 uctbAndShearKNY.IsEnabled = false;
 

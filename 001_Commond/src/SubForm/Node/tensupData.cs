@@ -129,13 +129,9 @@ namespace Commond.SubForm.Node
             w.WriteAttributeString("lenUnit", "mm");
             w.WriteElementString("mat_Name", m1.Mat_name);
             w.WriteElementString("D", Convert.ToString(abolt.d));
-
-            // Anchorage length and shears are written only when horizontal force is considered, so
-            // a case saved with it off loads back with field defaults.
-            if (isM == 1)
-            {
-                w.WriteElementString("Lt", Lt.ToString());
-            }
+            // The bolt edge distance is used by both methods; the shears below are written only
+            // when horizontal force is considered.
+            w.WriteElementString("Lt", Lt.ToString());
             w.WriteEndElement();            //荷载参数
             w.WriteStartElement("荷载信息");
             w.WriteAttributeString("lenUnit", "mm");
