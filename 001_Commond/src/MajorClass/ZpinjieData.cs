@@ -1413,7 +1413,7 @@ namespace Commond.MajorClass
                 outText = outText + "\r4拼接板的净截面模量为:" + plateNetW2.ToString("f3") + "mm³";
                 if (colNetW2 < plateNetW2)
                 {
-                    outText += "\r5拼接板的净截面模量小于柱的净截面模量，拼接板刚性满足要求。";
+                    outText += "\r5拼接板的净截面模量大于柱的净截面模量，拼接板刚性满足要求。";
                 }
                 else
                 {

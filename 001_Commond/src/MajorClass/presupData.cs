@@ -241,7 +241,7 @@ namespace Commond.MajorClass
                 outText += "\r5得到支座底板下混凝土分布压应力为:" + sigc.ToString("f3") + "Mpa";
                 outText += "\r4已知底板下混凝土的轴心抗压强度设计值为:" + cmat.Mat_fc.ToString("f3") + "Mpa";
                 if (sigc > cmat.Mat_fc)
-                { outText += "\r5底板面积太小，不满足！\r"; }
+                { outText += "\ra底板面积太小，不满足！\r"; }
                 else { outText += "\r5底板面积满足！\r"; }
 
                 outText += "\r42) 底板厚度计算:";
