@@ -178,12 +178,10 @@ namespace Commond.MajorClass.Other
 							ye = Convert.ToDouble(xr.ReadString());
 							break;
 						case "alf":
-							// alf and hp are parsed as integers, so decimal text such as "12.5"
-							// makes Convert.ToInt32 throw.
-							alf = Convert.ToInt32(xr.ReadString());
+							alf = Convert.ToDouble(xr.ReadString());
 							break;
 						case "hp":
-							hp = Convert.ToInt32(xr.ReadString());
+							hp = Convert.ToDouble(xr.ReadString());
 							break;
 						case "aa":
 							aa = Convert.ToDouble(xr.ReadString());
@@ -196,6 +194,8 @@ namespace Commond.MajorClass.Other
 							st = Convert.ToInt32(xr["st_No"]);
 							ss_s = xr["ss"];
 							st_s = xr["st"];
+							tat = Convert.ToInt32(xr["tat_No"]);
+							tat_s = xr["tat"];
 							break;
 						case "h":
 							h = Convert.ToDouble(xr.ReadString());
@@ -205,10 +205,6 @@ namespace Commond.MajorClass.Other
 							break;
 						case "b1":
 							b1 = Convert.ToDouble(xr.ReadString());
-							break;
-						case "自振周期":
-							tat = Convert.ToInt32(xr["tat_No"]);
-							tat_s = xr["tat"];
 							break;
 						case "d":
 							d = Convert.ToDouble(xr.ReadString());
@@ -490,10 +486,9 @@ namespace Commond.MajorClass.Other
 						str += "\r4宽度沿高度变化: ";
 						str += "\r4顶部宽度与底部宽度之比: " + Convert.ToString(b);
 						str += "\r4计算高度处宽度与底部宽度之比: " + Convert.ToString(b1);
-						// Listed in descending order of ratio; interpolation relies on inter1
-						// accepting this order.
-						double[] ff={1,0.9,0.8,0.7,0.6,0.5,0.4,0.3,0.2,0.1};
-						double[] ff1 = {1,1.1,1.2,1.32,1.5,1.75,2.08,2.53,3.3,5.6};
+						// Listed in ascending order of ratio, as inter1 needs.
+						double[] ff={0.1,0.2,0.3,0.4,0.5,0.6,0.7,0.8,0.9,1};
+						double[] ff1 = {5.6,3.3,2.53,2.08,1.75,1.5,1.32,1.2,1.1,1};
 						inter1 gugu = new inter1(ff,ff1,b);
 						double a1 = gugu.value();
 						k2 = k2 *a1* b1;
