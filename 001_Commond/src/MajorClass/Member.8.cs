@@ -869,7 +869,7 @@ namespace Commond.MajorClass
                         }
                     }
                     //右上分肢局部稳定校核
-                    if (pSec.add_UR != null && (pSec.add_UR.o_h_tx != 0 || pSec.add_UR.o_h_ty != 0 || pSec.add_UR.o_b_t != 0 || pSec.add_UR.o_b_t0 != 0))
+                    if (pSec.add_UR.o_h_tx != 0 || pSec.add_UR.o_h_ty != 0 || pSec.add_UR.o_b_t != 0 || pSec.add_UR.o_b_t0 != 0)
                     {
                         double m0 = ltrr.la1;//基肢长细比
                         if (m0 < 30)
@@ -906,7 +906,7 @@ namespace Commond.MajorClass
                         }
                     }
                     //右下分肢局部稳定校核
-                    if (pSec.add_DR != null && (pSec.add_DR.o_h_tx != 0 || pSec.add_DR.o_h_ty != 0 || pSec.add_DR.o_b_t != 0 || pSec.add_DR.o_b_t0 != 0))
+                    if (pSec.add_DR.o_h_tx != 0 || pSec.add_DR.o_h_ty != 0 || pSec.add_DR.o_b_t != 0 || pSec.add_DR.o_b_t0 != 0)
                     {
                         double m0 = ltrr.la1;//基肢长细比
                         if (m0 < 30)

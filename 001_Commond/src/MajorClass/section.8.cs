@@ -311,10 +311,10 @@ namespace Commond.MajorClass
                 return true;
             }
 
-            // 一组单元的附加特性: 板件宽厚比, 最大板厚, 中和轴处的板厚与截面宽度, 四边计算点及其塑性发展系数
+            // 一组单元的附加特性: 板件宽厚比, 最大板厚, 中和轴处的板厚与截面宽度, 四边计算点及其塑性发展系数(无此分肢时全为0)
             private static SecAdd Adds(List<El> es, SecResult r, bool closed)
             {
-                if (r == null) return null;
+                if (r == null) return new SecAdd();
                 SecAdd d = new SecAdd();
                 for (int j = 0; j < es.Count; j++)
                 {
