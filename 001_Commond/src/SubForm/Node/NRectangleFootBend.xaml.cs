@@ -59,7 +59,7 @@ namespace Commond.SubForm.Node
         {
             // Labels the current project entry before the saved-case list is loaded from
             // AppContext.
-            AppContext.CurrentproEntity.Name = "网架矩形平板压力支座";
+            AppContext.CurrentproEntity.Name = "矩形底板压弯柱脚";
             AppContext.CurrentproEntity.Type = Convert.ToInt32(Enum.Parse(typeof(CalEnum), CalEnum.Node.ToString()));
             //加载本地数据
             dgSaveData.ItemsSource = AppContext.VoluationData(AppContext.GetData(null));
