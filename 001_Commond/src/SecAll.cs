@@ -357,6 +357,15 @@ public struct Lib_Hh
         // The path starts from the application base directory, not the current working directory.
         // The database must be shipped under Data\Section beside the executable.
         conString = AppDomain.CurrentDomain.BaseDirectory + "Data\\Section\\GB.mdb";
+        // Without the section tables every list stays empty: the catalogue combos are left empty
+        // and the sizes are typed in.
+        if (!System.IO.File.Exists(conString))
+        {
+            cn_DL = cn_DL ?? new ArrayList(); cn_BL = cn_BL ?? new ArrayList(); cn_I = cn_I ?? new ArrayList(); cn_C = cn_C ?? new ArrayList();
+            cn_O = cn_O ?? new ArrayList(); cn_H = cn_H ?? new ArrayList(); cn_T = cn_T ?? new ArrayList(); cn_F = cn_F ?? new ArrayList();
+            cn_J = cn_J ?? new ArrayList(); cn_Cb = cn_Cb ?? new ArrayList(); cn_Zb = cn_Zb ?? new ArrayList(); cn_Hh = cn_Hh ?? new ArrayList();
+            return;
+        }
         #region DL
         if (SecAll.cn_DL == null)
         {

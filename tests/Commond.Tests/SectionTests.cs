@@ -1,5 +1,8 @@
 using System;
 using System.Collections;
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
 using Commond.MajorClass;
 using Xunit;
 using static Commond.MajorClass.section;
@@ -224,6 +227,32 @@ namespace Commond.Tests
             Assert.Contains("\r5  抵抗矩W<sub>x0</sub>:;6666.667 mm³", rep);
             Assert.Contains("\r5  面积矩S<sub>y0</sub>:;37500.000 mm³", rep);
             Assert.Contains("\r5  抵抗矩W<sub>x0</sub>:;附加计算点在中和轴上，抵抗矩无穷大", rep);
+        }
+
+        // Every section page (the 41 whose code reads cbUnit.SelectedValue as ComboBoxItem) must hold in cbUnit
+        // ComboBoxItems whose Content OutText knows (mm, cm, m; anything else gives a report without figures) with
+        // one selected from the start, and its case-name box must check a name (Value="1"): with Value 0 the
+        // names the code writes there ("GB_I10") fail the number check and are deleted letter by letter.
+        [Fact]
+        public void Section_pages_hold_the_unit_and_name_the_code_reads()
+        {
+            var dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+            while (!Directory.Exists(Path.Combine(dir.FullName, "001_Commond"))) dir = dir.Parent;
+            string src = Path.Combine(dir.FullName, "001_Commond", "src");
+            var code = Directory.GetFiles(src, "*.cs", SearchOption.AllDirectories).Select(File.ReadAllText).ToList();
+            var pages = Directory.GetFiles(src, "*.xaml", SearchOption.AllDirectories).Select(File.ReadAllText)
+                .Where(x => code.Any(c => Regex.IsMatch(c, "partial class " + Regex.Match(x, "x:Class=\"[\\w.]*\\.(\\w+)\"").Groups[1].Value + "\\b")
+                    && Regex.IsMatch(c, @"cbUnit\.SelectedValue as (System\.Windows\.Controls\.)?ComboBoxItem|\(ComboBoxItem\)\s*cbUnit\.SelectedValue"))).ToList();
+            Assert.Equal(41, pages.Count);
+            Assert.All(pages, x =>
+            {
+                Match unit = Regex.Match(x, "<ComboBox x:Name=\"cbUnit\"([^>]*)>(.*?)</ComboBox>", RegexOptions.Singleline);
+                var items = Regex.Matches(unit.Groups[2].Value, "<ComboBoxItem Content=\"([^\"]*)\"").Cast<Match>().Select(m => m.Groups[1].Value).ToList();
+                Assert.NotEmpty(items);
+                Assert.All(items, i => Assert.Contains(i, new[] { "mm", "cm", "m" }));
+                Assert.True(unit.Groups[1].Value.Contains("SelectedIndex=\"0\"") || unit.Groups[2].Value.Contains("IsSelected=\"True\""));
+                Assert.Contains("x:Name=\"ucDiffsetName\" Value=\"1\"", x);
+            });
         }
     }
 }

@@ -295,8 +295,6 @@ namespace Commond.SubForm.Section
                 }
                 else if (index == 3)
                 {
-                    // The channel branch reads SelectedIndex without a -1 check. It relies on the
-                    // list having been filled and item 0 selected just above.
                     if (cbCLibrary.Items.Count <= 0)
                     {
                         for (int i = 0; i < SecAll.cn_C.Count; i++)
@@ -307,14 +305,17 @@ namespace Commond.SubForm.Section
                         cbCLibrary.SelectedIndex = 0;
                     }
 
-                    uctbCh.tbNumber.Text = Convert.ToString(((Lib_C)SecAll.cn_C[cbCLibrary.SelectedIndex]).C_h);
-                    uctbT.tbNumber.Text = Convert.ToString(((Lib_C)SecAll.cn_C[cbCLibrary.SelectedIndex]).C_t);
-                    uctbB.tbNumber.Text = Convert.ToString(((Lib_C)SecAll.cn_C[cbCLibrary.SelectedIndex]).C_b);
-                    uctbr.tbNumber.Text = Convert.ToString(((Lib_C)SecAll.cn_C[cbCLibrary.SelectedIndex]).C_r);
-                    uctbr1.tbNumber.Text = Convert.ToString(((Lib_C)SecAll.cn_C[cbCLibrary.SelectedIndex]).C_r1);
-                    uctbTw.tbNumber.Text = Convert.ToString(((Lib_C)SecAll.cn_C[cbCLibrary.SelectedIndex]).C_tw);
-                    uctbOrder.tbNumber.Text = ClearChar(cbCLibrary.SelectedItem.ToString());
-                    tbChannelS.Text = uctbOrder.tbNumber.Text;
+                    if (cbCLibrary.SelectedIndex > -1)
+                    {
+                        uctbCh.tbNumber.Text = Convert.ToString(((Lib_C)SecAll.cn_C[cbCLibrary.SelectedIndex]).C_h);
+                        uctbT.tbNumber.Text = Convert.ToString(((Lib_C)SecAll.cn_C[cbCLibrary.SelectedIndex]).C_t);
+                        uctbB.tbNumber.Text = Convert.ToString(((Lib_C)SecAll.cn_C[cbCLibrary.SelectedIndex]).C_b);
+                        uctbr.tbNumber.Text = Convert.ToString(((Lib_C)SecAll.cn_C[cbCLibrary.SelectedIndex]).C_r);
+                        uctbr1.tbNumber.Text = Convert.ToString(((Lib_C)SecAll.cn_C[cbCLibrary.SelectedIndex]).C_r1);
+                        uctbTw.tbNumber.Text = Convert.ToString(((Lib_C)SecAll.cn_C[cbCLibrary.SelectedIndex]).C_tw);
+                        uctbOrder.tbNumber.Text = ClearChar(cbCLibrary.SelectedItem.ToString());
+                        tbChannelS.Text = uctbOrder.tbNumber.Text;
+                    }
                 }
                 else
                 {

@@ -241,7 +241,7 @@ namespace Commond.SubForm.Section
                         curSec = new SecOriData(vis.Conetnts);
 
                         this.ucDiffsetName.tbNumber.Text = curSec.Sec_Name;
-                        this.uctbH.tbNumber.Text = curSec.sec_Para["H"].ToString();
+                        this.uctbh.tbNumber.Text = curSec.sec_Para["H"].ToString();
                         this.tbSteelTube.Text = ((IFormedSecData)curSec.formed_Sub[0]).Name;
                         this.tbSteelTube2.Text = ((IFormedSecData)curSec.formed_Sub[1]).Name;
 

@@ -394,7 +394,7 @@ namespace Commond.SubForm.Section
                 Data.sec_Comp();
                 Data.sec_Cal();
                 ComboBoxItem cmb = this.cbUnit.SelectedValue as ComboBoxItem;
-                // The item text (N_C1 or N_C2) is passed as the unit selector for the report text.
+                // The item text (mm or cm) is passed as the unit of the report text.
                 result = Data.OutText(cmb.Content.ToString());
                 // The report text is kept in result so llbBook_Click can pass it on for the
                 // calculation book.

@@ -311,14 +311,17 @@ namespace Commond.SubForm.Section
                         curSec.formed_Sub[1] = new Formed_C(100, 48, 8.5, 5.3, 8.5, 4.2, "GB_[10");
                         cbCLibrary.SelectedIndex = 0;
                     }
-                    uctbCh.tbNumber.Text = Convert.ToString(((Lib_C)SecAll.cn_C[cbCLibrary.SelectedIndex]).C_h);
-                    uctbT.tbNumber.Text = Convert.ToString(((Lib_C)SecAll.cn_C[cbCLibrary.SelectedIndex]).C_t);
-                    uctbB.tbNumber.Text = Convert.ToString(((Lib_C)SecAll.cn_C[cbCLibrary.SelectedIndex]).C_b);
-                    uctbr.tbNumber.Text = Convert.ToString(((Lib_C)SecAll.cn_C[cbCLibrary.SelectedIndex]).C_r);
-                    uctbr1.tbNumber.Text = Convert.ToString(((Lib_C)SecAll.cn_C[cbCLibrary.SelectedIndex]).C_r1);
-                    uctbTw.tbNumber.Text = Convert.ToString(((Lib_C)SecAll.cn_C[cbCLibrary.SelectedIndex]).C_tw);
-                    uctbOrder.tbNumber.Text = ClearChar(cbCLibrary.SelectedItem.ToString());
-                    tbChannelS.Text = uctbOrder.tbNumber.Text;
+                    if (cbCLibrary.SelectedIndex > -1)
+                    {
+                        uctbCh.tbNumber.Text = Convert.ToString(((Lib_C)SecAll.cn_C[cbCLibrary.SelectedIndex]).C_h);
+                        uctbT.tbNumber.Text = Convert.ToString(((Lib_C)SecAll.cn_C[cbCLibrary.SelectedIndex]).C_t);
+                        uctbB.tbNumber.Text = Convert.ToString(((Lib_C)SecAll.cn_C[cbCLibrary.SelectedIndex]).C_b);
+                        uctbr.tbNumber.Text = Convert.ToString(((Lib_C)SecAll.cn_C[cbCLibrary.SelectedIndex]).C_r);
+                        uctbr1.tbNumber.Text = Convert.ToString(((Lib_C)SecAll.cn_C[cbCLibrary.SelectedIndex]).C_r1);
+                        uctbTw.tbNumber.Text = Convert.ToString(((Lib_C)SecAll.cn_C[cbCLibrary.SelectedIndex]).C_tw);
+                        uctbOrder.tbNumber.Text = ClearChar(cbCLibrary.SelectedItem.ToString());
+                        tbChannelS.Text = uctbOrder.tbNumber.Text;
+                    }
                 }
                 else
                 {
