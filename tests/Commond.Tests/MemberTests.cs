@@ -126,6 +126,23 @@ namespace Commond.Tests
             Assert.Contains(expect, m.res.doc_out);
         }
 
+        // MAxiallyLoadedMembers reopening a saved lattice case (grid link → AxleForceData(xml), the local store keeps the
+        // indented XML): the y-direction battens and the lacing come back as saved. The lacing reader used to loop
+        // forever on the indentation and the board reader dropped the y battens.
+        [Theory]
+        [InlineData(1)]
+        [InlineData(2)]
+        public void AxiallyLoadedLatticeCaseReloads(int battensOrLacing)
+        {
+            AppContext.User = new Commond.Entity.EntUser { Account = "", Password = "", IsOnline = false };
+            AxleForceData m = new AxleForceData { pSec = WeldedH(), N = -1e5, mat = 1, useboard_strip = battensOrLacing };
+            m.bd = new boardData { b = 150, y_b = 160, y_sec = WeldedH() };
+            m.sp = new stripData { A1x = 500, y_h_n = 2, y_h_sec = WeldedH() };
+            AxleForceData r = null;
+            Assert.True(System.Threading.Tasks.Task.Run(() => r = new AxleForceData(m.xmlData())).Wait(20000));
+            Assert.Equal(battensOrLacing == 1 ? 160 : 2, battensOrLacing == 1 ? r.bd.y_b : r.sp.y_h_n);
+        }
+
         // MCraneBeam with one crane from MCraneCarData (two wheels, Pmax = 100 kN, wheel base 4.4 m) on a 6 m span and
         // the section setsec proposes (btnX). 4.4 > 0.586L, so one wheel at mid-span governs: M = PL/4 = 150 kN·m;
         // V = 100 + 100*(6 - 4.4)/6 = 126.667 kN.

@@ -119,7 +119,7 @@ namespace Commond.MajorClass
 
 			public boardData(string xmlData)
 			{
-				XmlReader readerxml = XmlReader.Create(new StringReader(xmlData));
+				XmlReader readerxml = XmlReader.Create(new StringReader(xmlData), new XmlReaderSettings { IgnoreWhitespace = true });
 				while (readerxml.Read())
 				{
 					if (readerxml.NodeType == XmlNodeType.Element)
@@ -178,6 +178,7 @@ namespace Commond.MajorClass
 								}
 							}
 
+							// readerxml skips whitespace, so after the X block it stands on the Y block.
 							if (readerxml.Name == "对Y轴缀板信息")
 							{
 								string ydoc = readerxml.ReadOuterXml();
@@ -361,11 +362,12 @@ namespace Commond.MajorClass
 						if (readerxml.Name == "对X轴缀条信息")
 						{
 							string doc = readerxml.ReadOuterXml();
-							XmlReader reader = XmlReader.Create(new StringReader(doc));
+							XmlReader reader = XmlReader.Create(new StringReader(doc), new XmlReaderSettings { IgnoreWhitespace = true });
 
 							// Reading starts at the first child of the axis element and stops at
 							// the first end tag at this level. Each field read with ReadString is
-							// followed by Skip to step past the end of that field.
+							// followed by Skip to step past the end of that field. Whitespace is
+							// ignored: the loop moves on only at elements.
 							reader.MoveToContent();
 							reader.Read();
 							do
@@ -439,7 +441,7 @@ namespace Commond.MajorClass
 						if (readerxml.Name == "对Y轴缀条信息")
 						{
 							string doc = readerxml.ReadOuterXml();
-							XmlReader reader = XmlReader.Create(new StringReader(doc));
+							XmlReader reader = XmlReader.Create(new StringReader(doc), new XmlReaderSettings { IgnoreWhitespace = true });
 							reader.MoveToContent();
 							reader.Read();
 							do

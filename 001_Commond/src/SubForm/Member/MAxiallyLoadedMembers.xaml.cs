@@ -711,9 +711,11 @@ namespace Commond.SubForm.Member
                     if (dop.ClickEvent(dgSaveData, content, sType, cItem,rtbResult))
                     {
                         CalculateData calData = AppContext.GetListX(cItem.ID);
-                        // Rebuilds AcurSec from the stored content; only the main fields are
-                        // copied back to the boxes here.
+                        // Rebuilds AcurSec from the stored content; its section becomes the main
+                        // section and LoadData refills the lattice panels.
                         AcurSec = new AxleForceData(calData.Conetnts);//实例化AxleForceData对象
+                        AppContext.SectionData = AcurSec.pSec;
+                        this.LoadData();
                         this.ucDiffsetName.tbNumber.Text = cItem.Name;
                         uctbUserR.tbNumber.Text = Convert.ToString(AcurSec.A_r);
                         uctbAxle.tbNumber.Text = Convert.ToString(AcurSec.N / 1000);
@@ -823,12 +825,13 @@ namespace Commond.SubForm.Member
         }
 
         /// <summary>
-        /// Lacing choice: shows both lacing panels; useboard_strip is left unchanged here.
+        /// Lacing choice: shows both lacing panels and makes SaveCurData read them (useboard_strip 2).
         /// </summary>
         private void rbtT_Click(object sender, RoutedEventArgs e)
         {
             if (rbtT.IsChecked == true)
             {
+                AcurSec.useboard_strip = 2;
                 gridTXAxia.Visibility = System.Windows.Visibility.Visible;
                 gridTYAxia.Visibility = System.Windows.Visibility.Visible;
                 gridBXAxia.Visibility = System.Windows.Visibility.Collapsed;
@@ -843,6 +846,7 @@ namespace Commond.SubForm.Member
         {
             if (rbtB.IsChecked == true)
             {
+                AcurSec.useboard_strip = 1;
                 gridTXAxia.Visibility = System.Windows.Visibility.Collapsed;
                 gridTYAxia.Visibility = System.Windows.Visibility.Collapsed;
                 gridBXAxia.Visibility = System.Windows.Visibility.Visible;

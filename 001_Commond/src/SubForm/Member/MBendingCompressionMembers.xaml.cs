@@ -800,13 +800,13 @@ namespace Commond.SubForm.Member
         DispatcherTimer timer = new DispatcherTimer();
 
         /// <summary>
-        /// Switches the visible grids to lacing bars. Only the grid visibility changes, not
-        /// useboard_strip.
+        /// Switches the visible grids to lacing bars, and useboard_strip with them.
         /// </summary>
         private void rbtT_Click(object sender, RoutedEventArgs e)
         {
             if ((bool)rbtT.IsChecked)
             {
+                PcurSec.useboard_strip = 2;
                 //缀条
                 gridTXAxia.Visibility = Visibility.Visible;
                 gridTYAxia.Visibility = Visibility.Visible;
@@ -819,6 +819,7 @@ namespace Commond.SubForm.Member
         {
             if ((bool)rbtB.IsChecked)
             {
+                PcurSec.useboard_strip = 1;
                 //缀板
                 gridTXAxia.Visibility = Visibility.Hidden;
                 gridTYAxia.Visibility = Visibility.Hidden;

@@ -208,8 +208,8 @@ namespace Commond.SubForm.Member
                 // SaveCurData throws FormatException on any non-numeric box. The catch reports
                 // this as "请输入正确的数据".
                 SaveCurData();
-                // The checkbox means brief output, so the calculator's flag is its inverse.
-                // Checked gives a short result.
+                // The checkbox means detailed output, so the calculator's flag (is_simple) is its
+                // inverse. Checked gives the full result.
                 bool chkEndl = !this.cbDetail.IsChecked.Value;
                 Member_wbeam wbeam = new Member_wbeam();
                 // The calculation works on the same XML that is saved, so every input it needs

@@ -297,7 +297,7 @@ namespace Commond.SubForm.Member
             {
                 save_cur_Data();
 
-                // A checked 简化输出 box turns detail off in the report.
+                // A checked 详细计算过程 box asks for the detailed report (is_simple false).
                 bool detailVisiable = !cbDetail.IsChecked.Value;
                 FlowDocument c;
                 Commond.MajorClass.Member_dcl mdcl = new Member_dcl();

@@ -35,7 +35,7 @@ namespace Commond.SubForm.Member
         /// <summary>
         /// Equals the DataGrid margin declared in XAML. Display reapplies it.
         /// </summary>
-        private Thickness thicknessS = new Thickness(19, 420, 22, 0);
+        private Thickness thicknessS = new Thickness(19, 440, 22, 0);
         public MHWallBeam()
         {
             InitializeComponent();

@@ -29,7 +29,7 @@ namespace Commond.SubForm.Member
         private DataOperate dop = new DataOperate();
         public purlinhData cur_purlinHData = new purlinhData();
         private string result = "";
-        Thickness thicknessS = new Thickness(22, 475 , 19 , 0);
+        Thickness thicknessS = new Thickness(22, 535 , 19 , 0);
 
         public MRoofHContinuousSpanPurlin()
         {

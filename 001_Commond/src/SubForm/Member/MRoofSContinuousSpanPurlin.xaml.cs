@@ -37,7 +37,7 @@ namespace Commond.SubForm.Member
         /// calculation succeeds.
         /// </summary>
         string result = "";
-        System.Windows.Thickness thicknessS = new System.Windows.Thickness(26, 482, 15, 0);
+        System.Windows.Thickness thicknessS = new System.Windows.Thickness(26, 535, 15, 0);
 
 
         /// <summary>

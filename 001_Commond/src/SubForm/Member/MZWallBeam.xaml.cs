@@ -179,7 +179,7 @@ namespace Commond.SubForm.Member
             try
             {
                 SaveCurData();
-                // The checkbox is labelled 简要 (brief), so checking it turns detail off.
+                // The checkbox is labelled 详细计算过程 (detail), so checking it turns detail on.
                 bool visible = !cbDetail.IsChecked.Value;
                 Commond.MajorClass.Member_wbeam_z mm = new Member_wbeam_z();
                 // Keeps the report text; the 计算书 link uses it, and it is empty until a calculation

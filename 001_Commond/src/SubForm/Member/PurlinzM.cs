@@ -108,9 +108,9 @@ namespace Commond.SubForm.Member
             uctbPurlineSpan.tbNumber.Text = Convert.ToString(SwbeamData.L);
             uctbLinFromM.tbNumber.Text = Convert.ToString(SwbeamData.S);
             uctbFoolWeight.tbNumber.Text = Convert.ToString(SwbeamData.p0);
-            // p3 is shown in the wind-pressure box and p4 in the wind-suction box. SaveCurData
-            // reads them back the same way, so swapping one side alone would exchange the two wind
-            // values.
+            // p3 (wind suction) is shown in uctbWindPow and p4 (wind pressure) in uctbWindPress.
+            // SaveCurData reads them back the same way, so swapping one side alone would exchange
+            // the two wind values.
             uctbWindPow.tbNumber.Text = Convert.ToString(SwbeamData.p3);
             uctbWindPress.tbNumber.Text = Convert.ToString(SwbeamData.p4);
             uctbLa.tbNumber.Text = Convert.ToString(SwbeamData.h);
@@ -172,7 +172,7 @@ namespace Commond.SubForm.Member
         {
         	try{
         	SaveCurData();
-            // The checkbox means brief output, so details are requested only when it is unchecked.
+            // The checkbox means detailed output, so the flag passed on (is_simple) is its inverse.
             // A null IsChecked would make this cast throw, which the catch turns into the input
             // tip.
             bool showDetails = (bool)!cbDetail.IsChecked;

@@ -19,7 +19,7 @@ namespace Commond.SubForm.Member
         public purlinrData cur_purlinrData = new purlinrData();
         private System.Windows.Threading.DispatcherTimer timer = new System.Windows.Threading.DispatcherTimer();
         string result = "";
-        Thickness thicknessS = new Thickness(20, 457, 21, 0);
+        Thickness thicknessS = new Thickness(20, 487, 21, 0);
         public MRoofSLContinuousSpanPurlin()
         {
             InitializeComponent();
@@ -194,8 +194,8 @@ namespace Commond.SubForm.Member
             try
             {
                 SaveCurData();
-                // The checkbox reads "brief report", so checked passes false to calResult and
-                // unchecked passes true.
+                // The checkbox reads "detailed report", so checked passes false (is_simple) to
+                // calResult and unchecked passes true.
                 bool res = !cbDetail.IsChecked.Value;
                 Member_purlin_fM calResult = new Member_purlin_fM();
                 // Empty or non-numeric input makes SaveCurData throw. The catch below turns that

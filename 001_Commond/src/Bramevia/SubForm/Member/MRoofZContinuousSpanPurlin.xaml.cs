@@ -242,7 +242,7 @@ namespace Commond.SubForm.Member
             {
                 SaveCurData();
 
-                // The checkbox means brief result, so it is negated to give the detail flag; a
+                // The checkbox means detailed result, so it is negated to give is_simple; a
                 // null IsChecked would throw on the cast and fall into the input-error message.
                 bool detailResult = !(bool)this.cbDetail.IsChecked;
 
