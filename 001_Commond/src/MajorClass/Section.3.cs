@@ -678,7 +678,8 @@ namespace Commond.MajorClass
                             XmlReader readerAddonal = XmlReader.Create(new System.IO.StringReader(strAddonal));
                             while (readerAddonal.Read())
                             {
-                                if (readerAddonal.Name == "附加计算点")
+                                // ReadOuterXml leaves the reader on the next node, which may be the next point.
+                                while (readerAddonal.NodeType == XmlNodeType.Element && readerAddonal.Name == "附加计算点")
                                 {
                                     Point subAdd = new Point();//临时变量用于传入之后型钢的类
                                     string strSubAdd = readerAddonal.ReadOuterXml();
@@ -702,10 +703,6 @@ namespace Commond.MajorClass
                                             }
                                         }
                                         anoCal_P.Add(subAdd);
-                                        // Skips the node the reader landed on after ReadOuterXml,
-                                        // which moves past one sibling in addition to the point
-                                        // just read.
-                                        readerAddonal.Skip();
                                     }
                                 }
                             }
