@@ -272,14 +272,14 @@ namespace Commond
                 curSec.sec_Para["T"] = Convert.ToDouble(this.uctbT1.tbNumber.Text);
                 if (this.ucSubjoinNode.lbData.Items.Count > 0)
                 {
-                    // Each node line keeps only the part after its last '-', expected as "x,y";
+                    // Each node line keeps only the part after its "-----", expected as "x,y";
                     // all parts are joined with ';' for splitting below.
-                    string nodesAlotStr = (from Node in this.ucSubjoinNode.lbData.Items.Cast<string>() select Node.Substring(Node.LastIndexOf('-') + 1)).Aggregate("", (current, str) => current + str + ";");
+                    string nodesAlotStr = (from Node in this.ucSubjoinNode.lbData.Items.Cast<string>() select Node.Substring(Node.IndexOf("-----") + 5)).Aggregate("", (current, str) => current + str + ";");
 
                     this.curSec.anoCal_P = new ArrayList();
                     string[] nodesAlot = nodesAlotStr.Split(';');
                     // Only pieces containing a comma become points, which drops the empty piece
-                    // left by the trailing ';'. Example: "a-1,2" and "b-3.5,4" give points (1,2)
+                    // left by the trailing ';'. Example: "a-----1,2" and "b-----3.5,4" give points (1,2)
                     // and (3.5,4).
                     foreach (Commond.MajorClass.section.Point curPoint in from string s in nodesAlot where s.Contains(',') select s.Split(',') into stlist select new Commond.MajorClass.section.Point(Convert.ToDouble(stlist[0]), Convert.ToDouble(stlist[1])))
                     {

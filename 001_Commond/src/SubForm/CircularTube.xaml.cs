@@ -251,11 +251,11 @@ namespace Commond.SubForm
             //截面辅助节点
 
             if (ucSubjoinNode.lbData.Items.Count > 0) {
-                // Each list entry keeps only the text after its last '-', and the pieces are
+                // Each list entry keeps only the text after its "-----", and the pieces are
                 // joined with ';' as separators. Entries without a ',' are dropped by the filter
-                // below. For "1-12.5,30", "12.5,30" is kept.
+                // below. For "1-----12.5,30", "12.5,30" is kept.
                 string nodes = (from Node in ucSubjoinNode.lbData.Items.Cast<string>()
-                                select Node.Substring(Node.LastIndexOf('-') + 1))
+                                select Node.Substring(Node.IndexOf("-----") + 5))
                            .Aggregate("", (current, str) => current + str + ";");
                 curSec.anoCal_P = new ArrayList();
                 string[] arrayPoints = nodes.Split(';');

@@ -247,9 +247,9 @@ namespace Commond.SubForm
             // list has entries.
             if (ucSubjoinNode.lbData.Items.Count > 0)
             {
-                // Keeps only the text after the last '-' of each list entry and joins them with
-                // ';'. For example, entries "1-12.5,30" and "2-40,8" become "12.5,30;40,8;".
-                string strP = ucSubjoinNode.lbData.Items.Cast<string>().Select(Node => Node.Substring(Node.LastIndexOf('-') + 1)).Aggregate("", (current, str) => current + str + ";");
+                // Keeps only the text after the "-----" of each list entry and joins them with
+                // ';'. For example, entries "1-----12.5,30" and "2-----40,8" become "12.5,30;40,8;".
+                string strP = ucSubjoinNode.lbData.Items.Cast<string>().Select(Node => Node.Substring(Node.IndexOf("-----") + 5)).Aggregate("", (current, str) => current + str + ";");
                 curSec.anoCal_P = new ArrayList();
 
                 string[] datas = strP.Split(';');

@@ -213,7 +213,7 @@ namespace Commond.SubForm
 			curSec.formed_Sub.Add(value);
 			if (cbSubjoinNode.IsChecked == true && ucSubjoinNode.lbData.Items.Count > 0)
 			{
-				string text = ucSubjoinNode.lbData.Items.Cast<string>().Select((string Node) => Node.Substring(Node.LastIndexOf('-') + 1)).Aggregate("", (string current, string str) => current + str + ";");
+				string text = ucSubjoinNode.lbData.Items.Cast<string>().Select((string Node) => Node.Substring(Node.IndexOf("-----") + 5)).Aggregate("", (string current, string str) => current + str + ";");
 				curSec.anoCal_P = new System.Collections.ArrayList();
 				string[] source = text.Split(';');
 				foreach (Commond.MajorClass.section.Point item in from s in (from s in source

@@ -283,9 +283,9 @@ namespace Commond.SubForm.Section
             curSec.sec_Para["T3"] = Convert.ToDouble(uctbT3.tbNumber.Text);
             if (ucSubjoinNode.lbData.Items.Count > 0)
             {
-                // Each list entry keeps only the text after its last '-', and the pieces are
-                // joined with ';'. For example, "P1-10,20" becomes "10,20;".
-                string value = ucSubjoinNode.lbData.Items.Cast<string>().Select(Node => Node.Substring(Node.LastIndexOf('-') + 1)).Aggregate("", (current, str) => current + (str + ";"));
+                // Each list entry keeps only the text after its "-----", and the pieces are
+                // joined with ';'. For example, "P1-----10,20" becomes "10,20;".
+                string value = ucSubjoinNode.lbData.Items.Cast<string>().Select(Node => Node.Substring(Node.IndexOf("-----") + 5)).Aggregate("", (current, str) => current + (str + ";"));
 
                 curSec.anoCal_P = new ArrayList();
                 string[] subValues = value.Split(';');

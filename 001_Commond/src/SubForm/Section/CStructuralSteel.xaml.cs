@@ -256,7 +256,7 @@ namespace Commond.SubForm.Section
             #region  添加所有节点
             if (ucSubjoinNode.lbData.Items.Count > 0)
             {
-                string names = ucSubjoinNode.lbData.Items.Cast<string>().Select(Node => Node.Substring(Node.LastIndexOf('-') + 1)).Aggregate("", (current, str) => current + (str + ";"));
+                string names = ucSubjoinNode.lbData.Items.Cast<string>().Select(Node => Node.Substring(Node.IndexOf("-----") + 5)).Aggregate("", (current, str) => current + (str + ";"));
                 curSec.anoCal_P = new System.Collections.ArrayList();
                 string[] tokens = names.Split(';');
                 foreach (Commond.MajorClass.section.Point ap in tokens.Where(s => s.Contains(',')).Select(s => s.Split(',')).Select(st => new Commond.MajorClass.section.Point(Convert.ToDouble(st[0]), Convert.ToDouble(st[1]))))

@@ -315,9 +315,9 @@ namespace Commond.SubForm.Section
 			if (ucSubjoinNode.lbData.Items.Count > 0)
 			{
 				#region 2016/1/21 16:28:40修改
-				// Each list entry looks like "1-----x,y"; the text after the last '-' is kept and
+				// Each list entry looks like "1-----x,y"; the text after the "-----" is kept and
 				// joined with ';'. For example, "1-----10,20" and "2-----5,7" give "10,20;5,7;".
-				string SubjoinNodeStr = ucSubjoinNode.lbData.Items.Cast<string>().Select(Node => Node.Substring(Node.LastIndexOf('-') + 1)).Aggregate("", (current, str) => current + str + ";");
+				string SubjoinNodeStr = ucSubjoinNode.lbData.Items.Cast<string>().Select(Node => Node.Substring(Node.IndexOf("-----") + 5)).Aggregate("", (current, str) => current + str + ";");
 				this.curSec.anoCal_P = new System.Collections.ArrayList();
                 string[] nodeArray = SubjoinNodeStr.Split(';');
                 // Only pieces that contain ',' become points, so the empty piece after the final

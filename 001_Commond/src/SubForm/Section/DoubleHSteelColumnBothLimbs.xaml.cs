@@ -450,11 +450,11 @@ namespace Commond.SubForm.Section
             curSec.sec_Para["H"] = Convert.ToDouble(uctbH.tbNumber.Text);
             if (ucSubjoinNode.lbData.Items.Count > 0)
             {
-                // Each list entry keeps only the text after its last '-', and entries are joined
+                // Each list entry keeps only the text after its "-----", and entries are joined
                 // with ';' before splitting; only pieces containing ',' become points, e.g.
-                // "x-3,4" gives Point(3, 4).
+                // "x-----3,4" gives Point(3, 4).
                 string temp = ucSubjoinNode.lbData.Items.Cast<string>()
-                          .Select(Node => Node.Substring(Node.LastIndexOf('-') + 1))
+                          .Select(Node => Node.Substring(Node.IndexOf("-----") + 5))
                           .Aggregate("", (current, str) => current + str + ";");
                 curSec.anoCal_P = new ArrayList();
                 string[] tempArrary = temp.Split(';');

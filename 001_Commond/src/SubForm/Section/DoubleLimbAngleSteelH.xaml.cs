@@ -576,9 +576,9 @@ namespace Commond.SubForm.Section
 				string temp = "";
 				foreach (string item in this.ucSubjoinNode.lbData.Items)
 				{
-					// Each list item ends in "-x,y", and the text after the last '-' is taken. For
-					// example, "节点1-12.5,30" gives "12.5,30". Entries without a comma are skipped.
-					String s = item.Substring(item.LastIndexOf('-') + 1);
+					// Each list item ends in "-----x,y", and the text after the "-----" is taken. For
+					// example, "节点1-----12.5,30" gives "12.5,30". Entries without a comma are skipped.
+					String s = item.Substring(item.IndexOf("-----") + 5);
 					temp = temp + s + ";";
 				}
 				curSec.anoCal_P = new ArrayList();

@@ -492,14 +492,14 @@ namespace Commond.SubForm.Section
 
             if (ucSubjoinNode.lbData.Items.Count > 0)
             {
-                // Each node entry keeps only the text after its last '-', and the pieces are
-                // joined with ';'. For example, "N1-10,20" and "N2-5,7" become "10,20;5,7;".
+                // Each node entry keeps only the text after its "-----", and the pieces are
+                // joined with ';'. For example, "N1-----10,20" and "N2-----5,7" become "10,20;5,7;".
                 // Pieces without a comma, such as the trailing empty one, are dropped. Each
                 // remaining "x,y" pair becomes one Point.
                 string nodes = ucSubjoinNode.lbData.Items.Cast<string>()
                     .Select(Node =>
                     {
-                        int i = Node.LastIndexOf('-');
+                        int i = Node.IndexOf("-----") + 4;
                         string g = Node.Substring((i + 1));
                         return g;
                     }).Aggregate("", (current, str) => current + (str + ";"));

@@ -269,10 +269,9 @@ namespace Commond.SubForm.Section
             curSec.sec_Para["H"] = Convert.ToDouble(this.uctbh.tbNumber.Text);
             if (ucSubjoinNode.lbData.Items.Count > 0)
             {
-                // Each list item is cut after its last '-' and the pieces are joined with ';'. For
-                // example, "1-10,20" and "2-30,40" become "10,20;30,40;". Items without a '-' are
-                // kept whole.
-                string node = ucSubjoinNode.lbData.Items.Cast<string>().Select(Node => Node.Substring(Node.LastIndexOf('-') + 1)).Aggregate("", (current, str) => current + str + ";");
+                // Each list item is cut after its "-----" and the pieces are joined with ';'. For
+                // example, "1-----10,20" and "2-----30,40" become "10,20;30,40;".
+                string node = ucSubjoinNode.lbData.Items.Cast<string>().Select(Node => Node.Substring(Node.IndexOf("-----") + 5)).Aggregate("", (current, str) => current + str + ";");
                 curSec.anoCal_P = new System.Collections.ArrayList();
                 string[] nodes = node.Split(';');
                 foreach (Commond.MajorClass.section.Point np in nodes.Where(s => s.Contains(',')).Select(s => s.Split(',')).Select(st => new Commond.MajorClass.section.Point(Convert.ToDouble(st[0]), Convert.ToDouble(st[1]))))

@@ -290,10 +290,10 @@ namespace Commond.SubForm.Section
             if (ucSubjoinNode.lbData.Items.Count > 0)
             {
 
-                // Each list entry keeps only the text after its last '-', and the pieces are
-                // joined with ';'. For example "P1-12,30" and "P2-5,8" give "12,30;5,8;".
+                // Each list entry keeps only the text after its "-----", and the pieces are
+                // joined with ';'. For example "P1-----12,30" and "P2-----5,8" give "12,30;5,8;".
                 string Node = (from item in ucSubjoinNode.lbData.Items.Cast<string>()
-                               select item.Substring(item.LastIndexOf('-') + 1)).Aggregate("",
+                               select item.Substring(item.IndexOf("-----") + 5)).Aggregate("",
                                (current, str) => current + str + ";"); 
                 // anoCal_P is rebuilt only when the list has entries. With an empty list, the
                 // points and AnoCal_Num from an earlier save or load stay on curSec.

@@ -270,9 +270,9 @@ namespace Commond.SubForm.Section
             // including values loaded from a saved record.
             if (length > 0)
             {
-                // Each list entry keeps only the text after its last '-', and every piece gets a
-                // trailing ';'. For example, "N1-10,20" and "N2-30,5" become "10,20;30,5;".
-                string s = ucSubjoinNode.lbData.Items.Cast<string>().Select(Node => Node.Substring(Node.LastIndexOf('-') + 1)).Aggregate("", (current, str) => current + (str + ";"));
+                // Each list entry keeps only the text after its "-----", and every piece gets a
+                // trailing ';'. For example, "N1-----10,20" and "N2-----30,5" become "10,20;30,5;".
+                string s = ucSubjoinNode.lbData.Items.Cast<string>().Select(Node => Node.Substring(Node.IndexOf("-----") + 5)).Aggregate("", (current, str) => current + (str + ";"));
                 curSec.anoCal_P = new ArrayList();
                 string[] ss = s.Split(';');
                 // The split leaves an empty last element, and entries without a comma are skipped.

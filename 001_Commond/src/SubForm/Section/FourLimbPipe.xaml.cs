@@ -344,13 +344,13 @@ namespace Commond.SubForm.Section
             curSec.sec_Para["H"] = Convert.ToDouble(this.uctbh.tbNumber.Text);
             curSec.sec_Para["B"] = Convert.ToDouble(this.uctbb.tbNumber.Text);
 
-            // Each node entry ends in "-x,y", and the text after the last '-' is kept. For
-            // example, "P1-10,20" gives "10,20". When the list is empty, anoCal_P and AnoCal_Num
+            // Each node entry ends in "-----x,y", and the text after the "-----" is kept. For
+            // example, "P1-----10,20" gives "10,20". When the list is empty, anoCal_P and AnoCal_Num
             // are left unchanged.
             if (this.ucSubjoinNode.lbData.Items.Count > 0)//不等于空进行如下操作
             {
                 //Point为两个数
-                string tbouno = this.ucSubjoinNode.lbData.Items.Cast<string>().Select(Node => Node.Substring(Node.LastIndexOf('-') + 1)).Aggregate("", (current, str) => current + (str + ";"));
+                string tbouno = this.ucSubjoinNode.lbData.Items.Cast<string>().Select(Node => Node.Substring(Node.IndexOf("-----") + 5)).Aggregate("", (current, str) => current + (str + ";"));
 
                 curSec.anoCal_P = new System.Collections.ArrayList();
 

@@ -303,10 +303,10 @@ namespace Commond.SubForm.Section
             curSec = tmpSec.outOriData();
             if (ucSubjoinNode.lbData.Items.Count > 0)
             {
-                // Each list entry keeps only the text after its last '-', so an entry such as
-                // "P1-10,20" contributes "10,20"; entries without a '-' are kept whole.
+                // Each list entry keeps only the text after its "-----", so an entry such as
+                // "P1-----10,20" contributes "10,20".
                 var lb = from Node in ucSubjoinNode.lbData.Items.Cast<string>()
-                    select Node.Substring(Node.LastIndexOf('-') + 1);
+                    select Node.Substring(Node.IndexOf("-----") + 5);
                 string strItems = lb.Aggregate("", (current, str) => current + str + ";");
                 curSec.anoCal_P = new System.Collections.ArrayList();
                 var s = from p in strItems.Split(new char[] { ';' })

@@ -278,12 +278,12 @@ namespace Commond.SubForm.Section
             // produced; they are not cleared here.
             if (ucSubjoinNode.lbData.Items.Count > 0)
             {
-                // Each list entry keeps only the text after its last '-', which is expected to be
+                // Each list entry keeps only the text after its "-----", which is expected to be
                 // "x,y"; the pieces are joined as "x1,y1;x2,y2;" so the trailing ';' yields an
                 // empty last piece.
                 string str = ucSubjoinNode.lbData.Items.Cast<string>().Select((Node) =>
                 {
-                    return Node.Substring((Node.LastIndexOf('-') + 1));
+                    return Node.Substring((Node.IndexOf("-----") + 5));
 
                 }).Aggregate("", (current, str1) =>
                 {

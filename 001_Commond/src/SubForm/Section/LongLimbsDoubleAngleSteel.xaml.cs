@@ -344,9 +344,9 @@ namespace Commond.SubForm.Section
             // a loaded section still apply.
             if (ucSubjoinNode.lbData.Items.Count > 0)
             {
-                // Each list entry contributes the text after its last '-', followed by ';'. For
-                // example, the entries "1-3,4" and "2-5.5,6" give "3,4;5.5,6;".
-                str = ucSubjoinNode.lbData.Items.Cast<string>().Select(Node => Node.Substring(Node.LastIndexOf('-') + 1)).Aggregate("", (current, str1) => current + (str1 + ";"));
+                // Each list entry contributes the text after its "-----", followed by ';'. For
+                // example, the entries "1-----3,4" and "2-----5.5,6" give "3,4;5.5,6;".
+                str = ucSubjoinNode.lbData.Items.Cast<string>().Select(Node => Node.Substring(Node.IndexOf("-----") + 5)).Aggregate("", (current, str1) => current + (str1 + ";"));
                 curSec.anoCal_P = new ArrayList();
 
                 // Pieces without a comma, such as the empty text after the final ';', are skipped.

@@ -284,7 +284,7 @@ namespace Commond.SubForm.Section
             if (ucSubjoinNode.lbData.Items.Count > 0)
             {
                 //调用函数段为点对象赋值
-                Func<string, string> selector1 = (Node) => Node.Substring(Node.LastIndexOf('-') + 1);
+                Func<string, string> selector1 = (Node) => Node.Substring(Node.IndexOf("-----") + 5);
 
                 Func<string, string, string> func1 = (current, str) => current + str + ";";
 

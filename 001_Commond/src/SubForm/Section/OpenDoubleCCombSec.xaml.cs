@@ -312,9 +312,9 @@ namespace Commond.SubForm.Section
             // With no list entries, the anoCal_P and AnoCal_Num values already in curSec are kept.
             if (ucSubjoinNode.lbData.Items.Count > 0)
             {
-                // Each list item keeps only the text after its last '-'. These pieces are joined
-                // as "x,y;". For example, "1-10,20" and "2-30,40" become "10,20;30,40;".
-                string tb = ucSubjoinNode.lbData.Items.Cast<string>().Select(Node => Node.Substring(Node.LastIndexOf('-') + 1)).
+                // Each list item keeps only the text after its "-----". These pieces are joined
+                // as "x,y;". For example, "1-----10,20" and "2-----30,40" become "10,20;30,40;".
+                string tb = ucSubjoinNode.lbData.Items.Cast<string>().Select(Node => Node.Substring(Node.IndexOf("-----") + 5)).
                    Aggregate("", (current, str) => current + (str + ";"));
                 curSec.anoCal_P = new ArrayList();
                 string[] secPointString = tb.Split(';');

@@ -287,11 +287,11 @@ namespace Commond.SubForm.Section
             // had.
             if (ucSubjoinNode.lbData.Items.Count > 0)
             {
-                // Each list item carries its coordinates after the last '-'. For example,
-                // "P1-10,20" becomes "10,20;", which is then split into Point(10, 20). Pieces
+                // Each list item carries its coordinates after the "-----". For example,
+                // "P1-----10,20" becomes "10,20;", which is then split into Point(10, 20). Pieces
                 // without a comma, such as the trailing empty one, are dropped.
                 string a = ucSubjoinNode.lbData.Items.Cast<string>()
-                    .Select((Node) => Node.Substring(Node.LastIndexOf('-') + 1))
+                    .Select((Node) => Node.Substring(Node.IndexOf("-----") + 5))
                     .Aggregate("", (current, str) => current + str + ";");
 
                 curSec.anoCal_P = new ArrayList();

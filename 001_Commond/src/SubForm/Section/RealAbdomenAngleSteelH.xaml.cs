@@ -546,7 +546,7 @@ namespace Commond.SubForm.Section
             {
                 string str1 = ucSubjoinNode.lbData.Items.Cast<string>().
                     Select((Func<string, string>)
-                        (Node => Node.Substring(Node.LastIndexOf('-') + 1))).
+                        (Node => Node.Substring(Node.IndexOf("-----") + 5))).
                     Aggregate("", ((current, str) => current + str + ";"));
                 curSec.anoCal_P = new ArrayList();
                 string[] s1 = str1.Split(';');

@@ -507,7 +507,7 @@ namespace Commond.SubForm.Section
             curSec.sec_Para["H"] = Convert.ToDouble(uctbH.tbNumber.Text);
             curSec.sec_Para["T"] = Convert.ToDouble(uctbZT.tbNumber.Text);
 
-           // Each list item ends in "x,y" after its last '-'. For example "节点1-10,20" becomes
+           // Each list item ends in "x,y" after its "-----". For example "节点1-----10,20" becomes
            // Point(10, 20). The items are joined with ';' and split again, and any piece without a
            // comma, such as the empty piece after the trailing ';', is dropped. When the list is
            // empty, anoCal_P and AnoCal_Num are left unchanged.
@@ -515,7 +515,7 @@ namespace Commond.SubForm.Section
             {
                 var o = ucSubjoinNode.lbData.Items
                           .Cast<string>()
-                          .Select(Node => Node.Substring(Node.LastIndexOf('-') + 1))
+                          .Select(Node => Node.Substring(Node.IndexOf("-----") + 5))
                           .Aggregate("", (current, str) => current + str + ";");
                 curSec.anoCal_P = new ArrayList();
                 string[] ods = o.Split(';');

@@ -481,11 +481,11 @@ namespace Commond.SubForm.Section
 
             if (this.ucSubjoinNode.lbData.Items.Count > 0)
             {
-                // Each list item keeps only the text after its last '-'. For example, "2-150,300"
+                // Each list item keeps only the text after its "-----". For example, "2-----150,300"
                 // becomes "150,300" and yields Point(150, 300). Pieces without a comma, including
                 // the empty piece after the trailing ';', are skipped.
                 var convertString = from Node in this.ucSubjoinNode.lbData.Items.Cast<string>()
-                                    select Node.Substring(Node.LastIndexOf('-') + 1);
+                                    select Node.Substring(Node.IndexOf("-----") + 5);
                 string resultString = convertString.Aggregate("", (current, str) => current + str + ";");
                 curSec.anoCal_P = new ArrayList();
                 string[] p = resultString.Split(';');

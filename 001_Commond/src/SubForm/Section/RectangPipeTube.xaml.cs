@@ -257,9 +257,9 @@ namespace Commond.SubForm.Section
             if (ucSubjoinNode.lbData.Items.Count > 0)
             {
 
-                // Each list entry is cut after its last '-', so an entry like "P1-10,20" keeps
+                // Each list entry is cut after its "-----", so an entry like "P1-----10,20" keeps
                 // only "10,20". The pieces are then joined with ';' into one string.
-                string _curSubjoinNodes = ucSubjoinNode.lbData.Items.Cast<string>().Select(Node => Node.Substring(Node.LastIndexOf('-') + 1)).Aggregate("", (current, str) => current + (str + ";"));
+                string _curSubjoinNodes = ucSubjoinNode.lbData.Items.Cast<string>().Select(Node => Node.Substring(Node.IndexOf("-----") + 5)).Aggregate("", (current, str) => current + (str + ";"));
                 this.curSec.anoCal_P = new System.Collections.ArrayList();
 
                 string[] strs = _curSubjoinNodes.Split(';');

@@ -341,10 +341,10 @@ namespace Commond.SubForm.Section
             //将当前只读界面的数据付给内存中的数据。
             if (ucSubjoinNode.lbData.Items.Count > 0)
             {
-                // Each list entry is expected to hold its coordinates after the last '-'. For
-                // example, "P1-10,20" gives "10,20", which becomes Point(10, 20).
+                // Each list entry is expected to hold its coordinates after the "-----". For
+                // example, "P1-----10,20" gives "10,20", which becomes Point(10, 20).
                 List<string> s = (from Node in ucSubjoinNode.lbData.Items.Cast<string>()
-                                  select Node.Substring(Node.LastIndexOf('-') + 1)).ToList();
+                                  select Node.Substring(Node.IndexOf("-----") + 5)).ToList();
                 // The pieces are joined with ';' and split again. The trailing empty piece and any
                 // piece without a comma are dropped by the Contains(',') filter.
                 string str = s.Aggregate("", (current, str1) => current + str1 + ";");

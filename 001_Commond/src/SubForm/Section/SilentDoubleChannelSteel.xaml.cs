@@ -339,9 +339,9 @@ namespace Commond.SubForm.Section
             // from an earlier load or calculation are kept.
             if (ucSubjoinNode.lbData.Items.Count > 0)
             {
-                // Each list item keeps only the text after its last '-', and the pieces are joined
-                // with ';'. For example "P1-10,20" and "P2-30,40" become "10,20;30,40;".
-                var value = ucSubjoinNode.lbData.Items.Cast<string>().Select(Node => Node.Substring(Node.LastIndexOf('-') + 1)).Aggregate("", (current, str) => current + (str + ";"));
+                // Each list item keeps only the text after its "-----", and the pieces are joined
+                // with ';'. For example "P1-----10,20" and "P2-----30,40" become "10,20;30,40;".
+                var value = ucSubjoinNode.lbData.Items.Cast<string>().Select(Node => Node.Substring(Node.IndexOf("-----") + 5)).Aggregate("", (current, str) => current + (str + ";"));
                 curSec.anoCal_P = new ArrayList();
                 string[] Ss = value.Split(';');
                 var Pointlines = Ss.Where(s => s.Contains(',')).Select(s => s.Split(',')).Select(st => new Commond.MajorClass.section.Point(Convert.ToDouble(st[0]), Convert.ToDouble(st[1])));

@@ -410,7 +410,7 @@ namespace Commond.SubForm.Section
             {
                 //clbData整成一整串 121,112;131,121 去掉index
                 string str = ucSubjoinNode.lbData.Items.Cast<String>().
-                    Select(Node => Node.Substring(Node.LastIndexOf('-') + 1)).
+                    Select(Node => Node.Substring(Node.IndexOf("-----") + 5)).
                     Aggregate("", (current, str1) => current + str1 + ";");
                 // The point list is replaced rather than appended to, so a second save never
                 // doubles the points. AnoCal_Num is kept equal to the list count.

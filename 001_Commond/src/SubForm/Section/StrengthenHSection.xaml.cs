@@ -459,9 +459,9 @@ namespace Commond.SubForm.Section
             // With no checkpoints listed, anoCal_P and AnoCal_Num keep whatever they held before.
             if (this.ucSubjoinNode.lbData.Items.Count > 0)
             {
-                // Each list item keeps only the text after its last '-', and the parts are joined
-                // with ';'. For example "P1-10,20" and "P2-5,8" give "10,20;5,8;".
-                string str = this.ucSubjoinNode.lbData.Items.Cast<String>().Select(Node => Node.Substring(Node.LastIndexOf('-') + 1)).Aggregate("", (current, str1) => current + str1 + ";");
+                // Each list item keeps only the text after its "-----", and the parts are joined
+                // with ';'. For example "P1-----10,20" and "P2-----5,8" give "10,20;5,8;".
+                string str = this.ucSubjoinNode.lbData.Items.Cast<String>().Select(Node => Node.Substring(Node.IndexOf("-----") + 5)).Aggregate("", (current, str1) => current + str1 + ";");
                 curSec.anoCal_P = new System.Collections.ArrayList();
                 string[] b = str.Split(';');
                 // Only parts holding a comma become points, which drops the empty part after the

@@ -441,7 +441,7 @@ namespace Commond.SubForm.Section
             if (ucSubjoinNode.lbData.Items.Count > 0)
             {
                 //去掉前面的序号和前方的逗号,格式：1111,23333
-                string strPoint = ucSubjoinNode.lbData.Items.Cast<string>().Select(Node => Node.Substring(Node.LastIndexOf('-') + 1)).Aggregate("", (current, str) => current + (str + ";"));
+                string strPoint = ucSubjoinNode.lbData.Items.Cast<string>().Select(Node => Node.Substring(Node.IndexOf("-----") + 5)).Aggregate("", (current, str) => current + (str + ";"));
                 curSec.anoCal_P = new ArrayList();
                 //对原始的字符串分割
                 var stringPoint = strPoint.Split(';');

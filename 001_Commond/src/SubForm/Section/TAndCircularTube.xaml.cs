@@ -251,12 +251,12 @@ namespace Commond.SubForm.Section
 			this.curSec.sec_Para["T"] = Convert.ToDouble(this.uctbT2.tbNumber.Text);
 			if (this.ucSubjoinNode.lbData.Items.Count > 0)
 			{
-                // Each list entry is cut after its last '-', and the pieces are joined with ';'.
-                // So "1-10,20" and "2-30,40" give "10,20;30,40;". Only pieces holding a comma
+                // Each list entry is cut after its "-----", and the pieces are joined with ';'.
+                // So "1-----10,20" and "2-----30,40" give "10,20;30,40;". Only pieces holding a comma
                 // become points. The numbers on both sides of the first comma must parse as
                 // doubles, or Convert throws.
                 string Group = this.ucSubjoinNode.lbData.Items.Cast<string>().
-                                Select((string Node) => { return Node.Substring(Node.LastIndexOf('-') + 1); }).
+                                Select((string Node) => { return Node.Substring(Node.IndexOf("-----") + 5); }).
                                 Aggregate("", (string current, string str) => current + str + ";");
                 // anoCal_P is rebuilt from the list only when the list has entries. With an empty
                 // list, the points and AnoCal_Num from earlier stay on curSec.

@@ -443,10 +443,10 @@ namespace Commond.SubForm.Section
             // previously loaded anoCal_P and AnoCal_Num in place.
             if (this.ucSubjoinNode.lbData.Items.Count > 0)
             {
-                // Each list entry keeps only the text after its last '-', and the pieces are
-                // joined with ';'. For example, "1-10,20" and "2-30,40" become "10,20;30,40;".
+                // Each list entry keeps only the text after its "-----", and the pieces are
+                // joined with ';'. For example, "1-----10,20" and "2-----30,40" become "10,20;30,40;".
                 string nodes = (from Node in this.ucSubjoinNode.lbData.Items.Cast<string>()
-                                select Node.Substring(Node.LastIndexOf('-') + 1)).Aggregate("", (string current, string str) => current + str + ";");
+                                select Node.Substring(Node.IndexOf("-----") + 5)).Aggregate("", (string current, string str) => current + str + ";");
                 this.curSec.anoCal_P = new ArrayList();
                 string[] array = nodes.Split(new char[]
                 {

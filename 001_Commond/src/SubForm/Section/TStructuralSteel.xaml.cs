@@ -294,13 +294,13 @@ namespace Commond.SubForm.Section
             
             Formed_T ss = new Formed_T(T_H, T_B, T_T, T_TW, T_R, name);
             curSec = ss.outOriData();
-            // Each list entry is taken from the text after its last '-' and is expected as "x,y".
+            // Each list entry is taken from the text after its "-----" and is expected as "x,y".
             // Entries are joined with ';' and split again, and only pieces holding a comma become
-            // points. With "1-10,20" and "2-30,40" the result is two points, (10,20) and (30,40).
+            // points. With "1-----10,20" and "2-----30,40" the result is two points, (10,20) and (30,40).
             if (ucSubjoinNode.lbData.Items.Count > 0)
             {
                 string rectPar = (from node in ucSubjoinNode.lbData.Items.Cast<String>() select
-                    node.Substring(node.LastIndexOf('-') + 1)).Aggregate("",
+                    node.Substring(node.IndexOf("-----") + 5)).Aggregate("",
                     (current, str) => current + str + ";");
                 curSec.anoCal_P = new ArrayList();
                 string[] words = rectPar.Split(';');

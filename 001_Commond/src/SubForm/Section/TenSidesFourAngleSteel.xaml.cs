@@ -294,10 +294,10 @@ namespace Commond.SubForm.Section
             // had.
             if (ucSubjoinNode.lbData.Items.Count > 0)
             {
-                // Each node entry keeps only the text after its last '-', and the pieces are
-                // joined with ';'. For example "P1-10,20" and "P2-5,7" become "10,20;5,7;".
+                // Each node entry keeps only the text after its "-----", and the pieces are
+                // joined with ';'. For example "P1-----10,20" and "P2-----5,7" become "10,20;5,7;".
                 var s = (from Node in from string Node in ucSubjoinNode.lbData.Items select Node
-                    select Node.Substring(Node.LastIndexOf('-') + 1))
+                    select Node.Substring(Node.IndexOf("-----") + 5))
                     .Aggregate("", (current, str) => current + (str + ";"));
                 curSec.anoCal_P = new ArrayList();
                 String[] ss = s.Split(new[] {';'});

@@ -297,9 +297,9 @@ namespace Commond.SubForm.Section
             //新增节点
             if (ucSubjoinNode.lbData.Items.Count > 0)
             {
-                // Each list entry keeps only the text after its last '-', and the pieces are
-                // joined with ';'. For example, "1-10,20" and "2-30,40" become "10,20;30,40;".
-                string getPonit = ucSubjoinNode.lbData.Items.Cast<string>().Select(Node => Node.Substring(Node.LastIndexOf('-') + 1)).Aggregate("", (current, str) => current + str + ";");
+                // Each list entry keeps only the text after its "-----", and the pieces are
+                // joined with ';'. For example, "1-----10,20" and "2-----30,40" become "10,20;30,40;".
+                string getPonit = ucSubjoinNode.lbData.Items.Cast<string>().Select(Node => Node.Substring(Node.IndexOf("-----") + 5)).Aggregate("", (current, str) => current + str + ";");
                 curSec.anoCal_P = new ArrayList();
                 string[] strr = getPonit.Split(';');
                 // Only pieces containing a comma become points, so the empty piece after the final

@@ -287,10 +287,10 @@ namespace Commond.SubForm.Section
             // With no extra points, anoCal_P and AnoCal_Num keep their previous values.
             if (ucSubjoinNode.lbData.Items.Count > 0)
             {
-                // Each list item keeps only the text after its last '-', and the items are joined
-                // with ';'. For example, "P1-10,20" and "P2-5,8" become "10,20;5,8;".
+                // Each list item keeps only the text after its "-----", and the items are joined
+                // with ';'. For example, "P1-----10,20" and "P2-----5,8" become "10,20;5,8;".
                 string str = (from string Node in ucSubjoinNode.lbData.Items
-                              select Node.Substring(Node.LastIndexOf('-') + 1)).Aggregate("", (current, str1) => current + str1 + ";");
+                              select Node.Substring(Node.IndexOf("-----") + 5)).Aggregate("", (current, str1) => current + str1 + ";");
                 curSec.anoCal_P = new ArrayList();
                 string[] arr1 = str.Split(';');
                 // Pieces without a comma, such as the empty piece after the last ';', are skipped.

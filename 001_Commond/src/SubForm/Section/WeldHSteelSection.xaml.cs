@@ -315,10 +315,10 @@ namespace Commond.SubForm.Section
             // them.
             if (ucSubjoinNode.lbData.Items.Count > 0)//并输出节点
             {
-                // Each node entry keeps only the text after its last '-', and the pieces are
-                // joined with ';'. For example, "A-10,20" and "B-5,7.5" become "10,20;5,7.5;".
+                // Each node entry keeps only the text after its "-----", and the pieces are
+                // joined with ';'. For example, "A-----10,20" and "B-----5,7.5" become "10,20;5,7.5;".
                 string event_node = (from Node in (from string Node in this.ucSubjoinNode.lbData.Items select Node)
-                                     select Node.Substring(Node.LastIndexOf('-') + 1)).Aggregate("", (current, str) => current + (str + ";"));
+                                     select Node.Substring(Node.IndexOf("-----") + 5)).Aggregate("", (current, str) => current + (str + ";"));
 
                 curSec.anoCal_P = new ArrayList();
                 // Only pieces containing a comma become points, which drops the trailing empty

@@ -326,12 +326,12 @@ namespace Commond.SubForm.Section
             // AnoCal_Num is not set here.
             if (ucSubjoinNode.lbData.Items.Count > 0)
             {
-                // Each node item's text after its last '-' is kept and joined with ';'. For
-                // example, "P1-10,20" and "P2-30,5" give "10,20;30,5;". The trailing ';' leaves an
+                // Each node item's text after its "-----" is kept and joined with ';'. For
+                // example, "P1-----10,20" and "P2-----30,5" give "10,20;30,5;". The trailing ';' leaves an
                 // empty piece after Split, and the comma filter below drops it.
                 string node2 =
                     ucSubjoinNode.lbData.Items.Cast<string>()
-                        .Select(Node => Node.Substring(Node.LastIndexOf('-') + 1))
+                        .Select(Node => Node.Substring(Node.IndexOf("-----") + 5))
                         .Aggregate("", (current, str) => current + str + ";");
                 curSec.anoCal_P = new ArrayList();
                 var result = node2.Split(';');

@@ -436,9 +436,9 @@ namespace Commond.SubForm.Section
             /*保存有无附加节点*/
             if (ucSubjoinNode.lbData.Items.Count > 0)
             {
-                // Each list entry is cut after its last '-', and the pieces are joined with ';'.
-                // Example: "节点1-10,20" and "节点2-30,40" give "10,20;30,40;".
-                string subNodeTxt = ucSubjoinNode.lbData.Items.Cast<string>().Select(Node => { return Node.Substring(Node.LastIndexOf('-') + 1); }).Aggregate("", (current, str) => current + (str + ';'));//提取折线数据
+                // Each list entry is cut after its "-----", and the pieces are joined with ';'.
+                // Example: "节点1-----10,20" and "节点2-----30,40" give "10,20;30,40;".
+                string subNodeTxt = ucSubjoinNode.lbData.Items.Cast<string>().Select(Node => { return Node.Substring(Node.IndexOf("-----") + 5); }).Aggregate("", (current, str) => current + (str + ';'));//提取折线数据
                 curSec.anoCal_P = new ArrayList();
                 string[] pointArray = subNodeTxt.Split(';');
                 // Pieces without a comma, including the empty one after the trailing ';', are

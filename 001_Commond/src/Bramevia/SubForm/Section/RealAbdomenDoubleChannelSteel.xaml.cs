@@ -308,9 +308,9 @@ namespace Commond.SubForm.Section
             //提取节点
             if (ucSubjoinNode.lbData.Items.Count > 0)
             {
-                // Keeps the text after the last '-' of each list entry and joins the pieces with
-                // ';'. For example, entries "1-10,20" and "2-30,40" become "10,20;30,40;".
-                String subjoinStr = ucSubjoinNode.lbData.Items.Cast<string>().Select(Node => Node.Substring(Node.LastIndexOf('-') + 1)).Aggregate("", (current, str) => current + str + ";");
+                // Keeps the text after the "-----" of each list entry and joins the pieces with
+                // ';'. For example, entries "1-----10,20" and "2-----30,40" become "10,20;30,40;".
+                String subjoinStr = ucSubjoinNode.lbData.Items.Cast<string>().Select(Node => Node.Substring(Node.IndexOf("-----") + 5)).Aggregate("", (current, str) => current + str + ";");
                 curSec.anoCal_P = new ArrayList();
                 string[] points = subjoinStr.Split(';');
                 IEnumerable<Point> pts = from st in (from s in points where s.Contains(',') select s.Split(',')) select new Point(Convert.ToDouble(st[0]), Convert.ToDouble(st[1]));

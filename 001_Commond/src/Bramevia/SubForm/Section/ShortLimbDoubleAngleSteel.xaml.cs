@@ -306,14 +306,14 @@ namespace Commond.SubForm.Section
             {
                 //附加计算点
                 string list = ucSubjoinNode.lbData.Items.Cast<string>()
-                                     .Select(Node => Node.Substring(Node.LastIndexOf('-') + 1))
+                                     .Select(Node => Node.Substring(Node.IndexOf("-----") + 5))
                                      .Aggregate("", (current, str) => current + (str + ";"));
                 curSec.anoCal_P = new ArrayList();
                 string[] posstr = list.Split(';');
 
-                // Each stored entry keeps only the text after its last '-'; entries join with ';',
+                // Each stored entry keeps only the text after its "-----"; entries join with ';',
                 // and only pieces that contain a comma become points, read as "x,y". Example:
-                // "P1-12.5,30" gives Point(12.5, 30). The trailing empty piece after the last ';'
+                // "P1-----12.5,30" gives Point(12.5, 30). The trailing empty piece after the last ';'
                 // is dropped by the comma filter.
                 foreach (var st in posstr.Where(s => s.Contains(',')).Select(s => s.Split(',')).Select(st => new Point(Convert.ToDouble(st[0]), Convert.ToDouble(st[1]))))
                 {

@@ -266,9 +266,9 @@ namespace Commond.SubForm.Section
             // With no list entries, anoCal_P and AnoCal_Num keep their earlier values.
             if (this.ucSubjoinNode.lbData.Items.Count > 0)
             {
-                // Each entry's text after its last '-' is taken and the pieces are joined with
-                // ';'. For example, "1-12.5,30" and "2-0,40" become "12.5,30;0,40;".
-                string point = ucSubjoinNode.lbData.Items.Cast<string>().Select(Node => Node.Substring(Node.LastIndexOf('-') + 1)).Aggregate
+                // Each entry's text after its "-----" is taken and the pieces are joined with
+                // ';'. For example, "1-----12.5,30" and "2-----0,40" become "12.5,30;0,40;".
+                string point = ucSubjoinNode.lbData.Items.Cast<string>().Select(Node => Node.Substring(Node.IndexOf("-----") + 5)).Aggregate
                  ("", (current, str) => current + str + ";");
                 curSec.anoCal_P = new ArrayList();
                 string[] s = point.Split(';');
