@@ -453,7 +453,7 @@ namespace Commond.SubForm.Section
 					Double BL_t = Convert.ToDouble(this.uctbEaiNT.tbNumber.Text);
 					Double BL_r = Convert.ToDouble(this.uctbEaiNR.tbNumber.Text);
 					order = Convert.ToString(this.uctbNEaiOrder.tbNumber.Text);
-					curSec.formed_Sub[1] = new Formed_BL(BL_b, BL_bb, BL_t, BL_r, order);
+					curSec.formed_Sub[1] = new Formed_BL(BL_bb, BL_b, BL_t, BL_r, order);
 				}
 			}
 			// When index is outside 0–4 no branch sets order, so the chosen text box is cleared.

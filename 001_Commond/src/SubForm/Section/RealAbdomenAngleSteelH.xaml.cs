@@ -437,7 +437,7 @@ namespace Commond.SubForm.Section
                     double t = Convert.ToDouble(uctbEaiNT.tbNumber.Text);
                     double r = Convert.ToDouble(uctbEaiNR.tbNumber.Text);
                     name = Convert.ToString(uctbNEaiOrder.tbNumber.Text);
-                    curSec.formed_Sub[1] = new Formed_BL(b, b1, t, r, name);
+                    curSec.formed_Sub[1] = new Formed_BL(b1, b, t, r, name);
                 }
             }
             // The resulting name goes to the text box of the part being edited, so its caption
