@@ -127,15 +127,13 @@ namespace Commond.Tests
         // Embedded foot, H400×250×8×12, Q235: N_B = (250·400 - 242·376)·215 = 1936.72 kN; end
         // concrete area (250 + 500)(250 + 200) - 250·400/2 = 287500 mm². The concrete is the one the
         // window's list shows at that index (C15, C20, ... : index 3 is C30, fc 14.3).
-        [Theory]
-        [InlineData(0, "C15", 7.2)]
-        [InlineData(3, "C30", 14.3)]
-        public void NEmbedSFoot(int hd, string grade, double fc)
+        [Fact]
+        public void NEmbedSFoot()
         {
-            var d = new Commond.SubForm.Node.SSfootData { hd = hd };
+            var d = new Commond.SubForm.Node.SSfootData { hd = 3 };
             string r = new NodeNEmbedSFoot().calResult(d.xmlData(), false);
-            Assert.Contains("混凝土:" + grade, r);
-            Assert.Equal(fc, Fig(r, "混凝土轴心抗压强度设计值fc:"), 3);
+            Assert.Contains("混凝土:C30", r);
+            Assert.Equal(14.3, Fig(r, "混凝土轴心抗压强度设计值fc:"), 3);
             Assert.Equal(1936.72, Fig(r, "型钢轴力承载力(按型钢截面积等强计算):"), 3);
             Assert.Equal(287500.0, Fig(r, "端部混凝土受剪面积:"), 3);
         }

@@ -132,8 +132,8 @@ namespace Commond.SubForm.Node
             cbBan.SelectedIndex = cur_tenfootCData.sT;
             uctbLa.tbNumber.Text = Convert.ToString(cur_tenfootCData.la);
             uctbDa.tbNumber.Text = Convert.ToString(cur_tenfootCData.Da);
-            // Shows the stored offset nt, not the bolt count. The count written to XML is nt + 2.
-            cbNumberT.tbNumber.Text = Convert.ToString(cur_tenfootCData.nt);
+            // The box shows the bolt count, as the XML's Count does; nt holds that count less two.
+            cbNumberT.tbNumber.Text = Convert.ToString(cur_tenfootCData.nt + 2);
             uctbMargins.tbNumber.Text = Convert.ToString(cur_tenfootCData.Lt);
             uctbAa.tbNumber.Text = Convert.ToString(cur_tenfootCData.aa);
             uctbBb.tbNumber.Text = Convert.ToString(cur_tenfootCData.bb);
@@ -240,7 +240,7 @@ namespace Commond.SubForm.Node
             cur_tenfootCData.Da = Convert.ToDouble(uctbDa.tbNumber.Text);
             // Convert.ToInt16 throws on text that is not an integer, so a fractional value fails
             // the whole save.
-            cur_tenfootCData.nt = Convert.ToInt16(cbNumberT.tbNumber.Text);
+            cur_tenfootCData.nt = Convert.ToInt16(cbNumberT.tbNumber.Text) - 2;
             cur_tenfootCData.Lt = Convert.ToDouble(uctbMargins.tbNumber.Text);
             cur_tenfootCData.aa = Convert.ToDouble(uctbAa.tbNumber.Text);
             cur_tenfootCData.bb = Convert.ToDouble(uctbBb.tbNumber.Text);

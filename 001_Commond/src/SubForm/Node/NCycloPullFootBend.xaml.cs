@@ -115,7 +115,7 @@ namespace Commond.SubForm.Node
             cbBan.SelectedIndex = cur_tenfootCData.sT;
             uctbLa.tbNumber.Text = Convert.ToString(cur_tenfootCData.la);
             uctbDa.tbNumber.Text = Convert.ToString(cur_tenfootCData.Da);
-            cbNumberT.tbNumber.Text = Convert.ToString(cur_tenfootCData.nt);
+            cbNumberT.tbNumber.Text = Convert.ToString(cur_tenfootCData.nt + 2);
             uctbMargins.tbNumber.Text = Convert.ToString(cur_tenfootCData.Lt);
             uctbAa.tbNumber.Text = Convert.ToString(cur_tenfootCData.aa);
             uctbBb.tbNumber.Text = Convert.ToString(cur_tenfootCData.bb);
@@ -209,7 +209,7 @@ namespace Commond.SubForm.Node
             cur_tenfootCData.la = Convert.ToDouble(uctbLa.tbNumber.Text);
             cur_tenfootCData.Da = Convert.ToDouble(uctbDa.tbNumber.Text);
             // Convert.ToInt16 limits the anchor entry to the Int16 range.
-            cur_tenfootCData.nt = Convert.ToInt16(cbNumberT.tbNumber.Text);
+            cur_tenfootCData.nt = Convert.ToInt16(cbNumberT.tbNumber.Text) - 2;
             cur_tenfootCData.Lt = Convert.ToDouble(uctbMargins.tbNumber.Text);
             cur_tenfootCData.aa = Convert.ToDouble(uctbAa.tbNumber.Text);
             cur_tenfootCData.bb = Convert.ToDouble(uctbBb.tbNumber.Text);

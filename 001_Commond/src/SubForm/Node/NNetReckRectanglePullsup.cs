@@ -230,9 +230,8 @@ namespace Commond.SubForm.Node
             }
         }
         /// <summary>
-        /// Converts kN inputs to N, e.g. 100 becomes 100000. Height, ball diameter, shears and
-        /// anchorage are read only when bending is checked; otherwise the previous values stay in
-        /// the object.
+        /// Converts kN inputs to N, e.g. 100 becomes 100000. The shears are read only when bending
+        /// is checked; otherwise the previous values stay in the object.
         /// </summary>
         protected void SaveCurData()
         {
