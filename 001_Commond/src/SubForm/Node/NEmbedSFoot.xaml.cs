@@ -177,7 +177,7 @@ namespace Commond.SubForm.Node
             try
             {
                  SaveCurData();
-                // The check box means brief output, so detailed output is its negation.
+                // The check box asks for the detailed report, so the brief flag is its negation.
                 bool FR_detailed = !cbDetail.IsChecked.Value;
                 NodeNEmbedSFoot SCal = new NodeNEmbedSFoot();
                 result = SCal.calResult(cur_SSfootData.xmlData(), FR_detailed);

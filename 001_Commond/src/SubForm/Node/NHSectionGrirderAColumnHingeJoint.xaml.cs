@@ -640,8 +640,8 @@ namespace Commond.SubForm.Node
             try
             {
                 SaveCurData();
-                // The checkbox means simplified output, so the flag passed on is its inverse: true
-                // asks for the detailed report.
+                // The checkbox asks for the detailed report, so the flag passed on is its inverse:
+                // true asks for the brief one.
                 bool flag = !this.cbDetail.IsChecked.Value;
                 NodeNHSectionGrirderAColumnHingeJoint ndg = new NodeNHSectionGrirderAColumnHingeJoint();
                 // The calculation receives the case as XML, the same form that gets saved. The

@@ -204,8 +204,8 @@ namespace Commond.SubForm.Node
                 // number throws here and the catch below shows the data-entry message instead of
                 // running the check.
                 SaveCurData();
-                // When the brief box is ticked the flag passed to the calculation is false, so
-                // true asks for the full detailed output.
+                // When the detail box is ticked the flag passed to the calculation is false, so
+                // true asks for the brief output.
                 bool boolResult = !(bool)cbDetail.IsChecked;
                 Node_rubsup nout = new Node_rubsup();
                 result = nout.calResult(cur_rubsupData.xmlData(), boolResult);
