@@ -432,9 +432,9 @@ internal partial class Module1
   }
 
   /// <summary>
-  /// Closed form of the area of the circular segment cut off at depth x from the edge of a circle
-  /// of radius R: at x = 0 it gives 0, at x = R it gives pi*R^2/2, at x = 2R it gives the full
-  /// pi*R^2. The constant 0.7853981633974483 is pi/4, so that term adds the half-circle offset
+  /// Closed form of half the area of the circular segment cut off at depth x from the edge of a
+  /// circle of radius R: at x = 0 it gives 0, at x = R it gives pi*R^2/4, at x = 2R it gives
+  /// pi*R^2/2. The constant 0.7853981633974483 is pi/4, so that term adds the half-circle offset
   /// pi*R^2/4 on top of the asin term.
   /// </summary>
   internal static double F0(double R, double x)

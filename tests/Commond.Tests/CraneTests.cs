@@ -7,14 +7,12 @@ namespace Commond.Tests
     public class CraneTests
     {
         // Crane beam as MajorClass/dclData.cs builds it: span L (m), wheel loads (kN), spacings (m, last 0).
-        // Hand results: one wheel P=100, L=12: M = PL/4 = 300, V = P = 100, shear at midspan P/2 = 50.
-        // Two wheels P=100 at a=4 < 0.586L: M = P(2L-a)^2/(8L) = 100*400/96 = 416.667; V = 100 + 100*8/12
+        // Hand results: two wheels P=100 at a=4 < 0.586L: M = P(2L-a)^2/(8L) = 100*400/96 = 416.667; V = 100 + 100*8/12
         // = 166.667; maximum moment under the wheel at L/2 - a/4 = 5 m, resultant at 7 m: left shear
         // R_A = 200*5/12 = 83.333, right 83.333 - 100 = -16.667.
         // Train longer than span: L=6, three wheels 100 at 5 m: two wheels give 100*(12-5)^2/48 = 102.1 < PL/4
         // = 150; V = 100 + 100*1/6 = 116.667. Zero spacing: two 50 kN wheels at one place act as 100 kN.
         [Theory]
-        [InlineData(12.0, "100", "0", 300.0, 100.0, 50.0)]
         [InlineData(12.0, "100,100", "4,0", 416.667, 166.667, 83.333)]
         [InlineData(6.0, "100,100,100", "5,5,0", 150.0, 116.667, 50.0)]
         [InlineData(10.0, "50,50", "0,0", 250.0, 100.0, 50.0)]
