@@ -97,6 +97,7 @@ namespace Commond.Tests
         [InlineData(2, 1, 1.30, 1.75)]  // double row, three steps three bays
         [InlineData(1, 0, 1.05, 1.80)]  // single row, two steps three bays
         [InlineData(2, 2, 1.05, 1.70)]  // ties not considered: three steps three bays
+        [InlineData(1, 1, 1.05, 2.00)]  // single row, three steps: λ=2·1800/15.8=227.8 within the single-row limit 230
         public void ScaffoldEffectiveLengthFactor(int nn, int con, double lb, double mu)
         {
             var d = Scaff();
@@ -107,6 +108,7 @@ namespace Commond.Tests
             string info = "";
             string rep = new Calc.Other_scaff().calResult(d.xmlData(), true, ref code, ref info);
             Assert.Equal(mu, Fig(rep, "计算长度系数μ="), 3);
+            Assert.Contains("长细比λ=μh/i=" + (mu * 1800 / 15.8).ToString("f2") + "≤" + (nn == 1 ? "230.00" : "210.00"), rep);
         }
 
         [Fact]

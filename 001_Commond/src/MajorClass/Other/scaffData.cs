@@ -204,7 +204,7 @@ namespace Commond.MajorClass.Other
             if (!is_simple)
                 s += "\r8SUB(M,w)#=#0.85*1.4*" + ftostr(wk) + "*" + ftostr(la) + "*SUP(" + ftostr(h) + ",2)/10#=#" + ftostr(Mw) + "kN.m;";
 
-            // 立杆稳定(《规范》5.3.1～5.3.3)；连墙件不考虑时按三步三跨取μ
+            // 立杆稳定(《规范》5.3.1～5.3.3)；连墙件不考虑时按三步三跨取μ；长细比限值(表5.1.9)双排210、单排230
             s += "\r2立杆稳定性计算";
             double mu;
             if (nn == 1)
@@ -212,7 +212,7 @@ namespace Commond.MajorClass.Other
             else
                 mu = new inter1(new double[] { 1.05, 1.30, 1.55 }, con == 0 ? new double[] { 1.50, 1.55, 1.60 } : new double[] { 1.70, 1.75, 1.80 }, lb).value();
             s += "\r4根据《规范》表5.3.3" + (con == 2 ? "(连墙件不考虑，按三步三跨)" : "") + "，计算长度系数μ=" + mu.ToString("f3");
-            s += chk("长细比λ=μh/i", mu * h * 1000 / ri, 210, "");
+            s += chk("长细比λ=μh/i", mu * h * 1000 / ri, nn == 1 ? 230 : 210, "");
             double l0 = 1.155 * mu * h;
             double lam = l0 * 1000 / ri;
             double phi = Member.GetAxlespressStabCo(lam, 235, 1);
@@ -243,9 +243,9 @@ namespace Commond.MajorClass.Other
             s += "\r8SUB(H,s)#=#(φAf-(1.2SUB(N,G2k)+1.4∑SUB(N,Qk)))/(1.2SUB(g,k));5.3.6-1";
             s += "\r8SUB(H,s)#=#(φAf-(1.2SUB(N,G2k)+0.85*1.4(∑SUB(N,Qk)+SUB(M,wk)φA/W)))/(1.2SUB(g,k));5.3.6-2";
             double Hs = Math.Min(Hs1, Hs2);
-            double Hm = Math.Min(Hs / (1 + 0.001 * Hs), 50);
+            double Hm = Hs >= 26 ? Math.Min(Hs / (1 + 0.001 * Hs), 50) : Hs;
             s += "\r4H<sub>s</sub>=" + Hs1.ToString("f2") + "m及" + Hs2.ToString("f2") + "m，取较小值" + Hs.ToString("f2") + "m";
-            s += "\r4根据《规范》公式5.3.7，[H]=H<sub>s</sub>/(1+0.001H<sub>s</sub>)且不大于50m";
+            s += "\r4根据《规范》公式5.3.7，H<sub>s</sub>≥26m时[H]=H<sub>s</sub>/(1+0.001H<sub>s</sub>)且不大于50m";
             s += chk("搭设高度H", He, Hm, "m");
 
             // 连墙件(《规范》5.4)
