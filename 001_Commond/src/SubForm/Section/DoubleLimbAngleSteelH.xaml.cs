@@ -453,7 +453,7 @@ namespace Commond.SubForm.Section
 					Double BL_t = Convert.ToDouble(this.uctbEaiNT.tbNumber.Text);
 					Double BL_r = Convert.ToDouble(this.uctbEaiNR.tbNumber.Text);
 					order = Convert.ToString(this.uctbNEaiOrder.tbNumber.Text);
-					curSec.formed_Sub[1] = new Formed_BL(BL_b, BL_bb, BL_t, BL_r, order);
+					curSec.formed_Sub[1] = new Formed_BL(BL_bb, BL_b, BL_t, BL_r, order);
 				}
 			}
 			// When index is outside 0–4 no branch sets order, so the chosen text box is cleared.
@@ -576,9 +576,9 @@ namespace Commond.SubForm.Section
 				string temp = "";
 				foreach (string item in this.ucSubjoinNode.lbData.Items)
 				{
-					// Each list item ends in "-x,y", and the text after the last '-' is taken. For
-					// example, "节点1-12.5,30" gives "12.5,30". Entries without a comma are skipped.
-					String s = item.Substring(item.LastIndexOf('-') + 1);
+					// Each list item ends in "-----x,y", and the text after the "-----" is taken. For
+					// example, "节点1-----12.5,30" gives "12.5,30". Entries without a comma are skipped.
+					String s = item.Substring(item.IndexOf("-----") + 5);
 					temp = temp + s + ";";
 				}
 				curSec.anoCal_P = new ArrayList();

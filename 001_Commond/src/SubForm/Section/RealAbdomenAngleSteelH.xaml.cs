@@ -437,7 +437,7 @@ namespace Commond.SubForm.Section
                     double t = Convert.ToDouble(uctbEaiNT.tbNumber.Text);
                     double r = Convert.ToDouble(uctbEaiNR.tbNumber.Text);
                     name = Convert.ToString(uctbNEaiOrder.tbNumber.Text);
-                    curSec.formed_Sub[1] = new Formed_BL(b, b1, t, r, name);
+                    curSec.formed_Sub[1] = new Formed_BL(b1, b, t, r, name);
                 }
             }
             // The resulting name goes to the text box of the part being edited, so its caption
@@ -546,7 +546,7 @@ namespace Commond.SubForm.Section
             {
                 string str1 = ucSubjoinNode.lbData.Items.Cast<string>().
                     Select((Func<string, string>)
-                        (Node => Node.Substring(Node.LastIndexOf('-') + 1))).
+                        (Node => Node.Substring(Node.IndexOf("-----") + 5))).
                     Aggregate("", ((current, str) => current + str + ";"));
                 curSec.anoCal_P = new ArrayList();
                 string[] s1 = str1.Split(';');
