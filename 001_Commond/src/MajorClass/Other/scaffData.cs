@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Xml;
 using static Commond.Entity.usua;
+using static Commond.MajorClass.Other.embedData;
 
 namespace Commond.MajorClass.Other
 {
@@ -53,24 +54,6 @@ namespace Commond.MajorClass.Other
                         break;
                 }
             }
-        }
-
-        static string ftostr(double a)
-        {
-            string A;
-            if (Math.Abs(a) < 1e4 && Math.Abs(a) > 1e-4)
-                A = a.ToString("f3");
-            else if (Math.Abs(a) < 1e-20)
-                A = "0";
-            else
-            {
-                A = a.ToString("e4");
-                string[] s = A.Split('e');
-                A = s[0] + "*SUP(10," + Convert.ToInt32(s[1]).ToString() + ")";
-            }
-            if (a < 0)
-                A = "(" + A + ")";
-            return A;
         }
 
         /// <summary>
