@@ -321,7 +321,7 @@ namespace Commond
 
             private void llbBook_Click(object sender, RoutedEventArgs e)
             {
-                AppContext.LlbBookClick(result, this.label1.Content.ToString());
+                AppContext.LlbBookClick(result, this.label1.Content.ToString(), curSec.Sec_Name, dop.SaveJieMian(curSec), sType);
             }
 
             /// <summary>

@@ -149,6 +149,32 @@ namespace Commond.Tests
             Assert.InRange(Fig(rep, "惯性矩I<sub>x</sub>"), Ix * (1 - tol) - 1e-3, Ix * (1 + tol) + 1e-3);
             Assert.InRange(Fig(rep, "惯性矩I<sub>y</sub>"), Iy * (1 - tol) - 1e-3, Iy * (1 + tol) + 1e-3);
         }
+        // An unequal angle typed into the page: B = 100 in the box at the label B, b = 63 in the one at b (t 10, r 0),
+        // read as the window reads them (Formed_BL(long box, short box, t, r)); the angle's long leg must be 100.
+        // L100×63×10 as rectangles: 63×10 and 10×90 (A 1530), heel at the corner.
+        // 116/203: both angles hang under the 300×20 plate (y 580..590), long leg down: 630 at y 575 (i 5250),
+        // 900 at y 525 (i 607500); lying H400×200×10×16 about y = 0: A 10080, I 2·16·200³/12+368·10³/12 = 21364000;
+        // plate A 6000 at 590; 116 also the web 10×575 at 292.5.
+        // 203: A = 19140, S = 6000·590+2(630·575+900·525) = 5209500, I0 = 21364000+200000+6000·590²+2·456969000
+        // = 3024102000, Ix = I0 - S²/A. 116: A = 24890, S = 5209500+5750·292.5, I0 += 10·575³/12+5750·292.5².
+        // 401: four angles, long legs along x, heels at y = ±200: Σs = 100·10·5+530·36.5 = 24345,
+        // Σs² = 100·10³/3+10(63³-10³)/3 = 863490; Ix = 4(200²·1530-400·24345+863490).
+        [Theory]
+        [InlineData("SubForm/Section/RealAbdomenAngleSteelH.xaml", "uctbEaiNB1", "uctbEaiNB", "RealAbdomenAngleSteelH", 1766437577)]
+        [InlineData("SubForm/Section/DoubleLimbAngleSteelH.xaml", "uctbEaiNB1", "uctbEaiNB", "DoubleLimbAngleSteelH", 1606187149)]
+        [InlineData("Bramevia/SubForm/Section/FourLimbsAngleSteel.xaml", "uctbNotb", "uctbNotB", "FourLimbsAngleSteel", 209301960)]
+        public void Typed_unequal_angle_has_its_long_leg_at_B(string page, string longBox, string shortBox, string window, double Ix)
+        {
+            var dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+            while (!Directory.Exists(Path.Combine(dir.FullName, "001_Commond"))) dir = dir.Parent;
+            var typed = Regex.Matches(File.ReadAllText(Path.Combine(dir.FullName, "001_Commond", "src", page)), "Content=\"([Bb])[^\"]*\"[^>]*/>\\s*<uc:UCTextboxNumber x:Name=\"(\\w+)\"")
+                .Cast<Match>().ToDictionary(m => m.Groups[2].Value, m => m.Groups[1].Value == "B" ? 100.0 : 63.0);
+            SecOriData cur = Window(window);
+            for (int i = 0; i < cur.formed_Sub.Count; i++)
+                if (cur.formed_Sub[i] is Formed_DL) cur.formed_Sub[i] = new Formed_BL(typed[longBox], typed[shortBox], 10, 0, "L");
+            Assert.Equal(Ix, Run(cur, out _).sec_Ret.o_Ix, 0);
+        }
+
         // 详细输出 (HH_STY 1) lists the welded H as its three plates; the section must stay the same.
         // 13: H400×200×10×20: A = 2·4000+360·10, Ix = 10·360³/12+2(200·20³/12+4000·190²); 121: as in Window_report.
         [Theory]

@@ -298,7 +298,7 @@ namespace Commond.SubForm.Section
 
         private void llbBook_Click(object sender, RoutedEventArgs e)
         {
-            AppContext.LlbBookClick(result, label1.Content.ToString(), null, null, null);
+            AppContext.LlbBookClick(result, label1.Content.ToString(), curSec.Sec_Name, dop.SaveJieMian(curSec), sType);
         }
 
         private void cbUnit_SelectionChanged(object sender, SelectionChangedEventArgs e)
