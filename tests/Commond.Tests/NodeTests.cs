@@ -127,15 +127,23 @@ namespace Commond.Tests
         // Embedded foot, H400×250×8×12, Q235: N_B = (250·400 - 242·376)·215 = 1936.72 kN; end
         // concrete area (250 + 500)(250 + 200) - 250·400/2 = 287500 mm². The concrete is the one the
         // window's list shows at that index (C15, C20, ... : index 3 is C30, fc 14.3).
+        // Depth 1.5 m as typed in the window (hb = 1500 mm), storey 3 m: Ms = W·f = 1306631.25·215
+        // = 280.926 kN·m, V = 2Ms/3000 = 187283.8 N; B = 8 + 2(20 + 12) = 72, stirrups 2×Φ8 @100:
+        // fB = π·64/4·2·210/(100·72) = 2.932153 (< 14.3·√(450/72) = 35.75); Hv = V/(B·fB) = 887.117
+        // < hb: M_B = Ms + V·hb/2 - B·fB/4·(hb² - Hv²) = 280.926 + 140.463 - 52.7788·(2.25e6 -
+        // 786977)/1e6 = 344.172 kN·m; end shear B·fB·(hb + Hv)/2 = 211.115·2387.117/2 = 251.978 kN.
         [Fact]
         public void NEmbedSFoot()
         {
-            var d = new Commond.SubForm.Node.SSfootData { hd = 3 };
+            var d = new Commond.SubForm.Node.SSfootData { hd = 3, ms = 1.5 };
             string r = new NodeNEmbedSFoot().calResult(d.xmlData(), false);
             Assert.Contains("混凝土:C30", r);
             Assert.Equal(14.3, Fig(r, "混凝土轴心抗压强度设计值fc:"), 3);
             Assert.Equal(1936.72, Fig(r, "型钢轴力承载力(按型钢截面积等强计算):"), 3);
             Assert.Equal(287500.0, Fig(r, "端部混凝土受剪面积:"), 3);
+            Assert.Equal(1500.0, Fig(r, "柱脚埋深H<sub>b</sub>="), 3);
+            Assert.Equal(344.172, Fig(r, "\r5弯矩设计值:"), 3);
+            Assert.Equal(251.978, Fig(r, "对端部混凝土作用的剪力设计值:"), 3);
         }
 
         // Column splice H400×250×8×12, N = 1000 kN, M = 100 kN·m, V = 200 kN: A = 2·3000 + 376·8 = 9008,
@@ -163,21 +171,22 @@ namespace Commond.Tests
 
         // Beam splice H400×250×8×12 Q235, M = 200 kN·m, V = 100 kN, span 6 m. I = 2.613263e8,
         // Iw = 8·376³/12 = 3.543825e7, W = 1306631.25: Ma = 280.93 kN·m, Va = 3008·125 = 376 kN → V
-        // raised to 188 kN. Web M22 (d0 = 24) single shear, plate 400 - 60 - 24 = 316 → 325:
-        // 4 rows at (325 - 96)/3 = 76.333, columns 3d0 = 72 apart; Nv = 0.9·0.45·190 = 76.95 kN.
+        // raised to 188 kN. Web M22 (d0 = 24) single shear, plate 400 - 60 - 24 = 316 → 320:
+        // 4 rows at (320 - 96)/3 = 74.667, columns 3d0 = 72 apart; Nv = 0.9·0.45·190 = 76.95 kN.
         // Worst bolt = √((Mw·x/Σr²)² + (V/n + Mw·Σy/Σr²)²), Σy over the half-column, Σr² = Σx² + Σy².
-        // a) Mw given 3 kN·m, 2 columns: Σr² = 2·2(38.17² + 114.5²) + 4·2·36² = 68636.0;
-        //    √(1573.5² + (23500 + 3e6·152.667/68636)²) = 30.214 kN. Flange (double shear, M24):
-        //    N_F = (200 - 3)/0.388 = 507.732 kN. Mu = (3000 - 2·12·26)·375·388 = 345.708 kN·m.
-        // b) Mw = M·Iw/I = 27.1220 kN·m: 2 columns give 85.0 kN > 76.95, so 3 (x = 0, ±72):
-        //    Σr² = 3·29134.0 + 4·2·72² = 128874.0; √((27.122e6·72/128874)² + (188000/12 +
-        //    27.122e6·152.667/128874)²) = √(15152.6² + 47796.3²) = 50.140 kN; N_F = 172.878/0.388 = 445.562.
+        // a) Mw given 3 kN·m, 2 columns: Σr² = 2·2(37.333² + 112²) + 4·2·36² = 66119.1;
+        //    √((3e6·36/66119.1)² + (23500 + 3e6·149.333/66119.1)²) = √(1633.4² + 30275.7²) = 30.320 kN.
+        //    Flange (double shear, M24): N_F = (200 - 3)/0.388 = 507.732 kN.
+        //    Mu = (3000 - 2·12·26)·375·388 = 345.708 kN·m.
+        // b) Mw = M·Iw/I = 27.12185 kN·m: 2 columns give 86.0 kN > 76.95, so 3 (x = 0, ±72):
+        //    Σr² = 3·27875.56 + 4·2·72² = 125098.7; √((27.12185e6·72/125098.7)² + (188000/12 +
+        //    27.12185e6·149.333/125098.7)²) = √(15609.9² + 48042.7²) = 50.515 kN; N_F = 172.878/0.388 = 445.562.
         // c) welded flanges: Mu = 3000·375·388 = 436.5 kN·m ≥ 1.2Mp, Mp = (250·12·388 + 376²·8/4)·235
         //    = 339.987 kN·m; Vp = 2Mp/6000 = 113.329 kN.
         [Theory]
-        [InlineData(1, 3e6, 2, 30.214, 507.732, 345.708)]
-        [InlineData(1, 0.0, 3, 50.140, 445.562, 345.708)]
-        [InlineData(2, 3e6, 2, 30.214, 0.0, 436.5)]
+        [InlineData(1, 3e6, 2, 30.320, 507.732, 345.708)]
+        [InlineData(1, 0.0, 3, 50.515, 445.562, 345.708)]
+        [InlineData(2, 3e6, 2, 30.320, 0.0, 436.5)]
         public void NHSectionGirderSpliceC(int yp, double mh, int cols, double N1, double NF, double Mu)
         {
             var d = new NHSectionGSCData { yp = yp, fp = 0, mh = mh };
@@ -198,6 +207,19 @@ namespace Commond.Tests
             string r = new NodeNHSectionGrirderAColumnHingeJoint().calResult(new NHSGAHingeJoint().xmlData(), false);
             Assert.Equal(91.125, Fig(r, "一个高强螺栓抗剪承载力为:"), 3);
             Assert.Equal(324.0, Fig(r, "连接板高度为"), 3);
+        }
+
+        // Plate heights go up to the next multiple of 5 (fun5): column splice h - 60 - 2·12 with
+        // h = 492, 400, 489: 408 → 410, 316 → 320, 405 stays; bolted beam-column joint 400 - 60 - 24
+        // = 316 → 320; hinge joint with M22 (d0 = 24): 12 + 25 + 48 = 85 stays, so the outer rows
+        // are 73 inside the flanges, n0 = 376 - 2·73 = 230, plate 230 + 4·24 = 326.
+        [Fact]
+        public void NodePlateHeightsRoundUpTo5()
+        {
+            foreach (var (h, plate) in new[] { (492.0, 410.0), (400.0, 320.0), (489.0, 405.0) })
+                Assert.Equal(plate, Fig(new NodeNHColumnSpellConnect().calResult(new HColumnSC { h = h }.xmlData(), false), "根据构造取腹板连接板高度为:"), 3);
+            Assert.Equal(320.0, Fig(new NodeNHSectionGirderAndPillarJC().calResult(new sectionGriderPillarJCData().xmlData(), false), "连接板高度为:"), 3);
+            Assert.Equal(326.0, Fig(new NodeNHSectionGrirderAColumnHingeJoint().calResult(new NHSGAHingeJoint { d = 2 }.xmlData(), false), "连接板高度为"), 3);
         }
 
         // Lower column H300×250×8×12 about its strong axis: (250·300³ - 242·276³)/12·2/300 = 923362.56;

@@ -491,14 +491,14 @@ namespace Commond.MajorClass
         {
             // The value is rounded to the nearest integer first, then raised to the next 5 or 10.
             // For example, 81 becomes 85 and 77 becomes 80, while exact multiples of 5 are kept.
-            x = Convert.ToInt32(x + 0.5);
-            double i = x - Convert.ToInt32(x / 10) * 10;
+            x = Math.Floor(x + 0.5);
+            double i = x - Math.Floor(x / 10) * 10;
             if (i / 5 != 0)
             {
                 if (i / 5 <= 1)
-                    x = Convert.ToInt32(x / 10) * 10 + 5;
+                    x = Math.Floor(x / 10) * 10 + 5;
                 else
-                    x = (Convert.ToInt32(x / 10) + 1) * 10;
+                    x = (Math.Floor(x / 10) + 1) * 10;
             }
             return x;
         }

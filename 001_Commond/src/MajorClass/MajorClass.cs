@@ -37,20 +37,19 @@ namespace Commond.MajorClass
 
             // The value is first rounded to a whole number, then snapped up to the next multiple
             // of 5; e.g. 23.4 becomes 23, remainder 3, result 25; 27.6 becomes 28, result 30.
-            x = Convert.ToInt32(x+0.5);
+            x = Math.Floor(x+0.5);
 
-            // Remainder of the rounded value modulo 10, taken with Convert.ToInt32, which rounds
-            // half to even rather than truncating.
-            i = x - Convert.ToInt32(x/10)*10;
+            // Remainder of the rounded value modulo 10.
+            i = x - Math.Floor(x/10)*10;
 
             // Integer-looking test on a double: i/5 is non-zero for any remainder 1..9, so only an
             // exact multiple of 10 is left unchanged. A remainder up to 5 goes to the half step,
             // anything above it to the next ten.
             if(i/5 != 0)
                 if(i/5 <=1)
-                    x = Convert.ToInt32(x/10)*10 + 5;
+                    x = Math.Floor(x/10)*10 + 5;
                 else
-                    x = (Convert.ToInt32(x/10)+1)*10;
+                    x = (Math.Floor(x/10)+1)*10;
 
             return x;
         }

@@ -1798,18 +1798,15 @@ namespace Commond.MajorClass
         }
         private double fun5(double x)
         {
-            // Rounds to the nearest whole millimetre first. Convert.ToInt32 uses banker's
-            // rounding, so an exact .5 goes to the even neighbour.
-            x =Convert.ToInt32(x + 0.5);
-            // Convert.ToInt32(x / 10) rounds to the nearest ten instead of truncating, so y can be
-            // negative. For 312: 31.2 → 31, y = 2, and the result is 315. For 317: 31.7 → 32, y =
-            // −3, y/5 = −0.6 ≤ 1, and the result is 325. A value already on a multiple of ten,
-            // such as 310, gives y = 0 and is returned unchanged.
-            double y = x - Convert.ToInt32(x / 10) * 10;
+            // Rounds to the nearest whole millimetre first (an exact .5 goes up).
+            x =Math.Floor(x + 0.5);
+            // y is the last digit: 312 gives y = 2 and 315, 317 gives y = 7 and 320. A value
+            // already on a multiple of ten, such as 310, gives y = 0 and is returned unchanged.
+            double y = x - Math.Floor(x / 10) * 10;
             if (y / 5 != 0)
             {
-                if (y / 5 <= 1) x = Convert.ToInt32(x / 10) * 10 + 5;
-                else x = (Convert.ToInt32(x / 10) + 1) * 10;
+                if (y / 5 <= 1) x = Math.Floor(x / 10) * 10 + 5;
+                else x = (Math.Floor(x / 10) + 1) * 10;
             }
            return x;
         }

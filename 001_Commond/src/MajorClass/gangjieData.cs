@@ -703,10 +703,10 @@ namespace Commond.MajorClass
         /// </summary>
         private double fun5(double x)//以5为模数向上取整
         {
-            x = Convert.ToInt32(x + 0.5);
-            double a = x - Convert.ToInt32(x / 10) * 10;
+            x = Math.Floor(x + 0.5);
+            double a = x - Math.Floor(x / 10) * 10;
             if ((a / 5) != 0)
-            { if (a / 5 <= 1) { x = Convert.ToInt32(x / 10) * 10 + 5; } else { x = (Convert.ToInt32(x / 10) + 1) * 10; } }
+            { if (a / 5 <= 1) { x = Math.Floor(x / 10) * 10 + 5; } else { x = (Math.Floor(x / 10) + 1) * 10; } }
             return x;
         }
         /// <summary>

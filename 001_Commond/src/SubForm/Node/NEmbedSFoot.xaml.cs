@@ -197,22 +197,21 @@ namespace Commond.SubForm.Node
         /// </summary>
         protected void SaveCurData()
         {
-            // Text boxes must hold whole numbers from -32768 to 32767. For example "3.5" or
-            // "40000" makes Convert throw. The calculate handler catches this and shows a tip.
-            // Because of this, metre fields such as cg and ms only take whole metres here.
-            cur_SSfootData.h = Convert.ToInt16(uctbSectionHeight.tbNumber.Text); 
-            cur_SSfootData.t = Convert.ToInt16(uctbPlateThick.tbNumber.Text);
-            cur_SSfootData.yb =  Convert.ToInt16(uctbFlangeWeight.tbNumber.Text);
-            cur_SSfootData.yt =  Convert.ToInt16(uctbFlangeThick.tbNumber.Text);
-            cur_SSfootData.r =  Convert.ToInt16(uctBinnerArcRadius.tbNumber.Text);
+            // The counts rzz and qzz must be whole numbers; "3.5" there makes Convert throw. The
+            // calculate handler catches this and shows a tip.
+            cur_SSfootData.h = Convert.ToDouble(uctbSectionHeight.tbNumber.Text); 
+            cur_SSfootData.t = Convert.ToDouble(uctbPlateThick.tbNumber.Text);
+            cur_SSfootData.yb =  Convert.ToDouble(uctbFlangeWeight.tbNumber.Text);
+            cur_SSfootData.yt =  Convert.ToDouble(uctbFlangeThick.tbNumber.Text);
+            cur_SSfootData.r =  Convert.ToDouble(uctBinnerArcRadius.tbNumber.Text);
             cur_SSfootData.rzz =  Convert.ToInt16(uctbRz.tbNumber.Text);
             cur_SSfootData.qzz =  Convert.ToInt16(uctbQz.tbNumber.Text);
-            cur_SSfootData.gr =  Convert.ToInt16(uctbDir.tbNumber.Text);
-            cur_SSfootData.gd =  Convert.ToInt16(uctbGap.tbNumber.Text);
-            cur_SSfootData.cg =  Convert.ToInt16(uctbFloorHeight.tbNumber.Text);
-            cur_SSfootData.ms =  Convert.ToInt16(uctbBurialDepth.tbNumber.Text);
-            cur_SSfootData.zb =  Convert.ToInt16(uctBtruncatedCylinderW.tbNumber.Text);
-            cur_SSfootData.zh =  Convert.ToInt16(uctBtruncatedCylinderH.tbNumber.Text);
+            cur_SSfootData.gr =  Convert.ToDouble(uctbDir.tbNumber.Text);
+            cur_SSfootData.gd =  Convert.ToDouble(uctbGap.tbNumber.Text);
+            cur_SSfootData.cg =  Convert.ToDouble(uctbFloorHeight.tbNumber.Text);
+            cur_SSfootData.ms =  Convert.ToDouble(uctbBurialDepth.tbNumber.Text);
+            cur_SSfootData.zb =  Convert.ToDouble(uctBtruncatedCylinderW.tbNumber.Text);
+            cur_SSfootData.zh =  Convert.ToDouble(uctBtruncatedCylinderH.tbNumber.Text);
             // SelectedIndex is -1 when nothing is selected, which would be stored as mat_No 0.
             cur_SSfootData.cl = cbHSteelMaterial.SelectedIndex;
             cur_SSfootData.hd = cbSupConcreteLevel.SelectedIndex;
