@@ -112,6 +112,21 @@ namespace Commond.Tests
         }
 
         [Fact]
+        public void ScaffoldReopenedCaseWritesItsXml()
+        {
+            // the case saved and reopened from the grid (scaffData(string)) writes its XML again with its own
+            // protection, wall and ground texts: open scaffold (no net weight) N=7.435 → σ=79.76; closed wall
+            // μs=1.0φ → tie 5.57; sand and fill kc=0.4 → p/kc=74.35 (hand working in ScaffoldDoubleRowChecks)
+            var d = new In.scaffData(Scaff().xmlData());
+            int code = 0;
+            string info = "";
+            string rep = new Calc.Other_scaff().calResult(d.xmlData(), false, ref code, ref info);
+            Assert.Contains("σ=79.76N/mm²≤205.00N/mm²", rep);
+            Assert.Contains("N<sub>l</sub>=5.57kN≤8.00kN", rep);
+            Assert.Equal(74.35, Fig(rep, "p/k<sub>c</sub>="), 2);
+        }
+
+        [Fact]
         public void ScaffoldWithoutStepGivesNoReport()
         {
             var d = Scaff();
@@ -122,15 +137,19 @@ namespace Commond.Tests
             Assert.Equal(-1, code);
         }
 
-        [Fact]
-        public void SteppedColumnTopFree()
+        [Theory]
+        // K1=(1e8/2e9)·12/3=0.2, η1=3/12·√(12.5/62.5·20)=0.5 → table D-3: μ2=2.12
+        // (0.5·0.2·tan(π/2.12)·tan(π·0.5/2.12)=1.03≈1); μ1=μ2/η1=4.24
+        [InlineData(3, 12, 12.5, 62.5, 1e8, 2e9, 2.12, 4.24)]
+        // K1=(9.6e8/1e10)·10/8=0.12, η1=8/10·√(38.4/100·1e10/9.6e8)=0.8·2=1.6 → table D-3: μ2=3.71
+        // (root of 1.6·0.12·tan(π/μ2)·tan(1.6π/μ2)=1 is 3.705); μ1=3.71/1.6=2.319
+        [InlineData(8, 10, 38.4, 100, 9.6e8, 1e10, 3.71, 2.319)]
+        public void SteppedColumnTopFree(double hU, double hD, double nU, double nD, double iU, double iD, double mu2, double mu1)
         {
-            // K1=(1e8/2e9)·12/3=0.2, η1=3/12·√(12.5/62.5·20)=0.5 → table D-3: μ2=2.12
-            // (0.5·0.2·tan(π/2.12)·tan(π·0.5/2.12)=1.03≈1); μ1=μ2/η1=4.24
-            var d = new In.stepCData { typ = 0, con = 0, isD = 0, hU = 3, hD = 12, nU = 12.5, nD = 62.5, iU = 1e8, i_D = 2e9, secU = Sec(1e8), secD = Sec(2e9) };
+            var d = new In.stepCData { typ = 0, con = 0, isD = 0, hU = hU, hD = hD, nU = nU, nD = nD, iU = iU, i_D = iD, secU = Sec(iU), secD = Sec(iD) };
             string rep = new Calc.Member_stepC().calResult(d.xmlData());
-            Assert.Equal(2.12, Fig(rep, "下柱计算长度系数:"), 3);
-            Assert.Equal(4.24, Fig(rep, "上柱计算长度系数:"), 3);
+            Assert.Equal(mu2, Fig(rep, "下柱计算长度系数:"), 0.001);
+            Assert.Equal(mu1, Fig(rep, "上柱计算长度系数:"), 0.001);
         }
 
         [Fact]
@@ -195,15 +214,29 @@ namespace Commond.Tests
         public void WindOnTaperedConcreteChimney()
         {
             // w0·T²=0.5·1.44=0.72 → ξ (concrete) 1.38+0.6·0.04=1.404; ν (B, 50 m)=0.87, taper 0.5 → ×1.75, ×0.8 → 1.218;
-            // φz=1 at top; βz=1+1.404·1.218/1.67=2.024; wk=2.02·0.6·1.67·0.5=1.012
+            // φz=1 at top; βz=1+1.404·1.218/1.67=2.024; wk=(1.67+1.404·1.218)·0.6·0.5=3.3801·0.3=1.014
             var d = new In.windData { w0 = 0.5, h0 = 50, uz = 1.67, us = 0.6, isbz = 1, ss = 2, ss_s = "钢筋混凝土及砌体结构", st = 0, st_s = "高耸结构",
-                h = 50, b = 0.5, b1 = 0.8, tat = 2, tat_s = "钢筋混凝土烟囱", d = 4, ts = 1.2, bz = 2.02 };
+                h = 50, b = 0.5, b1 = 0.8, tat = 2, tat_s = "钢筋混凝土烟囱", d = 4, ts = 1.2 };
             string rep = new Calc.Other_wind().calResult(d.xmlData());
             Assert.Contains("E.1.2-2", rep);
             Assert.Equal(1.404, Fig(rep, "脉动增大系数: "), 3);
             Assert.Equal(1.218, Fig(rep, "最后脉动影响系数: "), 3);
             Assert.Equal(2.024, Fig(rep, "计算得风振系数: "), 3);
-            Assert.Equal(1.012, Fig(rep, "\r5风荷载标准值: "), 3);
+            Assert.Equal(1.014, Fig(rep, "\r5风荷载标准值: "), 3);
+        }
+
+        [Theory]
+        [InlineData(0, 1.463)]  // not considered: the βz box (1.0): wk=1.0·1.4·2.09·0.5=1.463
+        // considered, high-rise steel building 100 m, B/H 50/100, class B, T1=2 s: w0T1²=0.5·4=2 → ξ=2.80 (table 7.4.3);
+        // H/B=2, H=100 → ν=0.47 (table 7.4.4-3); z/H=1 → φz=1; βz=1+2.80·0.47/2.09=1.630;
+        // wk=(2.09+1.316)·1.4·0.5=2.384 (the βz box 1.0 is not used)
+        [InlineData(1, 2.384)]
+        public void WindOnHighRiseBuilding(int isbz, double wk)
+        {
+            var d = new In.windData { w0 = 0.5, h0 = 100, uz = 2.09, us = 1.4, isbz = isbz, ss = 0, ss_s = "钢结构", st = 1, st_s = "高层建筑",
+                h = 100, b = 50, tat = 0, tat_s = "自填周期", ts = 2 };
+            string rep = new Calc.Other_wind().calResult(d.xmlData());
+            Assert.Equal(wk, Fig(rep, "\r5风荷载标准值: "), 3);
         }
 
         [Theory]

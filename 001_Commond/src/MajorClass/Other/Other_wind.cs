@@ -593,17 +593,18 @@ namespace Commond.MajorClass.Other
 				}
 				double bb = 1;
 				// The factor is divided by ye as well as uz, so a ye of 0 from absent terrain
-				// input makes bb infinite. bb is only reported; the load below uses the input bz.
+				// input makes bb infinite.
 				bb = 1 + kk1 * k2*jb2 / uz / ye;
 				str += "\r4根据公式7.4.2:";
 				str += "\r8SUB(β,z)#=#1+ξν#SUB(φ,z)/#SUB(μ,z);7.4.2";
 				str = str + "\r8SUB(β,z)#=#1+" + ftostr(kk1)+"*" + ftostr(k2) + "*" + ftostr(jb2) + "/(" + ftostr(uz)+")/" + ftostr(ye) + "#=#"+ftostr(bb)+";";
 				str += "\r5计算得风振系数: " + bb.ToString("f3");
+				bz = bb;
 			}
 			double fm;
 			double fp;
-			// The main structure uses the input bz, while cladding uses the gust factor bgz; both
-			// are computed whether or not the vibration section was printed.
+			// The main structure uses bz (bb when vibration is considered), while cladding uses the
+			// gust factor bgz; both are computed whether or not the vibration section was printed.
 			fm = bz * us * uz * ye * w0;
 			fp = bgz * us * uz * ye * w0;
 			str += "\r2风荷载标准值";

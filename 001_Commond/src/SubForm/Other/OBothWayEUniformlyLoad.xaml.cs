@@ -122,6 +122,7 @@ namespace Commond.SubForm.Other
             this.uctbAvgLoad.tbNumber.Text = Convert.ToString(this.sxbData.pq);
             this.cbbLoad.SelectedIndex = this.sxbData.pnq;
             this.cbbE.SelectedIndex = this.sxbData.rule;
+            this.cbbMat.SelectedIndex = this.sxbData.cl;
             // Concentrated load (index 0) uses only the point load. A uniform load also needs the
             // loaded area widths btx and bty. This mirrors cbbLoad_SelectionChanged.
             if (cbbLoad.SelectedIndex == 0)
@@ -239,8 +240,6 @@ namespace Commond.SubForm.Other
             this.sxbData.dx = Convert.ToDouble(this.uctbDx.tbNumber.Text);
             this.sxbData.dy = Convert.ToDouble(this.uctbDy.tbNumber.Text);
             this.sxbData.pnq = cbbLoad.SelectedIndex;
-            // cbbMat is not set by Display, so after a case is opened the material box keeps its
-            // previous selection. The next save then writes that selection back.
             this.sxbData.cl = cbbMat.SelectedIndex;
             this.sxbData.pn = Convert.ToDouble(this.uctbFocusLoad.tbNumber.Text);
             this.sxbData.pq = Convert.ToDouble(this.uctbAvgLoad.tbNumber.Text);

@@ -571,7 +571,8 @@ namespace Commond.SubForm.Other
                         case "sc":
                             // Only the exact text "开敞" gives 0. Any other text, including an empty
                             // element, counts as protected (1).
-                            if (xmlr.ReadString() == "开敞")
+                            this.sc_s = xmlr.ReadString();
+                            if (this.sc_s == "开敞")
                             {
                                 this.sc = 0;
                             }
@@ -582,7 +583,8 @@ namespace Commond.SubForm.Other
                             break;
                         case "wc":
                             // Only the exact text "封闭" gives 0. Any other text counts as open (1).
-                            if (xmlr.ReadString() == "封闭")
+                            this.wc_s = xmlr.ReadString();
+                            if (this.wc_s == "封闭")
                             {
                                 this.wc = 0;
                             }
@@ -592,7 +594,8 @@ namespace Commond.SubForm.Other
                             }
                             break;
                         case "fou":
-                            switch (xmlr.ReadString())
+                            this.fou_s = xmlr.ReadString();
+                            switch (this.fou_s)
                             {
                                 case "楼面":
                                     this.fou = 0;

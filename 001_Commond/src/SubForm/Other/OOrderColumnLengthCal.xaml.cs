@@ -36,6 +36,10 @@ namespace Commond.SubForm.Other
        /// into it, so it must be set by the GotFocus handler before any section is chosen.
        /// </summary>
        private TextBox Mtb;
+        /// <summary>
+        /// True while Display fills the controls, so the direction handlers leave stepC alone.
+        /// </summary>
+        bool displaying;
         public OOrderColumnLengthCal()
         {
             InitializeComponent();
@@ -175,6 +179,7 @@ namespace Commond.SubForm.Other
         /// </summary>
         private void Display(string str)
         {
+            displaying = true;
             ucDiffsetName.tbNumber.Text = str;
             cbbType.SelectedIndex = stepC.typ;
             cbbConnect.SelectedIndex = stepC.con;
@@ -224,7 +229,11 @@ namespace Commond.SubForm.Other
             {
                 cbJ.IsChecked=false;
             }
-            
+            cbbStrideN.SelectedIndex = stepC.spN;
+            cbbColumnN.SelectedIndex = stepC.cN;
+            cbRoof.SelectedIndex = stepC.ro;
+            cbbLevel.SelectedIndex = stepC.su;
+            displaying = false;
         }
         protected void save_cur_Data()
         {
@@ -381,6 +390,7 @@ namespace Commond.SubForm.Other
         /// </summary>
         void cbbDirection2_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
+            if (displaying) return;
             save_cur_Data();
             if (stepC.secM != null)
             {
@@ -398,6 +408,7 @@ namespace Commond.SubForm.Other
 
         void cbbDirection1_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
+            if (displaying) return;
             save_cur_Data();
             if (stepC.secD != null)
             {
@@ -420,6 +431,7 @@ namespace Commond.SubForm.Other
         /// </summary>
         void cbbDirection_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
+            if (displaying) return;
             stepC.typ = cbbType.SelectedIndex;
             stepC.con = cbbConnect.SelectedIndex;
             stepC.hU = Convert.ToDouble(uctbLenght.tbNumber.Text);

@@ -87,7 +87,9 @@ namespace Commond.SubForm.Other
             ucDiffsetName.tbNumber.Text = str;
             uctbN1.tbNumber.Text = trussData.N1.ToString();
             uctbN2.tbNumber.Text = trussData.N2.ToString();
-
+            cbbType.SelectedIndex = trussData.type;
+            cbbCalDirection.SelectedIndex = trussData.poi;
+            cbbClassify.SelectedIndex = trussData.cro;
         }
 
         private void Window_Loaded(object sender, RoutedEventArgs e)

@@ -164,7 +164,7 @@ namespace Commond.SubForm.Other
                 xmlW.WriteElementString("h", h.ToString());
                 xmlW.WriteElementString("b", b.ToString());
                 // b1 (width ratio at the height) belongs to a towering structure (st 0); otherwise a
-                // "自振周期" element is opened instead, which then holds d, ts and bz; tat_No and tat
+                // "自振周期" element is opened instead, which then holds d and ts; tat_No and tat
                 // are read from the "风振系数" element.
                 if (st == 0)
                 {
@@ -172,8 +172,6 @@ namespace Commond.SubForm.Other
                 }
                 else
                 {
-                    // This element is never explicitly closed; the WriteEndElement calls that
-                    // follow unwind it first.
                     xmlW.WriteStartElement("自振周期");
                 }
                 // d is written only for tat values 1 to 7.
@@ -182,9 +180,13 @@ namespace Commond.SubForm.Other
                     xmlW.WriteElementString("d", d.ToString());
                 }
                 xmlW.WriteElementString("ts", ts.ToString());
-                xmlW.WriteElementString("bz", bz.ToString());
+                if (st != 0)
+                {
+                    xmlW.WriteEndElement();
+                }
                 xmlW.WriteEndElement();
             }
+            xmlW.WriteElementString("bz", bz.ToString());
 
             xmlW.WriteEndElement();
 
