@@ -1,6 +1,11 @@
 using System;
+using System.Data.SqlTypes;
+using System.IO;
 using System.Linq;
+using System.Xml;
+using Commond.MajorClass;
 using Xunit;
+using static Commond.MajorClass.section;
 
 namespace Commond.Tests
 {
@@ -27,6 +32,28 @@ namespace Commond.Tests
             Assert.Equal(M, maxM, 3);
             Assert.Equal(V, maxV, 3);
             Assert.Equal(Vm, maxVm, 3);
+        }
+
+        // MCraneBeam with a braking beam (制动梁) whose plate is typed 4 mm thick: the case saved (cur_dcl.xmlData() as the
+        // store keeps it), reopened (new dclData(contents)) and calculated. The plate is taken as 6 mm. Crane-beam top
+        // flange 350x14 without holes, plate 500x6 at c = 400, edge beam welded H 400x200x10x20 at S = 700
+        // (A = 11600, Iy = 2*20*200³/12 + 360*10³/12 = 26696667): A1 = 4900 + 3000 + 11600 = 19500;
+        // centroid S = (3000*400 + 11600*700)/19500 = 477.949; Iy0 = 14*350³/12 + 4900*S² + 6*500³/12 + 3000*(400 - S)²
+        // + 26696667 + 11600*(700 - S)² = 50020833 + 1119331387 + 62500000 + 18228008 + 26696667 + 571958554
+        // = 1848735449; Wyn1 = Iy0/(S + 350/2) = 2831363.931 mm³. The edge beam stays a 焊接H型钢 (type 13).
+        [Fact]
+        public void CraneBeamBrakingPlateCaseReopened()
+        {
+            AppContext.User = new Commond.Entity.EntUser { Account = "", Password = "", IsOnline = false };
+            SecData h = new SecData { OriData = new Formed_HH(400, 200, 200, 10, 20, 20, 0, "H").outOriData() };
+            h.sec_Comp();
+            h.sec_Cal();
+            dclData d = new dclData { L = 6, mat = 1, n = 1, sys = 1, cSec = new craneSecData { Sec_d1 = 0 }, bd = new beData { T = 4, be_sec = h } };
+            d.cData1 = new infoData { Crane_Name = "10t", Crane_L = 16.5, Crane_G = 10, Crane_Grade = 1, Crane_Type = 2, Crane_n = 2, Crane_Pmax = 100, Crane_Pmin = 30, Crane_g0 = 3.8, Crane_h = 140, Crane_BB = 5500, Crane_W = 4400 };
+            string saved = new SqlXml(XmlReader.Create(new StringReader(d.xmlData()))).Value;
+            string r = new Member_dcl().calResult(new dclData(saved).xmlData(), true);
+            Assert.Contains("W<sub>yn1</sub>: 2831363.931mm³", r);
+            Assert.Contains("jm13.gif", r);
         }
 
         // ∫ g(t)·b(t) dt over the compressed depth [0, x] of a circle of radius R, b the chord width;

@@ -86,6 +86,26 @@ namespace Commond.Tests
             Assert.Contains("φ<sub>y</sub>=0.692", m.res.doc_out);
         }
 
+        // FlexuralMember, rolled I40a (h 400, b 142, t 16.5, tw 10.5), Q235 (235/fy = 1), no bracing between supports
+        // l1 = 6 m apart, a case saved, reopened, saved again and reopened (grid link → bendForceData(xml)).
+        // Table B.2, I22–I40 at 6 m: uniform load on the top flange 0.60 (not above 0.6, kept); on the bottom flange
+        // 0.85 → B.1-2: 1.07 - 0.282/0.85 = 0.738. The top flange's middle point (t = 16.5 > 0) keeps its stress check.
+        [Theory]
+        [InlineData(3, "0.600")]
+        [InlineData(4, "0.738")]
+        public void FlexuralRolledIReopenedCase(int loadType, string phib)
+        {
+            AppContext.User = new Commond.Entity.EntUser { Account = "", Password = "", IsOnline = false };
+            SecData s = new SecData { OriData = new Formed_I(400, 142, 16.5, 10.5, 12.5, 6.3, "I40a").outOriData() };
+            s.sec_Comp();
+            s.sec_Cal();
+            bendForceData m = new bendForceData { pSec = s, Mx = 100 * 1e6, mat = 1, is_needed_stability = true, l1 = 6 * 1e3, force_type = loadType };
+            bendForceData r = new bendForceData(new bendForceData(m.xmlData()).xmlData());
+            Assert.True(r.Main_Calc_Bend(true));
+            Assert.Contains("整体稳定系数为" + phib, r.res.doc_out);
+            Assert.Contains("截面上部中间点应力", r.res.doc_out);
+        }
+
         // MBendingCompressionMembers, N = -500 kN, Mx = 100 kN·m: N/A + Mx/(γx Wx) = 500e3/11600 + 100e6/(1.05*1.63973e6)
         // = 43.103 + 58.081 = 101.185 MPa (compression at the lower flange).
         [Fact]
@@ -94,6 +114,19 @@ namespace Commond.Tests
             prebenForceData m = new prebenForceData { pSec = WeldedH(), N = -500 * 1e3, Mx = 100 * 1e6, Lox = 6 * 1e3, Loy = 3 * 1e3, l1 = 3 * 1e3, mat = 1, bd = new boardData() };
             Assert.True(m.MainCalc(true));
             Assert.Contains("截面最大应力σ=-101.185Mpa", m.res.doc_out);
+        }
+
+        // MBendingCompressionMembers, cantilever of l1 = Loy = 3.6 m, first load case of the window (combo index 0: point
+        // load at the free end on the top flange): ξ = 3600*20/(200*400) = 0.9, βb = 0.21 + 0.67*0.9 = 0.813 (table B.4).
+        // λy = 3600/47.973 = 75.042; φb = 0.813*4320/75.042²*(11600*400/1.63973e6)*√(1 + (75.042*20/(4.4*400))²)
+        // = 0.813*0.76715*2.82973*1.31422 = 2.319 → B.1-2: 1.07 - 0.282/2.319 = 0.948.
+        [Fact]
+        public void BendingCompressionCantileverPointLoad()
+        {
+            prebenForceData m = new prebenForceData { pSec = WeldedH(), N = -100 * 1e3, Mx = 100 * 1e6, Lox = 3.6e3, Loy = 3.6e3, l1 = 3.6e3, mat = 1, bd = new boardData(), bCantilever = true, force_type = 0 };
+            m.MainCalc(true);
+            Assert.Contains("8SUB(β,b)#=0.813;", m.res.doc_out);
+            Assert.Contains("8SUBP(φ,b,')#=0.948;", m.res.doc_out);
         }
 
         // Tension skips the stability checks; two- and four-limb lattice columns with battens or lacing reach their

@@ -551,8 +551,10 @@ namespace Commond.MajorClass
                 if (pSec.sec_Add.o_cyl == 0)
                     l_n = 0.7;
                 // GetQbx returns the overall bending stability factor in res.Qb, which becomes
-                // pbx. On failure, the partial report is saved and false is returned.
-                if (!GetQbx(Mx, mat, pSec, ltrr.ltry, l1, force_type, 0, false, 0, bCantilever, is_simple,out res.Qb, out error, out res.errorInfo, 1))
+                // pbx. On failure, the partial report is saved and false is returned. A cantilever's
+                // force_type is the window's load-case index (0..2, as in the XML); GetQbx numbers
+                // the cases from 1.
+                if (!GetQbx(Mx, mat, pSec, ltrr.ltry, l1, bCantilever ? force_type + 1 : force_type, 0, false, 0, bCantilever, is_simple,out res.Qb, out error, out res.errorInfo, 1))
                 {
                     fin += error;
                     res.doc_out = fin;

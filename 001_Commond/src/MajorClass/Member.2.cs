@@ -599,17 +599,20 @@ namespace Commond.MajorClass
                     // falls through to the closing B.5-1 formula.
                     int range = System.Convert.ToInt32((sec.OriData.formed_Sub[0] as section.Formed_I).I_h / 10);
                     ret = 0;
+                    // Table B.2 gives the free length in m; l1 reaches here in mm.
+                    l1 = l1 / 1e3;
                     if (sn == 0)
                     {
                         doc_out += "\r" + "4跨中无侧向支撑";
                         if (force_type == 3)
                         {
                             doc_out += "\r" + "4荷载形式为：均布荷载作用在上翼缘";
-                            for (int i = 0; i < 9; i++)
+                            for (int i = 1; i < 9; i++)
                             {
-                                // The table lookup runs only when l1 exceeds 1, so i is at least 1
-                                // and T[i - 1] stays in range. It interpolates linearly between
-                                // index i-1 and i, so index k holds the value at l1 = k + 2.
+                                // The lookup starts at i = 1, so T[i - 1] stays in range. It
+                                // interpolates linearly between index i-1 and i, so index k holds
+                                // the value at l1 = k + 2 (m); l1 up to 2 m takes the line through
+                                // the 2 m and 3 m values.
                                 // Example: l1 = 3.5 gives i = 2, ret = T[1] + (T[2] - T[1]) * 0.5.
                                 // If l1 exceeds 10 no row matches and ret stays 0.
                                 if (l1 - (i + 2) <= 0)
@@ -635,7 +638,7 @@ namespace Commond.MajorClass
                         if (force_type == 4)
                         {
                             doc_out += "\r" + "4荷载形式为：均布荷载作用在下翼缘";
-                            for (int i = 0; i < 9; i++)
+                            for (int i = 1; i < 9; i++)
                             {
                                 if (l1 - (i + 2) <= 0)
                                 {
@@ -660,7 +663,7 @@ namespace Commond.MajorClass
                         if (force_type == 1)
                         {
                             doc_out += "\r" + "4荷载形式为：集中荷载作用在上翼缘";
-                            for (int i = 0; i < 9; i++)
+                            for (int i = 1; i < 9; i++)
                             {
                                 if (l1 - (i + 2) <= 0)
                                 {
@@ -685,7 +688,7 @@ namespace Commond.MajorClass
                         if (force_type == 2)
                         {
                             doc_out += "\r" + "4荷载形式为：集中荷载作用在下翼缘";
-                            for (int i = 0; i < 9; i++)
+                            for (int i = 1; i < 9; i++)
                             {
                                 if (l1 - (i + 2) <= 0)
                                 {
@@ -711,7 +714,7 @@ namespace Commond.MajorClass
                     if (sn > 0)
                     {
                         doc_out += "\r" + "4跨中有侧向支撑";
-                        for (int i = 0; i < 9; i++)
+                        for (int i = 1; i < 9; i++)
                         {
                             if (l1 - (i + 2) <= 0)
                             {

@@ -682,9 +682,9 @@ namespace Commond.MajorClass
 			public bool			 bCantilever;//悬臂构件
 			public double M21;	//梯度系数
 			/// <summary>
-			/// Any value outside 0 to 3 is not written to the XML.
+			/// Any value outside 1 to 4 is not written to the XML.
 			/// </summary>
-			public int force_type;//钢梁上所受荷载的作用点,集中荷载:0上翼缘;1下翼缘,均布荷载:2上翼缘,3下翼缘
+			public int force_type;//钢梁上所受荷载的作用点,集中荷载:1上翼缘;2下翼缘,均布荷载:3上翼缘,4下翼缘
 			public double l1;	//钢梁两侧的侧向支撑点间的距离
 			public int sn;//侧向支撑数
 
@@ -775,10 +775,10 @@ namespace Commond.MajorClass
 						{
 							switch (readerxml.ReadString())
 							{
-								case "集中荷载作用在上翼缘": force_type = 0; break;
-								case "集中荷载作用在下翼缘": force_type = 1; break;
-								case "均布荷载作用在上翼缘": force_type = 2; break;
-								case "均布荷载作用在下翼缘": force_type = 3; break;
+								case "集中荷载作用在上翼缘": force_type = 1; break;
+								case "集中荷载作用在下翼缘": force_type = 2; break;
+								case "均布荷载作用在上翼缘": force_type = 3; break;
+								case "均布荷载作用在下翼缘": force_type = 4; break;
 							}
 						}
 						if (readerxml.Name == "length") l1 = Convert.ToDouble(readerxml.ReadString());
@@ -860,14 +860,14 @@ namespace Commond.MajorClass
 				{
 					if (bCantilever)//悬臂梁只需要确定侧向支撑的位置
 					{
-						// A force_type outside 0 to 3 writes no Force_type element. On reading, an
+						// A force_type outside 1 to 4 writes no Force_type element. On reading, an
 						// unknown text also leaves force_type at its current value.
 						switch (force_type)
 						{
-							case 0: writer.WriteElementString("Force_type", "集中荷载作用在上翼缘"); break;
-							case 1: writer.WriteElementString("Force_type", "集中荷载作用在下翼缘"); break;
-							case 2: writer.WriteElementString("Force_type", "均布荷载作用在上翼缘"); break;
-							case 3: writer.WriteElementString("Force_type", "均布荷载作用在下翼缘"); break;
+							case 1: writer.WriteElementString("Force_type", "集中荷载作用在上翼缘"); break;
+							case 2: writer.WriteElementString("Force_type", "集中荷载作用在下翼缘"); break;
+							case 3: writer.WriteElementString("Force_type", "均布荷载作用在上翼缘"); break;
+							case 4: writer.WriteElementString("Force_type", "均布荷载作用在下翼缘"); break;
 						}
 						writer.WriteElementString("length", l1.ToString());
 					}
@@ -880,10 +880,10 @@ namespace Commond.MajorClass
 					{
 						switch (force_type)
 						{
-							case 0: writer.WriteElementString("Force_type", "集中荷载作用在上翼缘"); break;
-							case 1: writer.WriteElementString("Force_type", "集中荷载作用在下翼缘"); break;
-							case 2: writer.WriteElementString("Force_type", "均布荷载作用在上翼缘"); break;
-							case 3: writer.WriteElementString("Force_type", "均布荷载作用在下翼缘"); break;
+							case 1: writer.WriteElementString("Force_type", "集中荷载作用在上翼缘"); break;
+							case 2: writer.WriteElementString("Force_type", "集中荷载作用在下翼缘"); break;
+							case 3: writer.WriteElementString("Force_type", "均布荷载作用在上翼缘"); break;
+							case 4: writer.WriteElementString("Force_type", "均布荷载作用在下翼缘"); break;
 						}
 						writer.WriteElementString("Pivot_Count", (sn + 1).ToString());
 						writer.WriteElementString("length", l1.ToString());

@@ -561,6 +561,8 @@ namespace Commond.MajorClass
                         {
                             sec_Name = reader["Name"];
                             type_Name = reader["Type"];
+                            // The Sec_Type getter maps the name to its number.
+                            sec_Type = Sec_Type;
                             combingMode = reader["combingMode"];
                         }
                         if (reader.Name == "截面参数")

@@ -1094,7 +1094,10 @@ namespace Commond.MajorClass
                 }
                 // 根据规范表5.7.3的要求确定制动板的最小厚度
                 if (bd.T < 6.0)
+                {
                     text = text + "\r" + "4制动板厚度不宜小于6mm，因此调整为6mm。";
+                    bd.T = 6.0;
+                }
 
                 if (bd.B / bd.T > 100.0)
                     text = text + "\r" + "4说明：制动板的宽厚比大于100，板下面需要根据构造使用加劲肋加强。";
@@ -1164,7 +1167,10 @@ namespace Commond.MajorClass
                 }
                 // 根据规范表5.7.3的要求确定制动板的最小厚度
                 if (abd.T < 6.0)
+                {
                     text = text + "\r" + "4制动板厚度不宜小于6mm，因此调整为6mm。";
+                    abd.T = 6.0;
+                }
                 if (abd.B / abd.T > 100.0)
                     text = text + "\r" + "4说明：制动板的宽厚比大于100，板下面需要根据构造使用加劲肋加强。";
                 text = text + "\r" + "4边梁与吊车梁中心距: " + Convert.ToString(abd.S) + "mm";

@@ -82,6 +82,10 @@ namespace Commond.MajorClass
                                 {
 						            this.Tul = Convert.ToDouble(reader.ReadString());
                                 }break;
+                            case "Tum":
+                                {
+						            this.Tum = Convert.ToDouble(reader.ReadString());
+                                }break;
                             case "Tur":
                                 {
 						            this.Tur = Convert.ToDouble(reader.ReadString());
@@ -89,6 +93,10 @@ namespace Commond.MajorClass
                             case "Tdl":
                                 {
 						            this.Tdl = Convert.ToDouble(reader.ReadString());
+                                }break;
+                            case "Tdm":
+                                {
+						            this.Tdm = Convert.ToDouble(reader.ReadString());
                                 }break;
                             case "Tdr":
                                 {
@@ -98,6 +106,10 @@ namespace Commond.MajorClass
                                 {
 						            this.Tlu = Convert.ToDouble(reader.ReadString());
                                 }break;
+                            case "Tlm":
+                                {
+						            this.Tlm = Convert.ToDouble(reader.ReadString());
+                                }break;
                             case "Tld":
                                 {
 						            this.Tld = Convert.ToDouble(reader.ReadString());
@@ -105,6 +117,10 @@ namespace Commond.MajorClass
                             case "Tru":
                                 {
 						            this.Tru = Convert.ToDouble(reader.ReadString());
+                                }break;
+                            case "Trm":
+                                {
+						            this.Trm = Convert.ToDouble(reader.ReadString());
                                 }break;
                             case "Trd":
                                 {

@@ -18,6 +18,11 @@ namespace Commond.SubForm.Member
     public partial class MCraneBeam : Window   //吊车梁
     {
         private dclData cur_dcl = new dclData();
+        private DataOperate dop = new DataOperate();
+        /// <summary>
+        /// Case type of the crane beam in the case stores (also used by the 计算书 link).
+        /// </summary>
+        private static string sType = "dcl";
         private System.Windows.Thickness thicknessS = new System.Windows.Thickness(18, 0, 0, 0);
         System.Windows.Threading.DispatcherTimer timer = new System.Windows.Threading.DispatcherTimer();
         private string result = "";
@@ -27,7 +32,7 @@ namespace Commond.SubForm.Member
         public MCraneBeam()
         {
             InitializeComponent();
-            Display();
+            Display("crane1");
             // IsMember is 1 while this form is open, and Window_Closed sets it back to 0.
             AppContext.IsMember = 1;
             dgSaveData.Margin = thicknessS;
@@ -53,13 +58,14 @@ namespace Commond.SubForm.Member
         /// <summary>
         /// 界面数据显示
         /// </summary>
-        protected void Display()
+        protected void Display(string name)
         {
-            ucDiffsetName.tbNumber.Text = "crane1";
+            ucDiffsetName.tbNumber.Text = name;
             uctbH.tbNumber.Text = Convert.ToString(cur_dcl.L);
             uctbSPower.tbNumber.Text = Convert.ToString(cur_dcl.adM);
             uCTextboxNumber1.tbNumber.Text = Convert.ToString(cur_dcl.adV);
-            cbbType.SelectedIndex = 0;
+            // mat is one-based once saved; a new case (mat 0) shows Q235.
+            cbbType.SelectedIndex = Math.Max(cur_dcl.mat - 1, 0);
             // The crane count is one-based in cur_dcl, so subtracting 1 gives the combo index. A
             // count of 1 selects the first item.
             cbbDCN.SelectedIndex = (cur_dcl.n) - 1;
@@ -71,41 +77,69 @@ namespace Commond.SubForm.Member
                 this.textBox2.Visibility = Visibility.Collapsed;
             }
 
-            this.image1.Visibility = Visibility.Collapsed;
+            // Shows the group box and sketch of the bracing type (none for a new case).
+            cbbMeddi_SelectionChanged(null, null);
+            textBox1.Text = cur_dcl.cData1 == null ? "" : cur_dcl.cData1.Crane_Name;
+            textBox2.Text = cur_dcl.cData2 == null ? "" : cur_dcl.cData2.Crane_Name;
+            gridSectionName.Text = "";
+            if (cur_dcl.cSec != null)
+            {
+                mcs_TEventHandler(this, new MCraneSec.TransferOprationEventArgs { craneSecD = cur_dcl.cSec });
+            }
 
-            // Every bracing input starts at "0", so save_cur_Data can convert any group that the
-            // user leaves untouched.
-            uCTextboxNumber20.tbNumber.Text = "0";
-            uCTextboxNumber21.tbNumber.Text ="0";
-            uCTextboxNumber16.tbNumber.Text = "0";
-            uCTextboxNumber17.tbNumber.Text ="0";
-            uCTextboxNumber18.tbNumber.Text ="0";
-            uCTextboxNumber19.tbNumber.Text ="0";
+            // A bracing group without data shows "0" in every input, so save_cur_Data can convert
+            // any group that the user leaves untouched; a reopened case shows its own data.
+            uCTextboxNumber20.tbNumber.Text = cur_dcl.bd == null ? "0" : Convert.ToString(cur_dcl.bd.B);
+            uCTextboxNumber21.tbNumber.Text = cur_dcl.bd == null ? "0" : Convert.ToString(cur_dcl.bd.T);
+            uCTextboxNumber16.tbNumber.Text = cur_dcl.bd == null ? "0" : Convert.ToString(cur_dcl.bd.S);
+            uCTextboxNumber17.tbNumber.Text = cur_dcl.bd == null ? "0" : Convert.ToString(cur_dcl.bd.c);
+            uCTextboxNumber18.tbNumber.Text = cur_dcl.bd == null ? "0" : Convert.ToString(cur_dcl.bd.v_M);
+            uCTextboxNumber19.tbNumber.Text = cur_dcl.bd == null ? "0" : Convert.ToString(cur_dcl.bd.h_M);
+            textBox12.Text = cur_dcl.bd == null ? "" : SecName(cur_dcl.bd.be_sec);
 
-            uCTextboxNumber12.tbNumber.Text ="0";
-            uCTextboxNumber13.tbNumber.Text ="0";
-            uCTextboxNumber14.tbNumber.Text ="0";
-            uCTextboxNumber15.tbNumber.Text ="0";
+            uCTextboxNumber12.tbNumber.Text = cur_dcl.td == null ? "0" : Convert.ToString(cur_dcl.td.S);
+            uCTextboxNumber13.tbNumber.Text = cur_dcl.td == null ? "0" : Convert.ToString(cur_dcl.td.f_M);
+            uCTextboxNumber14.tbNumber.Text = cur_dcl.td == null ? "0" : Convert.ToString(cur_dcl.td.v_M);
+            uCTextboxNumber15.tbNumber.Text = cur_dcl.td == null ? "0" : Convert.ToString(cur_dcl.td.h_M);
+            textBox9.Text = cur_dcl.td == null ? "" : SecName(cur_dcl.td.be_sec);
+            textBox11.Text = cur_dcl.td == null ? "" : SecName(cur_dcl.td.f_sec);
 
 
-            uCTextboxNumber2.tbNumber.Text = "0";
-            uCTextboxNumber9.tbNumber.Text = "0";
-            uCTextboxNumber10.tbNumber.Text ="0";
-            uCTextboxNumber3.tbNumber.Text ="0";
-            uCTextboxNumber11.tbNumber.Text = "0";
-            uCTextboxNumber4.tbNumber.Text = "0";
-            uCTextboxNumber5.tbNumber.Text = "0";
-            uCTextboxNumber6.tbNumber.Text = "0";
-            uCTextboxNumber7.tbNumber.Text = "0";
+            uCTextboxNumber2.tbNumber.Text = cur_dcl.abd == null ? "0" : Convert.ToString(cur_dcl.abd.H);
+            uCTextboxNumber9.tbNumber.Text = cur_dcl.abd == null ? "0" : Convert.ToString(cur_dcl.abd.B);
+            uCTextboxNumber10.tbNumber.Text = cur_dcl.abd == null ? "0" : Convert.ToString(cur_dcl.abd.T);
+            uCTextboxNumber3.tbNumber.Text = cur_dcl.abd == null ? "0" : Convert.ToString(cur_dcl.abd.S);
+            uCTextboxNumber11.tbNumber.Text = cur_dcl.abd == null ? "0" : Convert.ToString(cur_dcl.abd.c);
+            uCTextboxNumber4.tbNumber.Text = cur_dcl.abd == null ? "0" : Convert.ToString(cur_dcl.abd.v_M);
+            uCTextboxNumber5.tbNumber.Text = cur_dcl.abd == null ? "0" : Convert.ToString(cur_dcl.abd.hu_M);
+            uCTextboxNumber6.tbNumber.Text = cur_dcl.abd == null ? "0" : Convert.ToString(cur_dcl.abd.hd_M);
+            uCTextboxNumber7.tbNumber.Text = cur_dcl.abd == null ? "0" : Convert.ToString(cur_dcl.abd.m_M);
+            textBox6.Text = cur_dcl.abd == null ? "" : SecName(cur_dcl.abd.u_sec);
+            textBox7.Text = cur_dcl.abd == null ? "" : SecName(cur_dcl.abd.m_sec);
+            textBox8.Text = cur_dcl.abd == null ? "" : SecName(cur_dcl.abd.d_sec);
+            textBox10.Text = cur_dcl.abd == null ? "" : SecName(cur_dcl.abd.z_sec);
 
             
-            uctbTYSlantingSum.tbNumber.Text = "0";
-            uctbTYCenterD.tbNumber.Text = "0";
-            uctbTYSpaceing.tbNumber.Text = "0";
-            uctbTYLong.tbNumber.Text = "0";
-            uctbTYLevelN.tbNumber.Text = "0";
-            uctbTYSlantingN.tbNumber.Text = "0";
-            uctbTYShear.tbNumber.Text = "0";   
+            uctbTYSlantingSum.tbNumber.Text = cur_dcl.atd == null ? "0" : Convert.ToString(cur_dcl.atd.H);
+            uctbTYCenterD.tbNumber.Text = cur_dcl.atd == null ? "0" : Convert.ToString(cur_dcl.atd.S);
+            uctbTYSpaceing.tbNumber.Text = cur_dcl.atd == null ? "0" : Convert.ToString(cur_dcl.atd.f_M);
+            uctbTYLong.tbNumber.Text = cur_dcl.atd == null ? "0" : Convert.ToString(cur_dcl.atd.v_M);
+            uctbTYLevelN.tbNumber.Text = cur_dcl.atd == null ? "0" : Convert.ToString(cur_dcl.atd.m_M);
+            uctbTYSlantingN.tbNumber.Text = cur_dcl.atd == null ? "0" : Convert.ToString(cur_dcl.atd.hu_M);
+            uctbTYShear.tbNumber.Text = cur_dcl.atd == null ? "0" : Convert.ToString(cur_dcl.atd.hd_M);
+            tbTXLevelSection.Text = cur_dcl.atd == null ? "" : SecName(cur_dcl.atd.u_sec);
+            tbTXSlantingSection.Text = cur_dcl.atd == null ? "" : SecName(cur_dcl.atd.m_sec);
+            textBox3.Text = cur_dcl.atd == null ? "" : SecName(cur_dcl.atd.d_sec);
+            textBox4.Text = cur_dcl.atd == null ? "" : SecName(cur_dcl.atd.f_sec);
+            textBox5.Text = cur_dcl.atd == null ? "" : SecName(cur_dcl.atd.z_sec);
+        }
+
+        /// <summary>
+        /// Name shown in a bracing section box: the section's name, or nothing when none is picked.
+        /// </summary>
+        static string SecName(Commond.MajorClass.section.SecData sec)
+        {
+            return sec == null ? "" : sec.OriData.Sec_Name;
         }
         /// <summary>
         /// 保存当前界面数据
@@ -211,6 +245,7 @@ namespace Commond.SubForm.Member
             AppContext.CurrentproEntity.Type = Convert.ToInt32(Enum.Parse(typeof(CalEnum), CalEnum.Node.ToString()));
             AppContext.db = new DataBind("",1);
             AppContext.db.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(db_PropertyChanged);
+            dop.LoadLocalData(dgSaveData, sType, this);
         }
         void db_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
         {
@@ -321,11 +356,37 @@ namespace Commond.SubForm.Member
         }
         private void btnSetionSave_Click(object sender, RoutedEventArgs e)
         {
+            save_cur_Data();
+            dop.SaveGouJian(cur_dcl.xmlData(), sType, ucDiffsetName.tbNumber.Text, dgSaveData, this);
         }
 
+        /// <summary>
+        /// Opens a saved case from a hyperlink cell; the link's text decides the action through
+        /// dop.ClickEvent.
+        /// </summary>
         private void dgSaveData_Click(object sender, RoutedEventArgs e)
         {
-
+            try
+            {
+                // Clicks that do not come from a hyperlink with a NavigateUri are ignored.
+                if (((Hyperlink)e.OriginalSource).NavigateUri.OriginalString == "") { }
+            }
+            catch (Exception) { return; }
+            try
+            {
+                CommondEntity dd = dgSaveData.SelectedCells[0].Item as CommondEntity;
+                if (dd != null)
+                {
+                    string typeName = ((Hyperlink)e.OriginalSource).NavigateUri.OriginalString;
+                    if (dop.ClickEvent(dgSaveData, typeName, sType, dd, rtbResult))
+                    {
+                        CalculateData vv = AppContext.GetListX(dd.ID);
+                        cur_dcl = new dclData(vv.Conetnts);
+                        Display(dd.Name);
+                    }
+                }
+            }
+            catch (Exception) { MessageLanguage.XWShowTips("算例数据有误!"); }
         }
         /// <summary>
         /// 截面名称获得焦点
