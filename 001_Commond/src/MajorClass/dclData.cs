@@ -481,14 +481,14 @@ namespace Commond.MajorClass
         /// </summary>
         protected double fun5(double x)
         {
-            x =  Convert.ToInt32(x + 0.5);
-            double d = x - Convert.ToInt32(x / 10.0) * 10.0;
+            x =  Math.Floor(x + 0.5);
+            double d = x - Math.Floor(x / 10.0) * 10.0;
             if (d / 5.0 != 0.0)
             {
                 if (d / 5.0 <= 1.0)
-                    x = Convert.ToInt32(x / 10.0) * 10.0 + 5.0;
+                    x = Math.Floor(x / 10.0) * 10.0 + 5.0;
                 else
-                    x = (Convert.ToInt32(x / 10.0) + 1) * 10.0;
+                    x = (Math.Floor(x / 10.0) + 1) * 10.0;
             }
             return x;
         }

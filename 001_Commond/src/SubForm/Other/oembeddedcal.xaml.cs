@@ -233,17 +233,17 @@ namespace Commond.SubForm.Other
         /// </summary>
         protected double fun5(double x)
         {
-            x = Convert.ToInt32(x + 0.5);
-            double yu = x - Convert.ToInt32(x / 10) * 10;
+            x = Math.Floor(x + 0.5);
+            double yu = x - Math.Floor(x / 10) * 10;
             if (yu / 5 != 0)
             {
                 if (yu / 5 <= 1)
                 {
-                    x = Convert.ToInt32(x / 10) * 10 + 5;
+                    x = Math.Floor(x / 10) * 10 + 5;
                 }
                 else
                 {
-                    x = (Convert.ToInt32(x / 10) + 1) * 10;
+                    x = (Math.Floor(x / 10) + 1) * 10;
                 }
             }
             return x;
