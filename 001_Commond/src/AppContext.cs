@@ -621,8 +621,15 @@ namespace Commond
                             }
                             catch (Exception)
                             {
-                                richTextBox1.SaveFile(@"h:\1.rtf");
-                                System.Diagnostics.Process.Start("wordpad.exe", @"h:\1.rtf");
+                                try
+                                {
+                                    richTextBox1.SaveFile(@"h:\1.rtf");
+                                    System.Diagnostics.Process.Start("wordpad.exe", @"h:\1.rtf");
+                                }
+                                catch (Exception)
+                                {
+                                    MessageLanguage.XWShowTips("计算书输出失败");
+                                }
                             }
                         }
                     }
@@ -728,7 +735,11 @@ namespace Commond
                           bm.Dispose();
                           cans.Dispose();
                           imgname = imgname + 1;
-                          Image gaoliang = Image.FromFile(AppDomain.CurrentDomain.BaseDirectory + "/Data/" + ss); //引入图片
+                          Image gaoliang;
+                          using (Image loaded = Image.FromFile(AppDomain.CurrentDomain.BaseDirectory + "/Data/" + ss)) //引入图片
+                          {
+                              gaoliang = new Bitmap(loaded);
+                          }
                           Clipboard.SetDataObject(gaoliang);
                           richTextBox1.ReadOnly = false;
                           richTextBox1.Paste(DataFormats.GetFormat(DataFormats.Bitmap));
