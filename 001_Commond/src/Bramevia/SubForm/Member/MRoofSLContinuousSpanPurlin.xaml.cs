@@ -149,7 +149,15 @@ namespace Commond.SubForm.Member
         {
             // Control text is pulled into the data object first, so the saved XML matches what is
             // on screen.
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             string _con = cur_purlinSMData.xmlData();
             dop.SaveGouJian(_con, sType, ucDiffsetName.tbNumber.Text, dgSaveData, this);
 
@@ -279,7 +287,15 @@ namespace Commond.SubForm.Member
         //荷载取转杆件荷载
         private void btnBack_Click(object sender, RoutedEventArgs e)
         {
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             System.Windows.Media.Animation.DoubleAnimation faderInAnimation = new System.Windows.Media.Animation.DoubleAnimation();
             faderInAnimation.From = 1;
             faderInAnimation.To = 0;
