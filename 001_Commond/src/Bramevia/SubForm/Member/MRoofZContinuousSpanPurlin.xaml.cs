@@ -192,7 +192,15 @@ namespace Commond.SubForm.Member
         /// <param name="e"></param>
         private void btnSetionSave_Click(object sender, RoutedEventArgs e)
         {
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             string s = this.cur_purlinZData.xmlData();
             dop.SaveGouJian(s, sType, this.ucDiffsetName.tbNumber.Text, this.dgSaveData, this);
         }
