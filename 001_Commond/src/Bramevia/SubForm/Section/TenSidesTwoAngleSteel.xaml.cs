@@ -56,7 +56,15 @@ namespace Commond.SubForm.Section
 
             // The computed section is stored before db.Name is set, so anything reacting to the
             // name change finds the new SectionData.
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             SecData temS = new SecData();
             temS.OriData = new SecOriData(curSec);
             temS.sec_Comp();
@@ -210,7 +218,15 @@ namespace Commond.SubForm.Section
         #endregion
         private void btnSetionSave_Click(object sender, RoutedEventArgs e)
         {
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             dop.SaveJieMian(curSec, sType, this.ucDiffsetName.tbNumber.Text, this.dgSaveData, this);
         }
         private void dgSaveData_Click(object sender, RoutedEventArgs e)
@@ -263,7 +279,7 @@ namespace Commond.SubForm.Section
         {
             this.curSec.Sec_Name = this.ucDiffsetName.tbNumber.Text;
             this.curSec.sec_Para["A"] = Convert.ToDouble(this.uctbA.tbNumber.Text);
-            // With no list entries, anoCal_P and AnoCal_Num keep their earlier values.
+            // With no list entries, anoCal_P is emptied and AnoCal_Num is set to 0.
             if (this.ucSubjoinNode.lbData.Items.Count > 0)
             {
                 // Each entry's text after its "-----" is taken and the pieces are joined with
@@ -284,6 +300,11 @@ namespace Commond.SubForm.Section
                 }
                 // Keeps the count in step with the list that was actually parsed.
                 curSec.AnoCal_Num = curSec.anoCal_P.Count;
+            }
+            else
+            {
+                curSec.anoCal_P = new ArrayList();
+                curSec.AnoCal_Num = 0;
             }
         }
         #region "计算"按钮事件处理程序
@@ -389,9 +410,18 @@ namespace Commond.SubForm.Section
             timer.Tick += new EventHandler(myEventHandler);
             timer.Start();
             string numbering = Convert.ToString(this.uctbOrder.tbNumber.Text);
-            double b = Convert.ToDouble(this.uctbb.tbNumber.Text);
-            double t = Convert.ToDouble(this.uctbT.tbNumber.Text);
-            double r = Convert.ToDouble(this.uctbr.tbNumber.Text);
+            double b, t, r;
+            try
+            {
+                b = Convert.ToDouble(this.uctbb.tbNumber.Text);
+                t = Convert.ToDouble(this.uctbT.tbNumber.Text);
+                r = Convert.ToDouble(this.uctbr.tbNumber.Text);
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             // Only the first component is replaced, using the values as edited in the panel.
             curSec.formed_Sub[0] = new Formed_DL(b, t, r, numbering);
             this.tbSteelTube.Text = numbering;
