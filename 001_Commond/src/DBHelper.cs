@@ -147,7 +147,7 @@ namespace Commond {
                 if (sqlconn.State != System.Data.ConnectionState.Open)
                     throw new Exception("can not open database connection in public SqlDataReader ExeReader(string sql_query)");
                 SqlCommand cmd = new SqlCommand(sql_query, sqlconn);
-                result = cmd.ExecuteReader();
+                result = cmd.ExecuteReader(CommandBehavior.CloseConnection);
                 return result;
             }
         }
@@ -162,7 +162,7 @@ namespace Commond {
             SqlConnection sqlconn = new SqlConnection(StrConn);
             sqlconn.Open();
             SqlCommand cmd = new SqlCommand(sql_query, sqlconn);
-            SqlDataReader sdr = cmd.ExecuteReader();
+            SqlDataReader sdr = cmd.ExecuteReader(CommandBehavior.CloseConnection);
             sdr.Read();
             result = Convert.ToInt32(sdr[0].ToString());
             sdr.Close();
