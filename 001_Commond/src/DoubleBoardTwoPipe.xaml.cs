@@ -69,7 +69,15 @@ namespace Commond
             private void btnBack1_Click(object sender, RoutedEventArgs e)
             {
                 //计算当前数据
-                SaveCurData();
+                try
+                {
+                    SaveCurData();
+                }
+                catch (Exception)
+                {
+                    MessageLanguage.XWShowTips("请输入正确的数据！");
+                    return;
+                }
                 SecData curSecData = new SecData();
                 // A copy of curSec is computed, so later edits in this window do not change
                 // AppContext.SectionData.
@@ -214,7 +222,15 @@ namespace Commond
             //保存计算当前截面数据
             private void btnSetionSave_Click(object sender, RoutedEventArgs e)
             {
-                SaveCurData(); //保存界面数据
+                try
+                {
+                    SaveCurData(); //保存界面数据
+                }
+                catch (Exception)
+                {
+                    MessageLanguage.XWShowTips("请输入正确的数据！");
+                    return;
+                }
                 dop.SaveJieMian(curSec, sType, ucDiffsetName.tbNumber.Text, dgSaveData, this);
             }
 
@@ -285,9 +301,14 @@ namespace Commond
                     {
                         this.curSec.anoCal_P.Add(curPoint);
                     }
-                    // AnoCal_Num is updated only when the node list is non-empty; with an empty
-                    // list the earlier points and count stay as they were.
+                    // AnoCal_Num follows the node list; with an empty list the points are
+                    // cleared and the count set to zero.
                     this.curSec.AnoCal_Num = this.curSec.anoCal_P.Count;
+                }
+                else
+                {
+                    this.curSec.anoCal_P = new ArrayList();
+                    this.curSec.AnoCal_Num = 0;
                 }
             }
 
@@ -361,7 +382,8 @@ namespace Commond
                 {
                     minpipe = ((Formed_O)this.curSec.formed_Sub[1]).O_d;
                 }
-                if (Convert.ToDouble(this.uctbb.tbNumber.Text) > minpipe)
+                double bValue;
+                if (double.TryParse(this.uctbb.tbNumber.Text, out bValue) && bValue > minpipe)
                 {
                     MessageLanguage.XWShowTips("B大于圆管最小直径，请检查！");
                     return;
@@ -402,6 +424,12 @@ namespace Commond
 
             private void btnBack_Click(object sender, RoutedEventArgs e)
             {
+                double d, t;
+                if (!double.TryParse(this.uctbD.tbNumber.Text, out d) || !double.TryParse(this.uctbT.tbNumber.Text, out t))
+                {
+                    MessageLanguage.XWShowTips("请输入正确的数据！");
+                    return;
+                }
                 System.Windows.Media.Animation.DoubleAnimation animation = new System.Windows.Media.Animation.DoubleAnimation();
                 animation.From = 1; animation.To = 0; animation.Duration = TimeSpan.FromSeconds(1);
                 this.canvasSteel.BeginAnimation(OpacityProperty, animation);
@@ -410,8 +438,6 @@ namespace Commond
                 // more than once; the timer hides the panel once the one-second fade-out has run.
                 timer.Tick += myEventHandler;
                 timer.Start();
-                double d = Convert.ToDouble(this.uctbD.tbNumber.Text);
-                double t = Convert.ToDouble(this.uctbT.tbNumber.Text);
                 string name = Convert.ToString(this.uctbOrder.tbNumber.Text);
                 if (this.IsTextBox == "1")
                 {
