@@ -133,21 +133,21 @@ namespace Commond.Entity
                 // Adding 0.5 before Convert.ToInt32 rounds to nearest. A midpoint goes to the even
                 // integer, so xx 2.0 gives 2.5 -> 2.
                 yyy = Convert.ToInt32(xx + 0.5);
-                // Convert.ToInt32(yyy / 10) rounds rather than truncates, so sss is the remainder
-                // against the nearest ten. Example: 13 gives 13 - 10 = 3, and the value is raised
+                // Math.Floor(yyy / 10) gives the tens, so sss is the remainder 0 to 9 against the
+                // lower ten. Example: 13 gives 13 - 10 = 3, and the value is raised
                 // to 15.
-                sss = yyy - Convert.ToInt32(yyy / 10) * 10;
+                sss = yyy - Math.Floor(yyy / 10) * 10;
 
                 // A value that is already a whole multiple of ten is returned unchanged.
                 if (sss / 5 != 0)
                 {
                     if ((sss / 5) <= 1)
                     {
-                        yyy = Convert.ToInt32(yyy / 10) * 10 + 5;
+                        yyy = Math.Floor(yyy / 10) * 10 + 5;
                     }
                     else
                     {
-                        yyy = (Convert.ToInt32(yyy / 10) + 1) * 10;
+                        yyy = (Math.Floor(yyy / 10) + 1) * 10;
                     }
                 }
                 return yyy;
@@ -160,11 +160,11 @@ namespace Commond.Entity
                 yyy = Convert.ToInt32(xx + 0.5);
                 // Example: xx 12.3 gives 13, sss 3, and the result 20. An exact ten such as 30
                 // stays 30.
-                sss = yyy - Convert.ToInt32(yyy / 10) * 10;
+                sss = yyy - Math.Floor(yyy / 10) * 10;
 
                 if (sss / 10 != 0)
                 {
-                    yyy = Convert.ToInt32(yyy / 10) * 10 + 10;
+                    yyy = Math.Floor(yyy / 10) * 10 + 10;
                 }
                 return yyy;
             }
@@ -175,17 +175,17 @@ namespace Commond.Entity
                 // This variant subtracts 0.5 and moves toward the lower five. Example: xx 13.2
                 // gives 12.7 -> 13, sss 3, and the result 10.
                 yyy = Convert.ToInt32(xx - 0.5);
-                sss = yyy - Convert.ToInt32(yyy / 10) * 10;
+                sss = yyy - Math.Floor(yyy / 10) * 10;
 
                 if (sss / 5 != 0)
                 {
                     if ((sss / 5) <= 1)
                     {
-                        yyy = Convert.ToInt32(yyy / 10) * 10;
+                        yyy = Math.Floor(yyy / 10) * 10;
                     }
                     else
                     {
-                        yyy = Convert.ToInt32(yyy / 10) * 10 + 5;
+                        yyy = Math.Floor(yyy / 10) * 10 + 5;
                     }
                 }
 
@@ -606,10 +606,10 @@ namespace Commond.Entity
                         if (_doc[i].Substring(0, 1) == "8")
                         {
                             string[] strExp = _doc[i].Substring(1).Split(new char[] { ';' });
-                            // Here the formula text goes into the query string as it stands.
+                            // Here the formula text goes into the query string URL-escaped.
                             // outXml instead Base64-encodes it for the XML path.
                             a += "<tr><td width='5%'>&nbsp;</td><td style='HEIGHT: 20px' align='center' colSpan='5'>" +
-                                "<img alt='' runat='server' src='formula.aspx?formula=" + strExp[0] + "'/></td>" +
+                                "<img alt='' runat='server' src='formula.aspx?formula=" + Uri.EscapeDataString(strExp[0]) + "'/></td>" +
                                 "<td style='HEIGHT: 20px' align='left' colSpan='2'>(公式" + strExp[1] + ")</td></tr>";
                         }
                         #endregion
