@@ -562,9 +562,9 @@ namespace Commond.MajorClass
                 }
                 fin += error;
 
-                // pinfo is one object reused for every point check below. Any field set for one
-                // point, such as My = 0 or Mx = 0 for a middle point, stays in effect for later
-                // points in the same branch unless it is set again.
+                // pinfo is one object reused for every point check below. A middle point drops
+                // the moment about the other axis for its own check only, and the moment is put
+                // back right after it for the points that follow.
                 DSPB pinfo = new DSPB();
                 pinfo.A = pSec.sec_Ret.o_Area;
                 pinfo.Bmx = Bmx;
@@ -643,6 +643,7 @@ namespace Commond.MajorClass
                             ChecDbSymPreBen(pinfo, is_simple, out m, out error);
                             fin += error;
 
+                            pinfo.My = Math.Abs(My);
                             steelStruc.matF mat2 = new Commond.MajorClass.steelStruc.matF(mat, pSec.sec_Add.o_Tdm);
                             m1 = m / mat2.Mat_f;
                             if (m1 > res.Stability_r)
@@ -684,6 +685,7 @@ namespace Commond.MajorClass
                             ChecDbSymPreBen(pinfo, is_simple, out m, out error);
                             fin += error;
 
+                            pinfo.Mx = Math.Abs(Mx);
                             steelStruc.matF mat4 = new Commond.MajorClass.steelStruc.matF(mat, pSec.sec_Add.o_Trm);
                             m1 = m / mat4.Mat_f;
                             if (m1 > res.Stability_r)
@@ -730,6 +732,7 @@ namespace Commond.MajorClass
                                 ChecDbSymPreBen_Pull(pinfo, is_simple, out m, out error);
                                 fin += error;
 
+                                pinfo.My = Math.Abs(My);
                                 steelStruc.matF mat6 = new Commond.MajorClass.steelStruc.matF(mat, pSec.sec_Add.o_Tum);
                                 m1 = m / mat6.Mat_f;
                                 if (m1 > res.Stability_r)
@@ -761,7 +764,7 @@ namespace Commond.MajorClass
                             if (pSec.sec_Add.o_Tlm != 0)
                             {
                                 res.doc_out += "\r4验算截面左边的中间点";
-                                pinfo.My = 0;
+                                pinfo.Mx = 0;
                                 pinfo.rx = 1;
                                 pinfo.ry = pSec.sec_Add.o_Ryl;
                                 pinfo.W1x = Math.Abs(pSec.sec_Add.o_Clmx);
@@ -818,6 +821,7 @@ namespace Commond.MajorClass
                             ChecDbSymPreBen(pinfo, is_simple, out m, out error);
                             fin += error;
 
+                            pinfo.My = Math.Abs(My);
                             steelStruc.matF mat23 = new Commond.MajorClass.steelStruc.matF(mat, pSec.sec_Add.o_Tdm);
                             m1 = m / mat23.Mat_f;
                             if (m1 > res.Stability_r)
@@ -859,6 +863,7 @@ namespace Commond.MajorClass
                             ChecDbSymPreBen(pinfo, is_simple, out m, out error);
                             fin += error;
 
+                            pinfo.Mx = Math.Abs(Mx);
                             steelStruc.matF mat25 = new Commond.MajorClass.steelStruc.matF(mat, pSec.sec_Add.o_Tlm);
                             m1 = m / mat25.Mat_f;
                             if (m1 > res.Stability_r)
@@ -905,6 +910,7 @@ namespace Commond.MajorClass
                                 ChecDbSymPreBen_Pull(pinfo, is_simple, out m, out error);
                                 fin += error;
 
+                                pinfo.My = Math.Abs(My);
                                 steelStruc.matF mat27 = new Commond.MajorClass.steelStruc.matF(mat, pSec.sec_Add.o_Tum);
                                 m1 = m / mat27.Mat_f;
                                 if (m1 > res.Stability_r)
@@ -936,7 +942,7 @@ namespace Commond.MajorClass
                             if (pSec.sec_Add.o_Trm != 0)
                             {
                                 res.doc_out += "\r4验算截面右边的中间点";
-                                pinfo.My = 0;
+                                pinfo.Mx = 0;
                                 pinfo.rx = 1;
                                 pinfo.ry = pSec.sec_Add.o_Ryr;
                                 pinfo.W1x = Math.Abs(pSec.sec_Add.o_Crmx);
@@ -996,6 +1002,7 @@ namespace Commond.MajorClass
                             ChecDbSymPreBen(pinfo, is_simple, out m, out error);
                             fin += error;
 
+                            pinfo.My = Math.Abs(My);
                             steelStruc.matF mat31 = new Commond.MajorClass.steelStruc.matF(mat, pSec.sec_Add.o_Tum);
                             m1 = m / mat31.Mat_f;
                             if (m1 > res.Stability_r)
@@ -1038,6 +1045,7 @@ namespace Commond.MajorClass
                             ChecDbSymPreBen(pinfo, is_simple, out m, out error);
                             fin += error;
 
+                            pinfo.Mx = Math.Abs(Mx);
                             steelStruc.matF mat33 = new Commond.MajorClass.steelStruc.matF(mat, pSec.sec_Add.o_Trm);
                             m1 = m / mat33.Mat_f;
                             if (m1 > res.Stability_r)
@@ -1084,6 +1092,7 @@ namespace Commond.MajorClass
                                 ChecDbSymPreBen_Pull(pinfo, is_simple, out m, out error);
                                 fin += error;
 
+                                pinfo.My = Math.Abs(My);
                                 steelStruc.matF mat35 = new Commond.MajorClass.steelStruc.matF(mat, pSec.sec_Add.o_Tdm);
                                 m1 = m / mat35.Mat_f;
                                 if (m1 > res.Stability_r)
@@ -1115,7 +1124,7 @@ namespace Commond.MajorClass
                             if (pSec.sec_Add.o_Tlm != 0)
                             {
                                 res.doc_out += "\r4验算截面左边的中间点";
-                                pinfo.My = 0;
+                                pinfo.Mx = 0;
                                 pinfo.rx = 1;
                                 pinfo.ry = pSec.sec_Add.o_Ryl;
                                 pinfo.W1x = Math.Abs(pSec.sec_Add.o_Clmx);
@@ -1171,6 +1180,7 @@ namespace Commond.MajorClass
                             ChecDbSymPreBen(pinfo, is_simple, out m, out error);
                             fin += error;
 
+                            pinfo.My = Math.Abs(My);
                             steelStruc.matF mat20 = new Commond.MajorClass.steelStruc.matF(mat, pSec.sec_Add.o_Tum);
                             m1 = m / mat20.Mat_f;
                             if (m1 > res.Stability_r)
@@ -1212,6 +1222,7 @@ namespace Commond.MajorClass
                             ChecDbSymPreBen(pinfo, is_simple, out m, out error);
                             fin += error;
 
+                            pinfo.Mx = Math.Abs(Mx);
                             steelStruc.matF mat18 = new Commond.MajorClass.steelStruc.matF(mat, pSec.sec_Add.o_Tlm);
                             m1 = m / mat18.Mat_f;
                             if (m1 > res.Stability_r)
@@ -1258,6 +1269,7 @@ namespace Commond.MajorClass
                                 ChecDbSymPreBen_Pull(pinfo, is_simple, out m, out error);
                                 fin += error;
 
+                                pinfo.My = Math.Abs(My);
                                 steelStruc.matF mat16 = new Commond.MajorClass.steelStruc.matF(mat, pSec.sec_Add.o_Tdm);
                                 m1 = m / mat16.Mat_f;
                                 if (m1 > res.Stability_r)
@@ -1289,7 +1301,7 @@ namespace Commond.MajorClass
                             if (pSec.sec_Add.o_Trm != 0)
                             {
                                 res.doc_out += "\r4验算截面右边的中间点";
-                                pinfo.My = 0;
+                                pinfo.Mx = 0;
                                 pinfo.rx = 1;
                                 pinfo.ry = pSec.sec_Add.o_Ryr;
                                 pinfo.W1x = Math.Abs(pSec.sec_Add.o_Crmx);
