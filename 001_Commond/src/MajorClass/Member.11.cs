@@ -247,13 +247,13 @@ namespace Commond.MajorClass
                     writer.WriteElementString("Q2", this.Q2.ToString());
                     writer.WriteElementString("Qb", this.Qb.ToString());
                     // Each char is written as a single character. A default char is written as
-                    // '\0', which XmlWriter may reject.
-                    writer.WriteElementString("sos1", this.sos1.ToString());
-                    writer.WriteElementString("sos2", this.sos2.ToString());
+                    // an empty element.
+                    writer.WriteElementString("sos1", this.sos1 == '\0' ? string.Empty : this.sos1.ToString());
+                    writer.WriteElementString("sos2", this.sos2 == '\0' ? string.Empty : this.sos2.ToString());
                     writer.WriteElementString("la1", this.la1.ToString());
-                    // errorInfo must be non-null here, because a default-constructed Result leaves
-                    // it null and ToString would then throw.
-                    writer.WriteElementString("errorInfo", this.errorInfo.ToString());
+                    // errorInfo may be null here, because a default-constructed Result leaves
+                    // it null; it is then written as an empty element.
+                    writer.WriteElementString("errorInfo", this.errorInfo);
                     writer.WriteEndElement();
                 }
             }
