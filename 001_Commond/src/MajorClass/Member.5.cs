@@ -359,7 +359,7 @@ namespace Commond.MajorClass
                 double y_Ix = (bd.y_sec.sec_Ret.o_Ix > bd.y_sec.sec_Ret.o_Iy) ? bd.y_sec.sec_Ret.o_Ix : bd.y_sec.sec_Ret.o_Iy;
                 double y_Wx = (bd.y_sec.sec_Ret.o_Ix > bd.y_sec.sec_Ret.o_Iy) ? bd.y_sec.sec_Ret.o_Wx1 : bd.y_sec.sec_Ret.o_Wy1;
                 res.y_V_f = y_Vt / bd.y_sec.sec_Ret.o_Area;
-                res.y_fv = res.y_V_f / fv;
+                res.y_fv = (1.5 * res.y_V_f) / fv;
                 doc_out = doc_out + "\r" + "4" + "根据公式τ=1.5V/A，得截面剪应力τ=" + ftostr_s(res.y_V_f) + "Mpa";
                 doc_out = doc_out + "\r" + "5" + "应力比=" + ftostr_s(res.y_fv);
                 if (res.y_fv > 1.0)
