@@ -157,8 +157,8 @@ namespace Commond.MajorClass
                writer.WriteElementString("My", (My / 1000000).ToString());
                writer.WriteElementString("Area_Ratio", A_r.ToString());
                writer.WriteElementString("Wx_Ratio", Wx_r.ToString());
-               // Only Wx_r is saved. Wy_r has no element here and no case in the loader, so a
-               // loaded object keeps the field initializer value for it rather than the saved one.
+               // Wy_r has no element of its own: the window takes it from the same box as Wx_r,
+               // so the loader sets both from Wx_Ratio.
                writer.WriteElementString("Llim", Llim.ToString());
                writer.WriteElementString("Lox", (Lox / 1000).ToString());
                writer.WriteElementString("Loy", (Loy / 1000).ToString());
@@ -281,6 +281,7 @@ namespace Commond.MajorClass
                                break;
                            case "Wx_Ratio":
                                Wx_r = Convert.ToDouble(reader.ReadString());
+                               Wy_r = Wx_r;
                                break;
                            case "Llim":
                                Llim = Convert.ToDouble(reader.ReadString());
