@@ -73,8 +73,11 @@ namespace Commond.MajorClass
                 // the signed, zero-padded exponent.
                 s = "" + a.ToString("e4");
                 string[] ss = s.Split(new char[] { 'e' });
-                int b = Convert.ToInt32(ss[1]);
-                s = ss[0] + "*SUP(10," + b.ToString() + ")";
+                if (ss.Length > 1)
+                {
+                    int b = Convert.ToInt32(ss[1]);
+                    s = ss[0] + "*SUP(10," + b.ToString() + ")";
+                }
             }
             // Negative values are wrapped in parentheses so they read correctly after the "+" or
             // "*" that the formula lines put in front of them.
@@ -228,7 +231,7 @@ namespace Commond.MajorClass
                     doc_out += "\r8+" + Member.ftostr(dspb.n) + "#" + Member.ftostr(dspb.Btx) + "*" + Member.ftostr(dspb.Mx) + "/(" + Member.ftostr(dspb.pbx) + "*" + Member.ftostr(dspb.W1x) + ");";
                     doc_out += "\r8σ=" + Member.ftostr(u1) + "+" + Member.ftostr(u2) + "+" + Member.ftostr(u3) + ";";
                 }
-                doc_out += "\r8σ=" + Member.ftostr(ret) + "#Mpa;";
+                doc_out += "\r8σ=" + Member.ftostr(u1 + u2 + u3) + "#Mpa;";
                 // Only the larger of the two axis results is kept as the governing stress.
                 if (u1 + u2 + u3 > ret)
                 {
@@ -302,7 +305,7 @@ namespace Commond.MajorClass
                     doc_out += "\r8σ=" + Member.ftostr(u1) + "+" + Member.ftostr(u2) + ";";
 
                 }
-                doc_out += "\r8σ=" + Member.ftostr(ret) + "#Mpa;";
+                doc_out += "\r8σ=" + Member.ftostr(u1 + u2 + u3) + "#Mpa;";
 
                 //只考虑最严格条件。
                 if (u1 + u2 + u3 > ret)
@@ -328,7 +331,7 @@ namespace Commond.MajorClass
             double u3 = dspb.My / dspb.W1y;
             // Axial stress is subtracted from the bending stresses so the tension-side fibre is
             // measured.
-            ret = u2 + u3 - u1;
+            ret = Math.Abs(u2 + u3 - u1);
             doc_out += "\r4再根据《钢结构设计规范 》GB50017-2003的公式5.2.2-2来验算受拉侧，同时考虑另一方向弯矩的影响(取强度验算叠加)";
             doc_out += "\r8σ=#ABS(N/A-(SUB(β,mx)#SUB(M,x))/(SUB(γ,x)#SUB(W,x)#(1-1.25#N/SUBP(N,Ex,')))-SUB(M,y)/SUB(W,y))#≤f;5.2.2-2";
             if (!is_simple)
@@ -341,7 +344,7 @@ namespace Commond.MajorClass
                 doc_out += "\r8σ=" + Member.ftostr(u2) + "+" + Member.ftostr(u3) + "-" + Member.ftostr(u1) + ";";
                 doc_out += "\r8σ=" + Member.ftostr(ret) + "#Mpa;";
             }
-            // The report shows the absolute value, while ret keeps the sign of the first result.
+            // The report shows the absolute value, which ret also holds for the first result.
             doc_out += "\r4σ=" + Member.ftostr(Math.Abs(u2 + u3 - u1)) + "Mpa";
             //计算另一个主审平面内是否满足要求，比较两个值，取大值
             u1 = dspb.N / dspb.A;
