@@ -170,12 +170,13 @@ namespace Commond.MajorClass
                 int calRe = CSP.Calc();
 
                 // Calc returns 0 when no solution is found, so Pc and T are not printed. The
-                // concrete and bolt checks below still run on whatever values CSP holds.
+                // report then ends without the concrete and bolt checks below.
                 switch (calRe)
                 {
                     case 0:
                         text += "\r4方程无解！可能是锚栓太小";
-                        break;
+                        text += "\r4计算结束！";
+                        return text;
                     case 1:
                         text += "\r4底板下混凝土受压应力梯形分布";
                         text += "\r5底板下混凝土最大压应力: " + CSP.Pc.ToString("f3") + "Mpa";
