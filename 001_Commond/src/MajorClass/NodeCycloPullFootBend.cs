@@ -207,14 +207,14 @@ namespace Commond.MajorClass
                 else
                     text += "\r5底板下混凝土压应力满足要求！";
                 // The capacity formula is printed as area × allowable stress × 0.8. The 140 and
-                // 180 MPa values are shown only for Q235 and Q345 columns, and the choice depends
-                // on the column material name, not the bolt material.
+                // 180 MPa values are shown only for Q235 and Q345 bolts, and the choice depends
+                // on the bolt material name.
                 text += "\r4" + A_Mod.M_name + "锚栓的有效面积为:" + A_Mod.A0.ToString("f3") + ",单个锚栓承载力为：(考虑20%的富余)";
-                if (J_Mat.Mat_name == "Q235")
+                if (A_Mat.Mat_name == "Q235")
                     text += "\r8" + ftostr(A_Mod.A0)
                         + "*" + ftostr(140.0)
                         + "*0.8#=#" + ftostr(A_Mod.Nt * 0.8) + "N;";
-                if (J_Mat.Mat_name == "Q345")
+                if (A_Mat.Mat_name == "Q345")
                     text += "\r8" + ftostr(A_Mod.A0)
                         + "*" + ftostr(180.0)
                         + "*0.8#=#" + ftostr(A_Mod.Nt * 0.8) + "N;";
