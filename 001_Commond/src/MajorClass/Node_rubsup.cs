@@ -122,11 +122,11 @@ namespace Commond.MajorClass
 					return ret;
 				}
 				// Linear interpolation inside the bracketing interval; e.g. 4.5 lies between 4 and
-				// 5 and gives 196 + (265-196)*0.5 = 230.5. A factor of exactly 15 passes every
-				// test and returns 0.
+				// 5 and gives 196 + (265-196)*0.5 = 230.5. A factor of exactly 15 gives
+				// 1157.
 				for( i = 1; i < 12; i++ )
 				{
-					if( bt < x_list[0,i] )
+					if( bt <= x_list[0,i] )
 					{
 						ret = x_list[1,i-1] + (x_list[1,i]-x_list[1,i-1])/(x_list[0,i]-x_list[0,i-1])*(bt-x_list[0,i-1]);
 						return ret;
