@@ -177,10 +177,12 @@ namespace Commond.MajorClass.Other
             XmlReader xmlDat1_r = null;
             StringReader sr = new StringReader(xmlDat);
             XmlReader xmldatreader=XmlReader.Create(sr);
+            bool positioned = false;
             // Single forward pass over the input. Each ReadString consumes the element's text
             // before the loop continues.
-            while (xmldatreader.Read())
+            while (positioned || xmldatreader.Read())
             {
+                positioned = false;
                 if (xmldatreader.NodeType == XmlNodeType.Element)
                 {
                     switch (xmldatreader.Name)
@@ -239,11 +241,13 @@ namespace Commond.MajorClass.Other
                             xmlDat_s = xmldatreader.ReadOuterXml();
                             StringReader xmlDat_sr = new StringReader(xmlDat_s); 
                             xmlDat_r = XmlReader.Create(xmlDat_sr);
+                            positioned = true;
                             continue;
                         case "受压纵筋序列":
                             xmlDat1_s = xmldatreader.ReadOuterXml();
                             StringReader xmlDat1_sr = new StringReader(xmlDat1_s); 
                             xmlDat1_r = XmlReader.Create(xmlDat1_sr);
+                            positioned = true;
                             continue;
                         default:
                             continue;
