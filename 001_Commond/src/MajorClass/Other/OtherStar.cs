@@ -262,6 +262,7 @@ namespace Commond.MajorClass.Other
                         outStr += "\r4依据规范5.3.2条公式:";
                         outStr += "\r8SUB(l,0)#=#l#ROOT(1/2*(1+SUB(N,0)/N));5.3.2a";
                         if (N1 > 0 && N2 > 0 && N1 < N2) outStr += "\ra轴力输入有误！两杆受压时，此杆压力应取较小值!";
+                        else if (N1 == 0) outStr += "\ra此杆压力不能为0！请重新输入！";
                         else if (N1 < 0 && N2 < 0) 
                         {
                             L = 1;
@@ -271,7 +272,7 @@ namespace Commond.MajorClass.Other
                         {
                             // Absolute values are used, so a tensile N2 gives the same result as a
                             // compressive one. Only the case where both members are in tension is
-                            // handled on its own. If N1 is 0 the ratio is infinite or NaN.
+                            // handled on its own. A zero N1 is reported as an input error above.
                             L = Math.Sqrt(0.5 * (1 + Math.Abs(N2) / Math.Abs(N1)));
                             outStr += "\r8SUB(l,0)#=#l*ROOT(0.5*(1.0+" + ftostr(Math.Abs(N2)) + "/(" + ftostr(Math.Abs(N1)) + ")))#=#" + ftostr(L) + "*l;";
                         }
@@ -280,6 +281,7 @@ namespace Commond.MajorClass.Other
                         outStr += "\r4依据规范5.3.2条公式:";
                         outStr += "\r8SUB(l,0)#=#l#ROOT(1+SUP(π,2)/12*SUB(N,0)/N);5.3.2b";
                         if (N1 > 0 && N2 > 0 && N1 < N2) outStr += "\ra轴力输入有误！两杆均受压时，此杆压力应取较小值!";
+                        else if (N1 == 0) outStr += "\ra此杆压力不能为0！请重新输入！";
                         else if (N1 < 0 && N2 < 0)
                         {
                             L = 1;
@@ -297,6 +299,7 @@ namespace Commond.MajorClass.Other
                         // In tension cases N2 must not be positive. A value of zero passes this
                         // check.
                         if (N2 > 0) outStr += "\ra轴力输入有误！另一杆内力应为拉力！";
+                        else if (N1 == 0) outStr += "\ra此杆压力不能为0！请重新输入！";
                         else if (N1 < 0 && N2 < 0)
                         {
                             L = 1;
@@ -304,9 +307,9 @@ namespace Commond.MajorClass.Other
                         }
                         else
                         {
-                            // If 0.75*|N2|/|N1| is greater than 1, Sqrt of a negative number gives
-                            // NaN. NaN < 0.5 is false, so the clamp below does not replace it.
-                            L = Math.Sqrt(0.5 * (1 - 0.75 * Math.Abs(N2) / Math.Abs(N1)));
+                            // If 0.75*|N2|/|N1| is greater than 1, the negative argument is taken
+                            // as 0, so the clamp below sets the factor to 0.5.
+                            L = Math.Sqrt(Math.Max(0, 0.5 * (1 - 0.75 * Math.Abs(N2) / Math.Abs(N1))));
                             outStr += "\r8SUB(l,0)#=#l*ROOT(0.5*(1.0-3.0*" + ftostr(Math.Abs(N2)) + "/(4*" + ftostr(Math.Abs(N1)) + ")))#=#" + ftostr(L) + "*l;";
                         }
                         if (L < 0.5)
@@ -319,6 +322,7 @@ namespace Commond.MajorClass.Other
                         outStr += "\r4依据规范5.3.2条公式:";
                         outStr += "\r8SUB(l,0)#=#l#ROOT( (1-3/4*SUB(N,0)/N)≥0.5*l;5.3.2d";
                         if (N2 > 0) outStr += "\ra轴力输入有误！另一杆内力应为拉力！";
+                        else if (N1 == 0) outStr += "\ra此杆压力不能为0！请重新输入！";
                         else if (N1 < 0 && N2 < 0)
                         {
                             L = 1;
@@ -326,7 +330,7 @@ namespace Commond.MajorClass.Other
                         }
                         else
                         {
-                            L = Math.Sqrt(1 - 0.75 * Math.Abs(N2) / Math.Abs(N1));
+                            L = Math.Sqrt(Math.Max(0, 1 - 0.75 * Math.Abs(N2) / Math.Abs(N1)));
                             outStr += "\r8SUB(l,0)#=#l*ROOT(1.0-3.0*" + ftostr(Math.Abs(N2)) + "/(4*" + ftostr(Math.Abs(N1)) + "))#=#" + ftostr(L) + "*l;";
                         }
                         if (L < 0.5)
