@@ -363,7 +363,7 @@ namespace Commond.MajorClass.Other
                     d += "\r8SUP(b,')#=#1/2#b+1/2#e;B.0.5-6";
                     if (!is_simple)
                     {
-                        d += "\r8SUP(b,')#=#1/2*" + ftostr(b_zz) + "+1/2*" + ftostr(e) + "#=#" + ftostr(b2) + "mm;";
+                        d += "\r8SUP(b,')#=#1/2*" + ftostr(b1) + "+1/2*" + ftostr(e) + "#=#" + ftostr(b2) + "mm;";
                     }
 
                     d += "\r5折减后的有效分布宽度为:b=" + Convert.ToString(b2) + "mm";
