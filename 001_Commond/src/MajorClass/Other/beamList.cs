@@ -367,7 +367,7 @@ namespace Commond.MajorClass.Other
 		{
 			// Reads each beam element until the reader ends; items are appended to the existing
 			// list, which is not cleared first.
-			while( reader.Read() )
+			while( !reader.EOF )
 			{
 				if( reader.NodeType == XmlNodeType.Element )
 				{
@@ -377,8 +377,10 @@ namespace Commond.MajorClass.Other
 						beamData bList = new beamData();
 						bList.readFile( xmlData );
 						beam_list.Add( bList );
+						continue;
 					}
 				}
+				reader.Read();
 			}
 		}
 
