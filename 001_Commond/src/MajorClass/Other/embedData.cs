@@ -199,7 +199,7 @@ namespace Commond.MajorClass.Other
             // The plate thickness is 0.6d rounded up to an even millimetre, using integer
             // division. For example, with d = 16: 0.6*16 + 1.999 = 11.599, which becomes 11, then
             // 11/2*2 gives 10. The minimum thickness is 6 mm.
-            double t = Convert.ToInt32(0.6 * dia + 1.999) / 2 * 2;
+            double t = (int)(0.6 * dia + 1.999) / 2 * 2;
             if (t < 6)
                 t = 6;
             // Under tension the thickness is raised to at least max spacing/8; in every case it is
