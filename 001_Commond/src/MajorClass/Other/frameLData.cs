@@ -27,8 +27,10 @@ namespace Commond.MajorClass.Other
         public frameLData(string xmlData)
         {
             XmlReader reader = XmlReader.Create(new StringReader(xmlData));
-            while (reader.Read())
+            bool skipRead = false;
+            while (skipRead || reader.Read())
             {
+                skipRead = false;
                 if (reader.NodeType == XmlNodeType.Element)
                 {
                     switch (reader.Name)
@@ -83,11 +85,13 @@ namespace Commond.MajorClass.Other
                             // ReadOuterXml consumes the whole subtree and moves the reader past
                             // it, so the outer loop does not also see its child elements.
                             string s_sec = reader.ReadOuterXml();
+                            skipRead = true;
                             sec = new section.SecData(s_sec);
                             break;
                         case "柱上端梁截面库信息":
                             beamList bU = new beamList();
                             string s_bU = reader.ReadOuterXml();
+                            skipRead = true;
                             // Each beam list is parsed by a separate reader over its own copied
                             // XML fragment.
                             XmlReader readerbU = XmlReader.Create(new StringReader(s_bU));
@@ -97,6 +101,7 @@ namespace Commond.MajorClass.Other
                         case "柱下端梁截面库信息":
                             beamList bD = new beamList();
                             string s_bD = reader.ReadOuterXml();
+                            skipRead = true;
                             XmlReader readerbD = XmlReader.Create(new StringReader(s_bD));
                             bD.re_File(ref readerbD);
                             beamD = bD;
