@@ -390,7 +390,7 @@ namespace Commond.MajorClass.Other
                         pp = pp + 16 * (a1 * a1 * 1000 * 1000 / lx / lx + m * b1 * b1 * 1000 * 1000 / ly / ly) * Math.Sin(a1 * sita / 2) * Math.Sin(b1 * sita / 2) / a1 / b1 / k / k / sita / sita / sita / sita; ;
                         qq = qq + 16 * (m * a1 * a1 * 1000 * 1000 / lx / lx + b1 * b1 * 1000 * 1000 / ly / ly) * Math.Sin(a1 * sita / 2) * Math.Sin(b1 * sita / 2) / a1 / b1 / k / k / sita / sita / sita / sita; ;
                     }
-                    if (rule == 1)
+                    if (rule == 1 && a1 % 2 == 1 && b1 % 2 == 1)
                     {
                         pp = pp + 16 * (a1 * a1 * 1000 * 1000 / lx / lx + m * b1 * b1 * 1000 * 1000 / ly / ly) * Math.Sin(a1 * sita * dx / lx) * Math.Sin(b1 * sita * dy / ly) / a1 / b1 / k / k / sita / sita / sita / sita; ;
                         qq = qq + 16 * (m * a1 * a1 * 1000 * 1000 / lx / lx + b1 * b1 * 1000 * 1000 / ly / ly) * Math.Sin(a1 * sita * dx / lx) * Math.Sin(b1 * sita * dy / ly) / a1 / b1 / k / k / sita / sita / sita / sita; ;
