@@ -277,7 +277,7 @@ namespace Commond.MajorClass.Other
             double W1;
             // Zero total area, for example all widths zero, divides by zero and yields NaN or
             // infinity. No exception is raised.
-            double y = (b * h * h * 0.5 + (bf - b) * hf * hf * 0.5 + (bf1 - b) * hf1 * hf1 * 0.5) / (b * h + (bf - b) * hf + (bf1 - b) * hf1);
+            double y = (b * h * h * 0.5 + (bf - b) * hf * (h - hf * 0.5) + (bf1 - b) * hf1 * hf1 * 0.5) / (b * h + (bf - b) * hf + (bf1 - b) * hf1);
             double I = (b * h * h * h / 12.0) + (b * h * (h / 2.0 - y) * (h / 2.0 - y)) + ((bf - b) * hf * hf * hf / 12.0) + ((bf - b) * hf * (h - hf / 2.0 - y) * (h - hf / 2.0 - y)) + ((bf1 - b) * hf1 * hf1 * hf1 / 12.0) + ((bf1 - b) * hf1 * (hf1 / 2.0 - y) * (hf1 / 2.0 - y));
             W1 = I / (h - y);
             return W1;
