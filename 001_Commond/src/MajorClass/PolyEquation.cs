@@ -109,9 +109,9 @@ namespace Commond.MajorClass
             val1 = GetValue( Val1);
             val2 = GetValue(Val2);
 
-            // An interval narrower than EPSILON counts as converged and its left end is taken as
-            // the root.
-            if (Math.Abs(Val1 - Val2) < EPSILON)
+            // An interval narrower than EPSILON, or too narrow for its midpoint to differ from an
+            // end, counts as converged and its left end is taken as the root.
+            if (Math.Abs(Val1 - Val2) < EPSILON || (Val1 + Val2) / 2 == Val1 || (Val1 + Val2) / 2 == Val2)
             {
                 Res.Add(Val1);
                 return;
@@ -217,9 +217,8 @@ namespace Commond.MajorClass
             ArrayList ResArray=new ArrayList();//邻近区间值递归结果值
             foreach (double i in DivA)
             {
-                // Stationary points where the second derivative is also near zero are dropped as
-                // split points.
-                if(Math.Abs(DOT.GetValue(i))>EPSILON)
+                // Repeated stationary points are kept only once as split points.
+                if(!ResArray.Contains(i))
                     ResArray.Add(i);
             }
             int count=ResArray.Count;
