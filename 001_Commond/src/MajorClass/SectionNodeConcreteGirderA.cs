@@ -464,7 +464,7 @@ namespace Commond.MajorClass
             strext = strext + "\r\r42 抗剪验算";
             double sxjdl = 0;
             //计算节点力
-            if (wz == 3)
+            if (wz == 3 || wz == 4)
             {
                 // Moment in kN·m divided by the lever arm in mm (beam depth minus flange
                 // thickness), times 1000, gives kN. For example, 265.588 / (400 − 12) × 1000 ×
@@ -473,7 +473,13 @@ namespace Commond.MajorClass
                 strext = strext + "\r\r41)根据梁端型钢抗弯承载力计算得节点剪力设计值";
                 strext = strext + "\r8" + "1.05*(" + ftostr_s(sx4 * 1000) + "/" + ftostr_s(Yh - Yyt) + "+" + ftostr_s(sx5 * 1000) + "/" + ftostr_s(Lh - Lyt) + ")#=#" + ftostr_s(sxjdl) + "kN;";
             }
-            else if (wz == 2 || wz == 5)
+            else if (wz == 5)
+            {
+                sxjdl = 1.05 * (sx4 / (Yh - Yyt)) * 1000.0;
+                strext = strext + "\r\r41)根据梁端型钢抗弯承载力计算得节点剪力设计值";
+                strext = strext + "\r8" + "1.05*(" + ftostr_s(sx4 * 1000) + "/" + ftostr_s(Yh - Yyt) + ")#=#" + ftostr_s(sxjdl) + "kN;";
+            }
+            else if (wz == 2)
             {
                 // The reduction factor divides by the storey height in mm minus the average of the
                 // two beam depths Yh and Lh.
@@ -551,12 +557,12 @@ namespace Commond.MajorClass
             if (wz == 4 || wz == 5)
             {
                 sxxx = 0.4;
-                strext = strext + "\r4非顶层，规程第7.1.3条中系数取0.4";
+                strext = strext + "\r4顶层边节点，规程第7.1.3条中系数取0.4";
             }
             if (wz == 1 || wz == 2 || wz == 3)
             {
                 sxxx = 0.7;
-                strext = strext + "\r4顶层，规程第7.1.3条中系数取0.7";
+                strext = strext + "\r4边柱节点及顶层中间节点，规程第7.1.3条中系数取0.7";
             }
             if (Xk == 0)
             {
