@@ -1676,14 +1676,14 @@ namespace Commond.MajorClass
                 Mu1 = outerPlateT * (yb - flangeBoltCols2 * b2) * ZpinjieF_Y.Mat_fu * (h + outerPlateT);
                 if (flangeBoltCols != 3)
                 {
-                    Mu2 = 1.5 * flangeBoltRows2 * flangeBoltCols2 * ZpinjieBolt_Y.Bolt_a * ZpinjieBolt_Y.Bolt_fu * (h - yt);
+                    Mu2 = 0.75 * flangeBoltRows2 * flangeBoltCols2 * ZpinjieBolt_Y.Bolt_a * ZpinjieBolt_Y.Bolt_fu * (h - yt);
                     Mu = Mu3 = flangeBoltRows2 * flangeBoltCols2 * 2 * b2 * yt * (h - yt) * ZpinjieF_Y.Mat_fu;
                     // The plate edge tear-out uses only the outer plate thickness here.
                     Mu4 = flangeBoltRows2 * flangeBoltCols2 * 2 * b2 * outerPlateT * (h - yt) * ZpinjieF_Y.Mat_fu;
                 }
                 else
                 {
-                    Mu2 = 1.5 * flangeBoltRows2 * 2 * ZpinjieBolt_Y.Bolt_a * ZpinjieBolt_Y.Bolt_fu * (h - yt);
+                    Mu2 = 0.75 * flangeBoltRows2 * 2 * ZpinjieBolt_Y.Bolt_a * ZpinjieBolt_Y.Bolt_fu * (h - yt);
                     Mu = Mu3 = flangeBoltRows2 * 2 * 2 * b2 * yt * (h - yt) * ZpinjieF_Y.Mat_fu;
                     Mu4 = flangeBoltRows2 * 2 * 2 * b2 * outerPlateT * (h - yt) * ZpinjieF_Y.Mat_fu;
                 }
