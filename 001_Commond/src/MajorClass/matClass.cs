@@ -1020,18 +1020,19 @@ namespace Commond.MajorClass
             get
             {
                 doc = "\r4查规范表4.2.3-1得f<sub>y</sub>为:" + stb_fy.ToString("f3") + "Mpa";
-                // With stb_co = 1 the 300 MPa cap is written into stb_fy itself. It therefore
-                // persists after Stb_co returns to 0, until setvalue or the setter restores it.
+                // With stb_co = 1 the 300 MPa cap applies to the returned copy only, and stb_fy
+                // keeps the table value.
+                double fy = stb_fy;
                 if (stb_co == 1)
                 {
-                    if (stb_fy > 300)
+                    if (fy > 300)
                     {
-                        stb_fy = 300;
-                        doc = "\r4考虑轴心受拉或小偏拉构件，取f<sub>y</sub>:" + stb_fy.ToString("f3") + "Mpa";
+                        fy = 300;
+                        doc = "\r4考虑轴心受拉或小偏拉构件，取f<sub>y</sub>:" + fy.ToString("f3") + "Mpa";
                     }
                 }
 
-                return stb_fy; 
+                return fy; 
             }
             set { stb_fy = value; }
         }
@@ -1145,8 +1146,8 @@ namespace Commond.MajorClass
             double alpha = 0.16;
             // 0.16 applies only to stb_no 1 or less; every other bar type uses 0.14.
             if (stb_no > 1) alpha = 0.14;
-            // Reads the field stb_fy, not the Stb_fy getter, so the 300 MPa cap applies only if
-            // that getter already stored it. Example: HRB335, dd = 20, conc = 4 (C30, f_t 1.43)
+            // Reads the field stb_fy, not the Stb_fy getter, so the 300 MPa cap does not apply
+            // here. Example: HRB335, dd = 20, conc = 4 (C30, f_t 1.43)
             // gives 0.14 × 300 × 20 / 1.43 ≈ 587.4 mm.
             rt = alpha*stb_fy*dd/mat.Mat_ft;
             double le = rt;
