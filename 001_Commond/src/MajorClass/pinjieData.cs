@@ -87,8 +87,10 @@ namespace Commond.MajorClass
             // element or attribute is absent, or whose text matches no case below, keeps its
             // previous value, which is 0 for a new object.
             XmlReader xmlReader = XmlReader.Create(new StringReader(xmlData));
-            while (xmlReader.Read())
+            bool skipRead = false;
+            while (skipRead || xmlReader.Read())
             {
+                skipRead = false;
                 if (xmlReader.NodeType != XmlNodeType.Element)
                 {
                     continue;
@@ -136,6 +138,7 @@ namespace Commond.MajorClass
                         // it. The block is parsed again on its own, so its child names (B_Name,
                         // B_Type, B_Grade) are read only here and never reach the outer switch.
                         string xml = xmlReader.ReadOuterXml();
+                        skipRead = true;
                         XmlReader reader2 = XmlReader.Create(new StringReader(xml));
                         while (reader2.Read())
                         {
@@ -177,6 +180,7 @@ namespace Commond.MajorClass
                         // Same handling as the flange bolt block, but it fills the web fields fd,
                         // fm and fx.
                         string xml2 = xmlReader.ReadOuterXml();
+                        skipRead = true;
                         XmlReader reader3 = XmlReader.Create(new StringReader(xml2));
                         while (reader3.Read())
                         {
