@@ -337,8 +337,8 @@ namespace Commond.MajorClass
                                             break;
                                         case "supportWidth":
                                             // supportWidth is scaled from metres to millimetres
-                                            // here. The drainage block below stores it without
-                                            // scaling, and whichever of the two blocks is read
+                                            // here. The drainage block below scales it the same
+                                            // way, and whichever of the two blocks is read
                                             // last sets lc.
                                             lc = Convert.ToDouble(reader4.ReadString()) * 1000;
                                             break;
@@ -413,9 +413,9 @@ namespace Commond.MajorClass
                                         zbc = Convert.ToDouble(reader5.ReadString());
                                         break;
                                     case "supportWidth":
-                                        // This value is taken as given, with no
-                                        // metre-to-millimetre factor.
-                                        lc = Convert.ToDouble(reader5.ReadString());
+                                        // This value is scaled from metres to millimetres,
+                                        // as in the load block.
+                                        lc = Convert.ToDouble(reader5.ReadString()) * 1000;
                                         break;
                                     case "pro_no":
                                         pro = Convert.ToInt32(reader5.ReadString());
