@@ -764,7 +764,7 @@ namespace Commond.MajorClass
             // Construction-load case: factored dead moment plus 0.7*p5*L resolved onto each axis.
             // p5 in kN and L in m are converted to N·mm through the 1e6 factor.
             t4 = 1 / dx * t1 * L * L * 1000000 + 0.7 * p5 * L * 1000000 * Math.Cos(theta);
-            t5 = ky / dy * mx2 * L * L * 1000000 + 0.7 * p5 * L * 1000000 * Math.Sin(theta);
+            t5 = ky / dy * (1.2 * p0 * S + 1.2 * area * 7.85 / 1000 * 9.8 / 1000) * Math.Sin(theta) * L * L * 1000000 + 0.7 * p5 * L * 1000000 * Math.Sin(theta);
 
             outstring += "\r4考虑施工荷载各项荷载组合的跨中弯矩Mx最大值为:" + t4.ToString("0.000") + "N.mm";
             outstring += "\r4考虑施工荷载各项荷载组合的跨中弯矩My最大值为:" + t5.ToString("0.000") + "N.mm";
@@ -773,7 +773,7 @@ namespace Commond.MajorClass
             // come from different load cases.
             if (t4 > mx)
                 mx = t4;
-            if (t5 > my)
+            if (Math.Abs(t5) > Math.Abs(my))
                 my = t5;
 
             outstring += "\r4取较大值，即Mx最大值为:" + mx.ToString("0.000") + "N.mm";
@@ -1136,12 +1136,12 @@ namespace Commond.MajorClass
                     // e0/h times l²/8. The divisor and the sign change with the number of braces,
                     // together with the factor η.
                     my0 = my1 * e0 / h * lmt * 1000 * lmt * 1000 / 8;
-                    if (L > 4 && L <= 6)
+                    if (lt == 0 && L > 4 && L <= 6)
                     {
                         nta = (1 + 0.0314 * R) / (1 + 0.396 * R);
                         my0 = -my1 * e0 / h * lmt * 1000 * lmt * 1000 / 8;
                     }
-                    if (L > 6)
+                    if (lt == 0 && L > 6)
                     {
                         nta = (1 - 0.0125 * R) / (1 + 0.198 * R);
                         my0 = my1 * e0 / h * lmt * 1000 * lmt * 1000 / 24;
