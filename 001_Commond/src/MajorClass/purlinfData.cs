@@ -843,22 +843,22 @@ namespace Commond.MajorClass
             // Net-section stresses, with distances measured from the shifted centroid and every
             // section property reduced by the net factor se.
             sigma1 = (MMx1 * Math.Abs(h / 2 - yn)) / (Ixn * se) - (MMy1 / (Iyn * se)) * Math.Abs((b / 2 + xn)) + N * 1000 / (arean * se);
-            if (Math.Abs(sigma1) > MAXSI)
+            if (Math.Abs(sigma1) > Math.Abs(MAXSI))
             {
                 MAXSI = sigma1;
             }
             sigma2 = (MMx1 * Math.Abs(h / 2 - yn)) / (Ixn * se) + (MMy1 / (Iyn * se)) * Math.Abs(b / 2 - xn) + N * 1000 / (arean * se);
-            if (Math.Abs(sigma2) > MAXSI)
+            if (Math.Abs(sigma2) > Math.Abs(MAXSI))
             {
                 MAXSI = sigma2;
             }
             sigma3 = (-MMx1 * Math.Abs(h / 2 + yn)) / (Ixn * se) - (MMy1 / (Iyn * se)) * Math.Abs(b / 2 + xn) + N * 1000 / (arean * se);
-            if (Math.Abs(sigma3) > MAXSI)
+            if (Math.Abs(sigma3) > Math.Abs(MAXSI))
             {
                 MAXSI = sigma3;
             }
             sigma4 = (-MMx1 * Math.Abs(h / 2 + yn)) / (Ixn * se) + (MMy1 / (Iyn * se)) * Math.Abs(b / 2 - xn) + N * 1000 / (arean * se);
-            if (Math.Abs(sigma4) > MAXSI)
+            if (Math.Abs(sigma4) > Math.Abs(MAXSI))
             {
                 MAXSI = sigma4;
             }
@@ -916,16 +916,16 @@ namespace Commond.MajorClass
                 // axial term is divided by fi_y.
                 MAXSI = 0;
                 sigma1 = (MMx1 * Math.Abs(h / 2 - yn)) / Ixn / fb - (MMy1 / Iyn) * Math.Abs(b / 2 + xn) + N * 1000 / arean / fi_y;
-                if (Math.Abs(sigma1) > MAXSI)
+                if (Math.Abs(sigma1) > Math.Abs(MAXSI))
                     MAXSI = sigma1;
                 sigma2 = (MMx1 * Math.Abs(h / 2 - yn)) / Ixn / fb + (MMy1 / Iyn) * Math.Abs(b / 2 - xn) + N * 1000 / arean / fi_y;
-                if (Math.Abs(sigma2) > MAXSI)
+                if (Math.Abs(sigma2) > Math.Abs(MAXSI))
                     MAXSI = sigma2;
                 sigma3 = (-MMx1 * Math.Abs(h / 2 + yn)) / Ixn / fb - (MMy1 / Iyn) * Math.Abs(b / 2 + xn) + N * 1000 / arean / fi_y;
-                if (Math.Abs(sigma3) > MAXSI)
+                if (Math.Abs(sigma3) > Math.Abs(MAXSI))
                     MAXSI = sigma3;
                 sigma4 = (-MMx1 * Math.Abs(h / 2 + yn)) / Ixn / fb + (MMy1 / Iyn) * Math.Abs(b / 2 - xn) + N * 1000 / arean / fi_y;
-                if (Math.Abs(sigma4) > MAXSI)
+                if (Math.Abs(sigma4) > Math.Abs(MAXSI))
                     MAXSI = sigma4;
 
                 TEXT += "\r4根据公式8.1.1-1并考虑轴向力，计算四角点应力得(压应力为正):";
@@ -1060,16 +1060,16 @@ namespace Commond.MajorClass
                 MAXSI = 0;
 
                 sigma1 = (-MMx1 * Math.Abs(h / 2 - yn)) / Ixn / fb - (MMy1 / Iyn) * Math.Abs(b / 2 + xn) + N * 1000 / arean / fi_y_x;
-                if (Math.Abs(sigma1) > MAXSI)
+                if (Math.Abs(sigma1) > Math.Abs(MAXSI))
                     MAXSI = sigma1;
                 sigma2 = (-MMx1 * Math.Abs(h / 2 - yn)) / Ixn / fb + (MMy1 / Iyn) * Math.Abs(b / 2 - xn) + N * 1000 / arean / fi_y_x;
-                if (Math.Abs(sigma2) > MAXSI)
+                if (Math.Abs(sigma2) > Math.Abs(MAXSI))
                     MAXSI = sigma2;
                 sigma3 = (MMx1 * Math.Abs(h / 2 + yn)) / Ixn / fb - (MMy1 / Iyn) * Math.Abs(b / 2 + xn) + N * 1000 / arean / fi_y_x;
-                if (Math.Abs(sigma3) > MAXSI)
+                if (Math.Abs(sigma3) > Math.Abs(MAXSI))
                     MAXSI = sigma3;
                 sigma4 = (MMx1 * Math.Abs(h / 2 + yn)) / Ixn / fb + (MMy1 / Iyn) * Math.Abs(b / 2 - xn) + N * 1000 / arean / fi_y_x;
-                if (Math.Abs(sigma4) > MAXSI)
+                if (Math.Abs(sigma4) > Math.Abs(MAXSI))
                     MAXSI = sigma4;
 
                 TEXT += "\r4计算四角点应力得(压应力为正):";
