@@ -646,6 +646,10 @@ namespace Commond.MajorClass
             //2.求稳定应力
             result += "\r42、稳定应力：";
             maxd = 0;
+            // The stability check uses the design strength without the cold-forming increase.
+            sigma = 205;
+            if (Mat.Mat_name == "Q345")
+                sigma = 300;
             // The stability stress divides by the fb just set by refb.
             sigma1 = s * Math.Abs(h / 2 - yn) / Ixn / fb;
             if (Math.Abs(sigma1) > maxd)
@@ -708,8 +712,8 @@ namespace Commond.MajorClass
                 result += "\r5风吸力未超过静载,不需要计算稳定！";
             else
             {
-                // The design strength is reset here, because the downward check may already have
-                // raised sigma by the cold-forming factor.
+                // The design strength and cold-forming factor are reset here for the uplift
+                // checks.
                 sigma = 205;
                 wf = 1.58;
                 if (Mat.Mat_name == "Q345")
