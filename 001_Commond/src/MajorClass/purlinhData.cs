@@ -798,9 +798,9 @@ namespace Commond.MajorClass
             //施工荷载+恒荷载弯矩
             double q6 = (1.2 * p0 * S + 1.2 * area * 7.85 / 1000.0 * 9.8 / 1000.0) * Math.Cos(angle);
             double Mx1 = 1.0 / ux * q6 * L * L * 1000000 + 0.7 * p5 * L * 1000000 * Math.Cos(angle);
-            // The in-plane part reuses q4 (the ash-led in-plane component), not a permanent-only
-            // component.
-            double My1 = 1.0 / vy * q4 * L * L * 1000000 + 0.7 * p5 * L * 1000000 * Math.Sin(angle);
+            // The in-plane part uses the permanent-only component, as Mx1 does, with the same lai
+            // sign as My.
+            double My1 = lai / vy * (1.2 * p0 * S + 1.2 * area * 7.85 / 1000.0 * 9.8 / 1000.0) * Math.Sin(angle) * L * L * 1000000 + 0.7 * p5 * L * 1000000 * Math.Sin(angle);
             outfile += "\r4考虑施工荷载各项荷载组合的跨中弯矩Mx最大值为:" + Mx1.ToString("0.000") + "N.mm";
             outfile += "\r4考虑施工荷载各项荷载组合的跨中弯矩My最大值为:" + My1.ToString("0.000") + "N.mm";
             // Mx and My are maximised separately, so the governing pair may come from different
@@ -809,7 +809,7 @@ namespace Commond.MajorClass
             {
                 Mx = Mx1;
             }
-            if (My1 > My)
+            if (Math.Abs(My1) > Math.Abs(My))
             {
                 My = My1;
             }
