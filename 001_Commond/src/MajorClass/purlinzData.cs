@@ -673,6 +673,7 @@ namespace Commond.MajorClass
             if (p1.Be == p1.Bc && p3.Be == p3.Bc && p2.Be == p2.Bc)
             {
                 xn = 0; yn = 0;
+                ct2n = ct2;
                 Ixn = Ix; Iyn = Iy;
                 arean = area;
                 Wx1n = Wx1; Wx2n = Wx2;
@@ -942,8 +943,8 @@ namespace Commond.MajorClass
             qj1 = (p0 * S + area * 7.85 / 1000.0 * 9.8 / 1000.0) * Math.Cos(t1);
             // Construction load is treated as a midspan point load PL³/(48EI), with p5 converted
             // from kN to N and added to the dead load deflection.
-            qj2 = 5 * qj1 * L * 1000 * L * 1000 * L * 1000 * L * 1000 / 384.0 / 206000 / Ix
-                + p5 * 1000 * L * 1000 * L * 1000 * L * 1000 / 48.0 / 206000 / Ix;//垂直屋面的挠度为
+            qj2 = 5 * qj1 * L * 1000 * L * 1000 * L * 1000 * L * 1000 / 384.0 / 206000 / Ix1
+                + p5 * 1000 * L * 1000 * L * 1000 * L * 1000 / 48.0 / 206000 / Ix1;//垂直屋面的挠度为
             rt += "\r4考虑施工荷载+恒载组合下屋面的挠度为:" + qj2.ToString("f3") + "mm";
             if (qj2 > fburduvertical) fburduvertical = qj2;
             rt += "\r4取两者中较大值，即挠度为:" + fburduvertical.ToString("f3") + "mm";
@@ -1032,12 +1033,12 @@ namespace Commond.MajorClass
             // The construction load is added as a concentrated load to the factored dead load
             // moment. Each axis keeps whichever of the two results is larger.
             temp11 = 1 / ku * sgdl * L * L * 1000000 + 0.70 * p5 * L * 1000000 * Math.Cos(t1);
-            temp22 = ku4 / ku2 * jj * L * L * 1000000 + 0.70 * p5 * L * 1000000 * Math.Sin(t1);
+            temp22 = ku4 / ku2 * (1.2 * p0 * S + 1.2 * area * 7.85 / 1000.0 * 9.8 / 1000.0) * Math.Sin(t1) * L * L * 1000000 + 0.70 * p5 * L * 1000000 * Math.Sin(t1);
             rt += "\r4考虑施工荷载各项荷载组合的跨中弯矩Mx最大值为:" + temp11.ToString("0.000") + "N.mm";
             rt += "\r4考虑施工荷载各项荷载组合的跨中弯矩My最大值为:" + temp22.ToString("0.000") + "N.mm";
 
-            if (temp11 > x1_bending) x1_bending = temp11;
-            if (temp22 > y1_bending) y1_bending = temp22;
+            if (Math.Abs(temp11) > Math.Abs(x1_bending)) x1_bending = temp11;
+            if (Math.Abs(temp22) > Math.Abs(y1_bending)) y1_bending = temp22;
 
             rt += "\r4取较大值，即Mx最大值为:" + x1_bending.ToString("0.000") + "N.mm";
             rt += "\r4My最大值为:" + y1_bending.ToString("0.000") + "N.mm";
@@ -1089,6 +1090,8 @@ namespace Commond.MajorClass
             y1_bending = ku4 / ku2 * temp2 * L * L * 1000000;
 
 
+            if (Math.Abs(temp11) > Math.Abs(x1_bending)) x1_bending = temp11;
+            if (Math.Abs(temp22) > Math.Abs(y1_bending)) y1_bending = temp22;
             double maxdr;
             maxdr = 0;
             // Dividing by se converts effective-section stress to net-section stress. se = 0 would
@@ -1267,12 +1270,12 @@ namespace Commond.MajorClass
                 int mmm = 1;
                 double mylanda, sig;
                 double r1;
-                // Unlike the downward check, this uses the bar-reduced length whatever lt is.
+                // As in the downward check, the bar-reduced length applies only when bars are specified.
                 r1 = L;
-                if (L > 6)
+                if (lt == 0 && L > 6)
                     r1 = L / 3.0;
                 else
-                    if (L > 4)
+                    if (lt == 0 && L > 4)
                         r1 = L / 2.0;
                 mylanda = r1 * 1000.0 / Math.Sqrt(Iy / area);
                 sig = refi(mylanda, m.Mat_fy);
@@ -1399,7 +1402,7 @@ namespace Commond.MajorClass
                     rt += Wfly(Ifly);
                     //E.0.1-4小的参数用R表示
                     double bigparaR;
-                    // R uses r1 from the uplift block, which is the length between bars.
+                    // R uses r1 from the uplift block: the length between bars, or the span without bars.
                     bigparaR = two_c * (r1 * 1000) * ((r1) * 1000) * ((r1) * 1000) * ((r1) * 1000) / Math.PI / Math.PI / Math.PI / Math.PI / 206000.0 / Ifly;
                     rt += "\r4根据公式E.0.1-4得";
                     rt += "\r8R#=#(K#SUBP(l,y,4))/(SUP(π,4)#E#SUB(I,fly));E.0.1-4";
@@ -1414,12 +1417,12 @@ namespace Commond.MajorClass
                     // With bars, the span-specific coefficients and the Ix1-based shear-centre
                     // term apply instead.
                     My0 = d2 * b / 2.0 / h * r1 * 1000 * r1 * 1000 / 8.0;
-                    if (L > 4.0 && L <= 6.0)
+                    if (lt == 0 && L > 4.0 && L <= 6.0)
                     {
                         ky = (1 + 0.0314 * bigparaR) / (1 + 0.396 * bigparaR);
                         My0 = -d2 * Math.Abs(b * b * h * t / 4.0 / Ix1 - b / 2.0 / h) * r1 * 1000 * r1 * 1000 / 8.0;
                     }
-                    if (L > 6.0)
+                    if (lt == 0 && L > 6.0)
                     {
                         ky = (1 - 0.0125 * bigparaR) / (1 + 0.198 * bigparaR);
                         My0 = d2 * Math.Abs(b * b * h * t / 4.0 / Ix1 - b / 2.0 / h) * r1 * 1000 * r1 * 1000 / 24.0;
