@@ -440,6 +440,7 @@ namespace Commond.MajorClass
                 Ixn = Ix;
                 Iyn = Iy;
                 arean = area;
+                ct2n = ct2;
 
                 Wx1n = Wx1;
                 Wx2n = Wx2;
