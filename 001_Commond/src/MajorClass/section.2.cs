@@ -287,6 +287,7 @@ namespace Commond.MajorClass
             {
                 // Elements are matched by name in any order; a dimension whose element is missing
                 // stays 0, and an element that appears twice keeps its last value.
+                this.sec_Type = 8;
                 XmlReader reader = XmlReader.Create(new StringReader(xmlDat));//打开读取器
                 while (reader.Read())
                 {
@@ -298,8 +299,8 @@ namespace Commond.MajorClass
                         switch (reader.Name)
                         {
                             // The root element supplies only Name and Type; sec_Type and pare_Num
-                            // are not in the XML, so after this constructor sec_Type stays 0 while
-                            // Pare_Num still reads 5 from its getter.
+                            // are not in the XML, so sec_Type is set to 8 above while Pare_Num
+                            // still reads 5 from its getter.
                             case "型钢":
                                 this.Name = reader["Name"];
                                 this.Type_Name = reader["Type"];
