@@ -117,8 +117,7 @@ namespace Commond.MajorClass
                                 Wy0 = new ArrayList();
                                 // The group is re-parsed on its own through a separate reader, so
                                 // the point elements inside it never reach the outer switch.
-                                string addPoints = reader.ReadOuterXml();
-                                XmlReader reader1 = XmlReader.Create(new StringReader(addPoints));
+                                XmlReader reader1 = reader.ReadSubtree();
                                 while (reader1.Read())
                                 {
                                     if (reader1.Name == "附加计算点")
@@ -126,8 +125,7 @@ namespace Commond.MajorClass
                                         // Each point is also read through its own reader. That
                                         // keeps the Sx0/Sy0/Wx0/Wy0 children of one point apart
                                         // from those of the next.
-                                        string addPoint = reader1.ReadOuterXml();
-                                        XmlReader reader2 = XmlReader.Create(new StringReader(addPoint));
+                                        XmlReader reader2 = reader1.ReadSubtree();
                                         // These default to 0 for every point, so a point with a
                                         // missing child still adds an entry to all four lists.
                                         // This keeps the four lists the same length and aligned by
@@ -158,10 +156,10 @@ namespace Commond.MajorClass
                                         Sy0.Add(Sy00);
                                         Wx0.Add(Wx00);
                                         Wy0.Add(Wy00);
-                                        reader1.Skip();
+                                        reader2.Close();
                                     }
                                 }
-                                reader.Skip();
+                                reader1.Close();
                                 break;
                         }
                     }
