@@ -707,7 +707,7 @@ namespace Commond.MajorClass
 
                             string 名F = string.Format("-{0,0:F1}x{1,0:F1}", H - tw - tw_2, T);
                             var FtfrFormed_P = new section.Formed_P(H - tw - tw_2, T, 名F);
-                            var 位置F = new section.Point(0, tw_2 + (H - tw - tw_2) / 2);
+                            var 位置F = new section.Point(0, tw + (H - tw - tw_2) / 2);
                             var subsec下分 = new SubSecData(FtfrFormed_P, 位置F, Math.PI / 2);
                             sec_Sub.Add(subsec下分);
 
