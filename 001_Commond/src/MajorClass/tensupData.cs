@@ -249,7 +249,7 @@ namespace Commond.MajorClass
                 double V = this.N / 4;
                 if (!is_simple)
                 {
-                    QHYD = QHYD + "\r8M#=#1/8*" + ftostr(this.N / 1000.0) + "*" + ftostr(l0 / 1000.0) + "/4#=#" + ftostr(M / 1000000.0) + "#kN.m;";
+                    QHYD = QHYD + "\r8M#=#" + ftostr(this.N / 1000.0) + "*" + ftostr(l0 / 1000.0) + "/4#=#" + ftostr(M / 1000000.0) + "#kN.m;";
                     QHYD = QHYD + "\r8V#=#1/4*" + ftostr(this.N / 1000.0) + "#=#" + ftostr(V / 1000.0) + "#kN;";
                 }
                 QHYD = QHYD + "\r4得到偏心弯矩为:" + (M / 1000000.0).ToString("f3") + "kN.m";
