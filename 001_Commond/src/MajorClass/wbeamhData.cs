@@ -540,7 +540,7 @@ namespace Commond.MajorClass
             // prints them in kN.
             strs += "\r4两向剪力分别垂直向Vx:" + (q1 / 1000).ToString("f3") + "kN,水平向Vy:" + (q / 1000).ToString("f3") + "kN";
             //分别为垂直向水平向剪力产生的剪应力
-            r = 3 * q / 2 / t / (h - 2 * t);
+            r = 3 * q / 2 / tw / (h - 2 * t);
             r1 = 3 * q1 / 4 / t / (b - 2 * t);
             strs += "\r4根据公式8.3.1-1和8.3.1-2计算得两向剪应力:";
             strs += "\r8SUB(τ,x)#=#3#SUB(V,xmax)/(4#SUB(b,0)#t)#≤#SUB(f,v);8.3.1-1";
@@ -548,7 +548,7 @@ namespace Commond.MajorClass
             if (!is_simple)
             {
                 strs += "\r8SUB(τ,x)#=#3*" + ftostr(q1) + "/(4*" + ftostr(h - 2 * t) + "*" + ftostr(t) + ")#=#" + ftostr(r1) + "#Mpa;";
-                strs += "\r8SUB(τ,y)#=#3*" + ftostr(q) + "/(2*" + ftostr(h - 2 * t) + "*" + ftostr(t) + ")#=#" + ftostr(r) + "#Mpa;";
+                strs += "\r8SUB(τ,y)#=#3*" + ftostr(q) + "/(2*" + ftostr(h - 2 * t) + "*" + ftostr(tw) + ")#=#" + ftostr(r) + "#Mpa;";
             }
             strs += "\r4垂直向:" + r1.ToString("f3") + "Mpa,水平向:" + r.ToString("f3") + "Mpa";
             bb = Math.Max(r, r1);
@@ -675,7 +675,7 @@ namespace Commond.MajorClass
             strs += "\r\r4一、剪应力计算:";
             strs += "\r4两向剪力分别垂直向Vx:" + (q1 / 1000).ToString("f3") + "kN,水平向Vy:" + (q / 1000).ToString("f3") + "kN";
             //分别为垂直向水平向剪力产生的剪应力
-            r = 3 * q / 2 / t / (h - 2 * t);
+            r = 3 * q / 2 / tw / (h - 2 * t);
             r1 = 3 * q1 / 4 / t / (b - 2 * t);
             strs += "\r4根据公式8.3.1-1和8.3.1-2计算得两向剪应力:";
             strs += "\r8SUB(τ,x)#=#3#SUB(V,xmax)/(4#SUB(b,0)#t)#≤#SUB(f,v);8.3.1-1";
@@ -683,7 +683,7 @@ namespace Commond.MajorClass
             if (!is_simple)
             {
                 strs += "\r8SUB(τ,x)#=#3*" + ftostr(q1) + "/(4*" + ftostr(h - 2 * t) + "*" + ftostr(t) + ")#=#" + ftostr(r1) + "#Mpa;";
-                strs += "\r8SUB(τ,y)#=#3*" + ftostr(q) + "/(2*" + ftostr(h - 2 * t) + "*" + ftostr(t) + ")#=#" + ftostr(r) + "#Mpa;";
+                strs += "\r8SUB(τ,y)#=#3*" + ftostr(q) + "/(2*" + ftostr(h - 2 * t) + "*" + ftostr(tw) + ")#=#" + ftostr(r) + "#Mpa;";
             }
             strs += "\r4垂直向:" + r1.ToString("f3") + "Mpa,水平向:" + r.ToString("f3") + "Mpa";
             bb = Math.Max(r, r1);
