@@ -203,7 +203,11 @@ namespace Commond.SubForm
                             image.Dispose();
                             canvas.Dispose();
                             i++;
-                            Image myImage = Image.FromFile(AppDomain.CurrentDomain.BaseDirectory + "/Data/" + fname);
+                            Image myImage;
+                            using (Image loaded = Image.FromFile(AppDomain.CurrentDomain.BaseDirectory + "/Data/" + fname))
+                            {
+                                myImage = new Bitmap(loaded);
+                            }
                             System.Windows.Forms.Clipboard.SetDataObject(myImage, false);
                             richTextBox1.ReadOnly = false;
                             richTextBox1.Paste(DataFormats.GetFormat(DataFormats.Bitmap));
@@ -294,7 +298,7 @@ namespace Commond.SubForm
                     {
                         // This branch is reached only through an exception, typically from a
                         // header line that has no closing tag.
-                        if (arrysstr[ii].Trim().Substring(1, 4) == "计算报告")
+                        if (arrysstr[ii].Trim().Length >= 5 && arrysstr[ii].Trim().Substring(1, 4) == "计算报告")
                         {
                             Image myImage = Image.FromFile(AppDomain.CurrentDomain.BaseDirectory + "/img/logook3.jpg");
                             richTextBox1.SelectionAlignment = HorizontalAlignment.Right;
