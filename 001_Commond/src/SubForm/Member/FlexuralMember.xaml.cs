@@ -289,7 +289,15 @@ namespace Commond.SubForm.Member
         {
             AppContext.CurrentproEntity.Name = "受弯构件";
             AppContext.CurrentproEntity.Type = Convert.ToInt32(Enum.Parse(typeof(CalEnum), CalEnum.Component.ToString()));
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             string xmlString = McurSec.xmlData();
             dop.SaveGouJian(xmlString, sType, ucDiffsetName.tbNumber.Text, dgSaveData, this);
         }
