@@ -253,7 +253,8 @@ namespace Commond.SubForm.Member
         /// <param name="e"></param>
         private void btnSetionSave_Click(object sender, RoutedEventArgs e)
         {
-            this.SaveCurData();
+            try { this.SaveCurData(); }
+            catch (Exception) { MessageLanguage.XWShowTips("请输入正确的数据！"); return; }
             string sXmlData = this.cur_purlinMData.xmlData();
             //保存
             this.dop.SaveGouJian(sXmlData, "purlinM", this.ucDiffsetName.tbNumber.Text, this.dgSaveData, this);
@@ -375,7 +376,8 @@ namespace Commond.SubForm.Member
 
         private void btnBack_Click(object sender, RoutedEventArgs e)
         {
-            this.SaveCurData();
+            try { this.SaveCurData(); }
+            catch (Exception) { MessageLanguage.XWShowTips("请输入正确的数据！"); return; }
             DoubleAnimation da = new DoubleAnimation();
             da.From = 1;
             da.To = 0;
