@@ -126,7 +126,15 @@ namespace Commond.SubForm.Member
         }
         private void btnSetionSave_Click(object sender, RoutedEventArgs e)
         {
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             string CurXmlData = cur_purlinHData.xmlData();//算例数据
             dop.SaveGouJian(CurXmlData, sType, this.ucDiffsetName.tbNumber.Text, this.dgSaveData, this); 
 
