@@ -109,7 +109,15 @@ namespace Commond.SubForm.Member
 
         private void btnSetionSave_Click(object sender, RoutedEventArgs e)
         {
-            this.SaveCurData();
+            try
+            {
+                this.SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             string xml = this.cur_purlinHMData.xmlData();
             this.dop.SaveGouJian(xml, sType, this.ucDiffsetName.tbNumber.Text, this.dgSaveData, this);
         }
@@ -237,8 +245,16 @@ namespace Commond.SubForm.Member
         private void btnBack_Click(object sender, RoutedEventArgs e)
         {
             // This reads both panels first, so the conversion uses what is on screen. Text that
-            // does not parse throws here, before any load is recomputed.
-            this.SaveCurData();
+            // does not parse shows a tip here, before any load is recomputed.
+            try
+            {
+                this.SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             DoubleAnimation animation = new DoubleAnimation();
             animation.From = 1.0;
             animation.To = 0.0;
