@@ -153,7 +153,15 @@ namespace Commond.SubForm.Member
         private void btnSetionSave_Click(object sender, RoutedEventArgs e)
         {
             // The save uses the current screen values, not the last calculated ones.
-            this.SaveCurData();
+            try
+            {
+                this.SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             string strxml = cur_purlinZMData.xmlData();
             dop.SaveGouJian(strxml, sType, ucDiffsetName.tbNumber.Text, dgSaveData, this);
         }
