@@ -134,7 +134,11 @@ namespace Commond.SubForm.Member
         private void btnSetionSave_Click(object sender, RoutedEventArgs e)
         {
 
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (System.Exception) { MessageLanguage.XWShowTips("请输入正确的数据！"); return; }
             string str = ZwbeamData.xmlData();
 
             dop.SaveGouJian(str, sType, ucDiffsetName.tbNumber.Text, dgSaveData, this);
