@@ -153,7 +153,15 @@ namespace Commond.SubForm.Node
         //保存方法
         private void btnSetionSave_Click(object sender, RoutedEventArgs e)
         {
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception ex)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             string str = cur_tenfootCData.xmlData();
             dop.SaveGouJian(str, sType, ucDiffsetName.tbNumber.Text, dgSaveData, this);
         }
