@@ -135,7 +135,15 @@ namespace Commond.SubForm.Node
         /// </summary>
         private void btnSetionSave_Click(object sender, RoutedEventArgs e)
         {
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             string dJP = cur_HsgpjCData.xmlData();
             dop.SaveGouJian(dJP, sType, ucDiffsetName.tbNumber.Text, dgSaveData, this);
         }
