@@ -147,7 +147,15 @@ namespace Commond.SubForm.Node
         /// </summary>
         private void btnSetionSave_Click(object sender, RoutedEventArgs e)
         {
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             string strTemp = cur_rubsupData.xmlData();
             dop.SaveGouJian(strTemp, sType, ucDiffsetName.tbNumber.Text, dgSaveData, this);
         }
