@@ -271,10 +271,18 @@ namespace Commond.SubForm.Node
 		
 		/// <summary>
 		/// The controls are captured into the data object first, so the saved XML matches what the
-		/// user sees. A parse failure in SaveCurData is not caught here.
+		/// user sees. A parse failure in SaveCurData shows a tip and nothing is saved.
 		/// </summary>
 		private void btnSetionSave_Click(object sender, RoutedEventArgs e) {
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             string calData = cur_sectionCGAData.xmlData();
             dop.SaveGouJian(calData, sType, ucDiffsetName.tbNumber.Text, dgSaveData, this);
         }
