@@ -24,6 +24,7 @@ namespace Commond.SubForm.Other
         public XbbData xbData = new XbbData();
        
         string result = "";
+        private bool curDataValid;
         public OCantileverEUniformlyLoad()
         {
             InitializeComponent();
@@ -146,6 +147,8 @@ namespace Commond.SubForm.Other
             try
             {
                 SaveCurData();
+                if (!curDataValid)
+                    return;
                 Boolean XMLData;
                 // The box asks for the detailed process, so the brief flag passed on is its inverse.
                 XMLData = !cbDetail.IsChecked.Value;
@@ -167,6 +170,7 @@ namespace Commond.SubForm.Other
         }
         protected void SaveCurData()
         {
+            curDataValid = false;
           // The load patch width must fit the plate in each direction. Widths are in mm and the
           // spans are typed in m, hence the ×1000.
           if (Convert.ToDouble(uctbBtx.tbNumber.Text) > Convert.ToDouble(uctbStraddle.tbNumber.Text) * 1000||Convert.ToDouble(uctbBty.tbNumber.Text) > Convert.ToDouble(uctbNoseWidth.tbNumber.Text)*1000)
@@ -197,6 +201,7 @@ namespace Commond.SubForm.Other
                 }
             }
             
+            curDataValid = true;
             // Spans are converted from m to mm for storage. The other lengths are already entered
             // in mm.
             xbData.lx = Convert.ToDouble(uctbStraddle.tbNumber.Text) * 1000;
@@ -235,6 +240,8 @@ namespace Commond.SubForm.Other
         private void btnSetionSave_Click(object sender, RoutedEventArgs e)
         {
             SaveCurData();
+            if (!curDataValid)
+                return;
             string myStr = xbData.xmlData();
             dop.SaveGouJian(myStr, sType, ucDiffsetName.tbNumber.Text, dgSaveData, this); 
         }
