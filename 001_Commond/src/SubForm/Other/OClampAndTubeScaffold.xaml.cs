@@ -164,9 +164,9 @@ namespace Commond.SubForm.Other
                 rtbResult.Document = pag;
                 rtbResult.IsReadOnly = true;
             }
-            catch (Exception e1)
+            catch (Exception)
             {
-                string str = e1.Message;
+                MessageLanguage.XWShowTips("请输入正确的数据！");
             }
         }
 
