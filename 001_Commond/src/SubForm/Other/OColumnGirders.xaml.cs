@@ -58,8 +58,9 @@ namespace Commond.SubForm.Other
             {
                 cur_Be = new MajorClass.Other.beamData();
             }
-            cur_Be.L = Convert.ToDouble(uctbH.tbNumber.Text);
-            cur_Be.N = Convert.ToDouble(uctbXPower.tbNumber.Text);
+            double val;
+            if (double.TryParse(uctbH.tbNumber.Text, out val)) cur_Be.L = val;
+            if (double.TryParse(uctbXPower.tbNumber.Text, out val)) cur_Be.N = val;
             cur_Be.dir = cbbDirection.SelectedIndex;
             cur_Be.con = cbbType.SelectedIndex;
             cur_Be.d_con = cbbMeddi.SelectedIndex;
@@ -94,14 +95,7 @@ namespace Commond.SubForm.Other
                     // The list stores a separate beamData object, so cur_Be stays the editing
                     // buffer for the form fields.
                     MajorClass.Other.beamData bb = new Commond.MajorClass.Other.beamData(cur_Be);
-                    if (lbData.SelectedIndex == -1)
-                    {
-                        cur_beList[cur_beList.Count] = bb;
-                    }
-                    else
-                    {
-                        cur_beList.Insert(lbData.SelectedIndex, bb);
-                    }
+                    cur_beList[cur_beList.Count] = bb;
                     // Entry text is "number-----section  length". Deleting parses this format when
                     // it renumbers.
                     lbData.Items.Add(((lbData.Items.Count + 1).ToString()) + "-----" + gridSectionName.Text + "  " + uctbH.tbNumber.Text);
@@ -124,8 +118,9 @@ namespace Commond.SubForm.Other
             // index are removed together.
             if (lbData.Items.Count > 0 && lbData.SelectedIndex >= 0)
             {
-                cur_Be.L = Convert.ToDouble(uctbH.tbNumber.Text);
-                cur_Be.N = Convert.ToDouble(uctbXPower.tbNumber.Text);
+                double val;
+                if (double.TryParse(uctbH.tbNumber.Text, out val)) cur_Be.L = val;
+                if (double.TryParse(uctbXPower.tbNumber.Text, out val)) cur_Be.N = val;
                 cur_Be.dir = cbbDirection.SelectedIndex;
                 cur_Be.con = cbbType.SelectedIndex;
                 cur_Be.d_con = cbbMeddi.SelectedIndex;
