@@ -179,7 +179,15 @@ namespace Commond.SubForm.Other
         #region 算例
         private void btnSetionSave_Click(object sender, RoutedEventArgs e)
         {
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             string gJData = SQData.xmlData();
             dop.SaveGouJian(gJData, sType, ucDiffsetName.tbNumber.Text, dgSaveData, this);
         }
@@ -247,7 +255,16 @@ namespace Commond.SubForm.Other
             // The concrete grade and the exposure class are passed one-based, while moD is passed
             // as the raw combo index.
             matClass mc=new matClass(cbbConT.SelectedIndex+1);
-            double b=Convert.ToDouble(uctbStraddle.tbNumber.Text);
+            double b;
+            try
+            {
+                b = Convert.ToDouble(uctbStraddle.tbNumber.Text);
+            }
+            catch
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             int enV = this.cbbEnV.SelectedIndex;
             int moD = this.cbbMoD.SelectedIndex;
             // getBSnum returns the most bars of this diameter that fit in one row across width b.
