@@ -239,7 +239,15 @@ namespace Commond.SubForm.Other
         /// <param name="e"></param>
         private void btnSetionSave_Click(object sender, RoutedEventArgs e)
         {
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             string conData = TiMData.xmlData();
             dop.SaveGouJian(conData, sType, this.ucDiffsetName.tbNumber.Text, dgSaveData, this);
         }        
