@@ -83,7 +83,15 @@ namespace Commond.SubForm.Section
 
         private void btnBack_Click(object sender, RoutedEventArgs e)
         {
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             SecData secData = new SecData();
             // The section is computed here so AppContext.SectionData is ready before the window
             // closes.
@@ -107,14 +115,22 @@ namespace Commond.SubForm.Section
             {
                 return;
             }
-            if (Convert.ToDouble(ucSubjoinNode.uctbX.tbNumber.Text) > Convert.ToDouble(uctbb.tbNumber.Text))
+            double x, y, bv, hv;
+            if (!double.TryParse(ucSubjoinNode.uctbX.tbNumber.Text, out x) || !double.TryParse(ucSubjoinNode.uctbY.tbNumber.Text, out y)
+                || !double.TryParse(uctbb.tbNumber.Text, out bv) || !double.TryParse(uctbh.tbNumber.Text, out hv))
+            {
+                ucSubjoinNode.FlagValue = 1;
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
+            if (x > bv)
             {
                 // FlagValue 1 marks the point as rejected for the node control.
                 ucSubjoinNode.FlagValue = 1;
                 MessageLanguage.XWShowError("附加点超出截面范围！");
                 return;
             }
-            if (Convert.ToDouble(ucSubjoinNode.uctbY.tbNumber.Text) > (0.5*Convert.ToDouble(uctbh.tbNumber.Text)))
+            if (y > (0.5*hv))
             {
                 ucSubjoinNode.FlagValue = 1;
                 MessageLanguage.XWShowError("附加点超出截面范围！");
@@ -189,7 +205,15 @@ namespace Commond.SubForm.Section
         /// </summary>
         private void btnSetionSave_Click(object sender, RoutedEventArgs e)
         {
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             dop.SaveJieMian(curSec, sType, ucDiffsetName.tbNumber.Text, dgSaveData, this);
         }
         #endregion
