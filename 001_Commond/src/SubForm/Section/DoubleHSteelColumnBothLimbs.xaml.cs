@@ -61,7 +61,15 @@ namespace Commond.SubForm.Section
         /// </summary>
         private void btnBack1_Click(object sender, RoutedEventArgs e)
         {
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             SecData reSec = new SecData();
             reSec.OriData = new SecOriData(curSec);
             reSec.sec_Comp();
@@ -395,7 +403,15 @@ namespace Commond.SubForm.Section
         }
         private void btnSetionSave_Click(object sender, RoutedEventArgs e)
         {
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             dop.SaveJieMian(curSec, sType, ucDiffsetName.tbNumber.Text, dgSaveData, this);
         }
 
@@ -463,10 +479,15 @@ namespace Commond.SubForm.Section
                 {
                     curSec.anoCal_P.Add(Node);
                 }
-                // AnoCal_Num is updated only when nodes exist; with an empty list, the earlier
-                // anoCal_P and count are left unchanged.
+                // AnoCal_Num follows the parsed nodes; with an empty list, anoCal_P and the count
+                // are cleared below.
                 curSec.AnoCal_Num = curSec.anoCal_P.Count;
 
+            }
+            else
+            {
+                curSec.anoCal_P = new ArrayList();
+                curSec.AnoCal_Num = 0;
             }
         }
         /// <summary>
