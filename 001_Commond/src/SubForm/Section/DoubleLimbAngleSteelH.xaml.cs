@@ -540,8 +540,8 @@ namespace Commond.SubForm.Section
 						this.uctbH.tbNumber.Text = curSec.sec_Para["H"].ToString();
 						this.uctbB1.tbNumber.Text = curSec.sec_Para["B1"].ToString();
 						this.uctbT1.tbNumber.Text = curSec.sec_Para["T1"].ToString();
-						this.tbSteelTube.Text = ((IFormedSecData)curSec.formed_Sub[0]).Name;
-						this.tbSteelTube2.Text = ((IFormedSecData)curSec.formed_Sub[1]).Name;
+						this.tbSteelTube.Text = ((IFormedSecData)curSec.formed_Sub[1]).Name;
+						this.tbSteelTube2.Text = ((IFormedSecData)curSec.formed_Sub[0]).Name;
 						//附加节点赋值
 						dop.CheckBoxF(curSec, this.cbSubjoinNode, this.ucSubjoinNode);
 						object o = null;
@@ -570,7 +570,7 @@ namespace Commond.SubForm.Section
 			curSec.sec_Para["T1"] = Convert.ToDouble(this.uctbT1.tbNumber.Text);
 			#region 附加节点集合的赋值
 			#region 子弹窗集合
-			// When the node list is empty, anoCal_P and AnoCal_Num keep their earlier values.
+			// When the node list is empty, anoCal_P is emptied and AnoCal_Num is set to 0.
 			if (this.ucSubjoinNode.lbData.Items.Count > 0)
 			{
 				string temp = "";
@@ -588,6 +588,11 @@ namespace Commond.SubForm.Section
 					curSec.anoCal_P.Add(point);
 				}
 				curSec.AnoCal_Num = curSec.anoCal_P.Count;
+			}
+			else
+			{
+				curSec.anoCal_P = new ArrayList();
+				curSec.AnoCal_Num = 0;
 			}
 			#endregion
 
