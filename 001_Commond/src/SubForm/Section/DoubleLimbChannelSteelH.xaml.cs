@@ -77,7 +77,15 @@ namespace Commond.SubForm.Section
         /// </summary>
         private void btnBack1_Click(object sender, RoutedEventArgs e)
         {
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             SecData curData = new SecData();
             curData.OriData = new SecOriData(curSec);
             curData.sec_Comp();
