@@ -54,7 +54,15 @@ namespace Commond.SubForm.Section
 
         private void btnBack1_Click(object sender, RoutedEventArgs e)
         {
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
 
             SecData mySec = new SecData();
             mySec.OriData = new SecOriData(curSec);
@@ -202,7 +210,15 @@ namespace Commond.SubForm.Section
         //另存为截面
         private void btnSetionSave_Click(object sender, RoutedEventArgs e)
         {
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             dop.SaveJieMian(curSec, sType, ucDiffsetName.tbNumber.Text, dgSaveData, this);
         }
         //点击超链接
@@ -261,8 +277,8 @@ namespace Commond.SubForm.Section
         protected void SaveCurData()
         {
             curSec.Sec_Name = ucDiffsetName.tbNumber.Text;
-            // A blank or non-numeric spacing throws FormatException here. CommandCal catches this
-            // and shows a message, but btnBack1_Click and btnSetionSave_Click do not.
+            // A blank or non-numeric spacing throws FormatException here. CommandCal,
+            // btnBack1_Click and btnSetionSave_Click catch this and show a message.
             curSec.sec_Para["A"] = Convert.ToDouble(uctbA.tbNumber.Text);
 
             int length = ucSubjoinNode.lbData.Items.Count;
@@ -384,6 +400,12 @@ namespace Commond.SubForm.Section
 
         private void btnBack_Click(object sender, RoutedEventArgs e)
         {
+            double parsed;
+            if (!double.TryParse(uctbb.tbNumber.Text, out parsed) || !double.TryParse(uctbT.tbNumber.Text, out parsed) || !double.TryParse(uctbr.tbNumber.Text, out parsed))
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             DoubleAnimation cc = new DoubleAnimation();
             cc.From = 1;
             cc.To = 0;
@@ -404,8 +426,8 @@ namespace Commond.SubForm.Section
             double height = Convert.ToDouble(uctbT.tbNumber.Text);
             double gap = Convert.ToDouble(uctbr.tbNumber.Text);
             // The popup's three numbers replace profile 0 as width b, thickness t and radius r, in
-            // that order. Invalid text throws before the replacement, after the fade and timer
-            // have already started.
+            // that order. Invalid text is rejected at the start, before the fade and timer
+            // start.
             curSec.formed_Sub[0] = new Formed_DL(width, height, gap, sectionType);
             tbSteelTube.Text = sectionType;
         }
