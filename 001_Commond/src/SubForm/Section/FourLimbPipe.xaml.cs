@@ -79,7 +79,15 @@ namespace Commond.SubForm.Section
         {
             // Recomputes from the current inputs and publishes the result to AppContext before
             // closing, so the caller gets the section as last edited rather than as opened.
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             SecData Data = new SecData();
             Data.OriData = new SecOriData(curSec);
             Data.sec_Comp();
@@ -267,7 +275,15 @@ namespace Commond.SubForm.Section
         /// <param name="e"></param>
         private void btnSetionSave_Click(object sender, RoutedEventArgs e)
         {
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             dop.SaveJieMian(curSec, sType, ucDiffsetName.tbNumber.Text,dgSaveData, this);
 
         
@@ -458,7 +474,18 @@ namespace Commond.SubForm.Section
             // B must be at least each tube diameter. H must be at least the sum of the two radii.
             // For example, with B = H = 150 and two 102 mm tubes, 102 ≤ 150 and 51 + 51 = 102 ≤
             // 150, so both checks pass.
-            double h = Convert.ToDouble(this.uctbb.tbNumber.Text);//h=B
+            double h;
+            double hValue;
+            try
+            {
+                h = Convert.ToDouble(this.uctbb.tbNumber.Text);//h=B
+                hValue = Convert.ToDouble(this.uctbh.tbNumber.Text);
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             double h1= ((Formed_O)this.curSec.formed_Sub[0]).O_d;
             double h2 = ((Formed_O)this.curSec.formed_Sub[1]).O_d;
             if (h1 > h || h2 > h)
@@ -466,7 +493,7 @@ namespace Commond.SubForm.Section
                 MessageLanguage.XWShowTips("B小于钢管直径，请检查截面数据！");
                 return;
             }
-            if (h1 / 2 + h2 / 2 > Convert.ToDouble(this.uctbh.tbNumber.Text))
+            if (h1 / 2 + h2 / 2 > hValue)
             {
                 MessageLanguage.XWShowTips("H小于钢管一半径加钢管二半径，请检查截面数据！");
                 return;
@@ -516,8 +543,18 @@ namespace Commond.SubForm.Section
             timer.Interval = TimeSpan.FromMilliseconds(1000);
             timer.Tick += new EventHandler(myEventHandler);
             timer.Start();  //开始计时
-            double d=Convert.ToDouble(this.uctbD.tbNumber.Text);
-            double t =Convert.ToDouble( this.uctbT.tbNumber.Text);
+            double d;
+            double t;
+            try
+            {
+                d=Convert.ToDouble(this.uctbD.tbNumber.Text);
+                t =Convert.ToDouble( this.uctbT.tbNumber.Text);
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             String Order = Convert.ToString(this.uctbOrder.tbNumber.Text);
 
             if (IsTextBox == "1")
