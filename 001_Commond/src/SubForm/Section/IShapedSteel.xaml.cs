@@ -50,9 +50,17 @@ namespace Commond.SubForm.Section
         int flag = 0;
         private void btnBack_Click(object sender, RoutedEventArgs e)
         {
-            // SaveCurData throws on a non-numeric box; here there is no catch, so the window stays
-            // open and the exception escapes the handler.
-            SaveCurData();
+            // SaveCurData throws on a non-numeric box; the window then stays open and a message is
+            // shown.
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             //设置为当前数据
             SecData dt = new SecData();
             dt.OriData = new SecOriData(curSec);
