@@ -86,7 +86,15 @@ namespace Commond.SubForm.Section
         {
             // Values in the form are written into curSec first, so the returned section carries
             // the current name, factor and points.
-            this.SaveCurData();
+            try
+            {
+                this.SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             SecData cp = new SecData();
             cp.OriData = new SecOriData(curSec);
             cp.sec_Comp();
@@ -283,7 +291,15 @@ namespace Commond.SubForm.Section
         // 保存当前数据
         private void btnSetionSave_Click(object sender, RoutedEventArgs e)
         {
-            this.SaveCurData();
+            try
+            {
+                this.SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             dop.SaveJieMian(curSec, sType, ucDiffsetName.tbNumber.Text, dgSaveData, this);
         }
         private void dgSaveData_Click(object sender, RoutedEventArgs e)
@@ -336,8 +352,8 @@ namespace Commond.SubForm.Section
         protected void SaveCurData()
         {
             curSec.Sec_Name = ucDiffsetName.tbNumber.Text;
-            // Throws if the area factor is not a number. CommandCal catches this and shows a tip,
-            // while btnBack1_Click and btnSetionSave_Click do not catch it.
+            // Throws if the area factor is not a number. CommandCal, btnBack1_Click and
+            // btnSetionSave_Click catch this and show a tip.
             curSec.sec_Para["A"] = Convert.ToDouble(uctbA.tbNumber.Text);
             string str = "";
             // With no extra points, anoCal_P and AnoCal_Num are left as they were, so points from
@@ -478,15 +494,22 @@ namespace Commond.SubForm.Section
             timer.Start();
 
             string Steel = Convert.ToString(uctbOrder.tbNumber.Text);
-            double BB = Convert.ToDouble(uctbB.tbNumber.Text);
-            double B = Convert.ToDouble(uctbb.tbNumber.Text);
-            double T = Convert.ToDouble(uctbT.tbNumber.Text);
-            double R = Convert.ToDouble(uctbr.tbNumber.Text);
+            try
+            {
+                double BB = Convert.ToDouble(uctbB.tbNumber.Text);
+                double B = Convert.ToDouble(uctbb.tbNumber.Text);
+                double T = Convert.ToDouble(uctbT.tbNumber.Text);
+                double R = Convert.ToDouble(uctbr.tbNumber.Text);
 
-            // The typed dimensions replace the single formed sub-section. Empty or non-numeric
-            // text throws here, before the textbox is updated.
-            curSec.formed_Sub[0] = new Formed_BL(BB, B, T, R, Steel);
-            this.tbSteelTube.Text = Steel;
+                // The typed dimensions replace the single formed sub-section. Empty or non-numeric
+                // text throws here, before the textbox is updated.
+                curSec.formed_Sub[0] = new Formed_BL(BB, B, T, R, Steel);
+                this.tbSteelTube.Text = Steel;
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+            }
         }
         private void myEventHandler(object obj, EventArgs Args)
         {
