@@ -59,7 +59,15 @@ namespace Commond.SubForm.Section
         private void btnBack_Click(object sender, RoutedEventArgs e)
         {
             ///赋值给全局变量，以刷新钢结构的计算书
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             // Builds the result from a copy of curSec so later edits in this window cannot change
             // what the member design receives.
             SecData cs = new SecData();
