@@ -80,7 +80,15 @@ namespace Commond.SubForm.Section
         private void btnBack1_Click(object sender, RoutedEventArgs e)
         {
             //保存当前截面输入数据
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             //添加到截面计算中
             Commond.MajorClass.section.SecData secData = new Commond.MajorClass.section.SecData();
             // The section is copied before computing, so sec_Comp and sec_Cal work on their own
@@ -248,7 +256,15 @@ namespace Commond.SubForm.Section
         /// </summary>
         private void btnSetionSave_Click(object sender, RoutedEventArgs e)
         {
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             dop.SaveJieMian(curSec, sType, ucDiffsetName.tbNumber.Text, dgSaveData,this);
         }
 
@@ -447,15 +463,22 @@ namespace Commond.SubForm.Section
             timer.Tick += myEventHandler;
             timer.Start();
             //更改型钢名称
-            String name = Convert.ToString(uctbOrder.tbNumber.Text);    //型钢名称
-            Double h = Convert.ToDouble(uctbh.tbNumber.Text);
-            Double b = Convert.ToDouble(uctbb.tbNumber.Text);
-            Double t = Convert.ToDouble(uctbT.tbNumber.Text);
-            Double a = Convert.ToDouble(uctba1.tbNumber.Text);
-            // Only formed_Sub[0] is replaced. Bad numbers throw before this line, after the
-            // fade-out and timer have already started.
-            curSec.formed_Sub[0] = new Formed_CB(h, b, t, a, name);
-            tbSteelTube.Text = name;
+            try
+            {
+                String name = Convert.ToString(uctbOrder.tbNumber.Text);    //型钢名称
+                Double h = Convert.ToDouble(uctbh.tbNumber.Text);
+                Double b = Convert.ToDouble(uctbb.tbNumber.Text);
+                Double t = Convert.ToDouble(uctbT.tbNumber.Text);
+                Double a = Convert.ToDouble(uctba1.tbNumber.Text);
+                // Only formed_Sub[0] is replaced. Bad numbers throw before this line, after the
+                // fade-out and timer have already started.
+                curSec.formed_Sub[0] = new Formed_CB(h, b, t, a, name);
+                tbSteelTube.Text = name;
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+            }
         }
         private void myEventHandler(object obj, EventArgs Args)
         {
