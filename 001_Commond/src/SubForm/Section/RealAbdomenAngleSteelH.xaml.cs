@@ -471,6 +471,8 @@ namespace Commond.SubForm.Section
             canvasRotHSteel.BeginAnimation(UIElement.OpacityProperty, animation);
             canvasISteel.BeginAnimation(UIElement.OpacityProperty, animation);
             timer.Interval = TimeSpan.FromMilliseconds(1000);
+            timer.Tick -= CloseAllEventHandler;
+            timer.Tick -= myEventHandler;
             timer.Tick += new EventHandler(CloseAllEventHandler);
             timer.Start();
         }
@@ -515,8 +517,8 @@ namespace Commond.SubForm.Section
                         uctbB1.tbNumber.Text = curSec.sec_Para["B1"].ToString();
                         uctbT.tbNumber.Text = curSec.sec_Para["T"].ToString();
                         uctbT1.tbNumber.Text = curSec.sec_Para["T1"].ToString();
-                        tbSteelTube.Text = ((IFormedSecData)curSec.formed_Sub[0]).Name;
-                        tbSteelTube2.Text = ((IFormedSecData)curSec.formed_Sub[1]).Name;
+                        tbSteelTube.Text = ((IFormedSecData)curSec.formed_Sub[1]).Name;
+                        tbSteelTube2.Text = ((IFormedSecData)curSec.formed_Sub[0]).Name;
                         // This sets the node check box from the loaded section, then runs its
                         // click handler by hand so the node panel and the grid margin match the
                         // new state.
@@ -551,12 +553,16 @@ namespace Commond.SubForm.Section
                 curSec.anoCal_P = new ArrayList();
                 string[] s1 = str1.Split(';');
                 // Entries without a comma are dropped, which includes the empty entry after the
-                // trailing ';'. anoCal_P and AnoCal_Num are only rebuilt when the list has items,
-                // so an empty list leaves the earlier values in curSec.
+                // trailing ';'. An empty list clears anoCal_P and AnoCal_Num in curSec.
                 foreach (Point p in s1.Where(s => s.Contains(',')).Select(s => s.Split(',')).
                     Select(st => new Point(Convert.ToDouble(st[0]), Convert.ToDouble(st[1]))))
                     curSec.anoCal_P.Add(p);
                 curSec.AnoCal_Num = curSec.anoCal_P.Count;
+            }
+            else
+            {
+                curSec.anoCal_P = new ArrayList();
+                curSec.AnoCal_Num = 0;
             }
         }
 
@@ -647,6 +653,8 @@ namespace Commond.SubForm.Section
             canvasEqualAngleIron.BeginAnimation(UIElement.OpacityProperty, animation);
             canvasNEqualAngleIron.BeginAnimation(UIElement.OpacityProperty, animation);
             timer.Interval = TimeSpan.FromMilliseconds(1000);
+            timer.Tick -= CloseAllEventHandler;
+            timer.Tick -= myEventHandler;
             timer.Tick += new EventHandler(CloseAllEventHandler);
             timer.Start();
         }
@@ -741,6 +749,8 @@ namespace Commond.SubForm.Section
                 canvasNEqualAngleIron.BeginAnimation(UIElement.OpacityProperty, animation);
             }
             timer.Interval = TimeSpan.FromMilliseconds(1000);
+            timer.Tick -= CloseAllEventHandler;
+            timer.Tick -= myEventHandler;
             timer.Tick += new EventHandler(myEventHandler);
             timer.Start();
         }
