@@ -276,6 +276,8 @@ namespace Commond.SubForm.Section
                         uctbWeldTw.tbNumber.Text = Convert.ToString(((Lib_Hh)SecAll.cn_Hh[cbLibrary.SelectedIndex]).Hh_tw);
                         uctbWeldTF1.tbNumber.Text = Convert.ToString(((Lib_Hh)SecAll.cn_Hh[cbLibrary.SelectedIndex]).Hh_tf1);
                         uctbWeldTF2.tbNumber.Text = Convert.ToString(((Lib_Hh)SecAll.cn_Hh[cbLibrary.SelectedIndex]).Hh_tf2);
+                        if (curSec.formed_Sub[0].GetType() != typeof(Formed_HH))
+                            this.LoadData(index, true);
                     }
                 }
                 else if (index == 1)
@@ -298,6 +300,8 @@ namespace Commond.SubForm.Section
                         uctbRotR.tbNumber.Text = Convert.ToString(((Lib_H)SecAll.cn_H[cbRotHLibrary.SelectedIndex]).H_r);
                         sOrder = ClearChar(cbRotHLibrary.SelectedItem.ToString());
                         uctbRotHOrder.tbNumber.Text = sOrder;
+                        if (curSec.formed_Sub[0].GetType() != typeof(Formed_H))
+                            this.LoadData(index, true);
                     }
                 }
                 else if (index == 3)
@@ -345,6 +349,8 @@ namespace Commond.SubForm.Section
                         uctbIR1.tbNumber.Text = Convert.ToString(((Lib_I)SecAll.cn_I[cbILibrary.SelectedIndex]).I_r1);
                         sOrder = ClearChar(cbILibrary.SelectedItem.ToString());
                         uctbIOrder.tbNumber.Text = sOrder;
+                        if (curSec.formed_Sub[0].GetType() != typeof(Formed_I))
+                            this.LoadData(index, true);
                     }
                 }
             }
