@@ -549,8 +549,9 @@ namespace Commond.SubForm.Section
         private void cbLibrary_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             // Reloads the panel's boxes from the newly picked library row. The index comes from
-            // cbSectionType whichever section is being edited.
-            LoadData(cbSectionType.SelectedIndex);
+            // the library combo that raised the event.
+            int index = sender == cbLibrary ? 0 : (sender == cbRotHLibrary ? 1 : 2);
+            LoadData(index);
         }
 
         private void btnSetionCal_Click(object sender, RoutedEventArgs e)
