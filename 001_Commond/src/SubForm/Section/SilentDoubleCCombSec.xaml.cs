@@ -282,7 +282,15 @@ namespace Commond.SubForm.Section
         /// <param name="e"></param>
         private void btnSetionSave_Click(object sender, RoutedEventArgs e)
         {
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             dop.SaveJieMian(curSec, sType, ucDiffsetName.tbNumber.Text, dgSaveData, this);
         }
         /// <summary>
@@ -516,10 +524,19 @@ namespace Commond.SubForm.Section
 
 
             string name = Convert.ToString(uctbOrder.tbNumber.Text);
-            double h = Convert.ToDouble(uctbh.tbNumber.Text);
-            double b = Convert.ToDouble(uctbb.tbNumber.Text);
-            double t = Convert.ToDouble(uctbT.tbNumber.Text);
-            double a = Convert.ToDouble(uctba1.tbNumber.Text);
+            double h, b, t, a;
+            try
+            {
+                h = Convert.ToDouble(uctbh.tbNumber.Text);
+                b = Convert.ToDouble(uctbb.tbNumber.Text);
+                t = Convert.ToDouble(uctbT.tbNumber.Text);
+                a = Convert.ToDouble(uctba1.tbNumber.Text);
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
      
             // The inputs are parsed before this line. A bad value therefore throws before the
             // channel is replaced, but the fade-out has already started.
