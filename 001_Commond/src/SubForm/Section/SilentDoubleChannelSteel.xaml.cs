@@ -101,7 +101,15 @@ namespace Commond.SubForm.Section
 
         private void btnBack1_Click(object sender, RoutedEventArgs e)
         {
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             SecData secData = new SecData();
             // A copy of curSec is used for the calculation so that sec_Comp and sec_Cal work on it
             // rather than on the editor's own data.
@@ -279,7 +287,15 @@ namespace Commond.SubForm.Section
         #region 保存按钮
         private void btnSetionSave_Click(object sender, RoutedEventArgs e)
         {
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             dop.SaveJieMian(curSec, sType, ucDiffsetName.tbNumber.Text, dgSaveData, this);
         }
 
@@ -487,21 +503,28 @@ namespace Commond.SubForm.Section
 
             timer.Start();
 
-            string gbStandard = Convert.ToString(uctbOrder.tbNumber.Text);
-            // Non-numeric input throws here, and nothing in this handler catches it.
-            double ch = Convert.ToDouble(uctbh.tbNumber.Text);
-            double cb = Convert.ToDouble(uctbb.tbNumber.Text);
-            double ct = Convert.ToDouble(uctbT.tbNumber.Text);
-            double ctw = Convert.ToDouble(uctbTw.tbNumber.Text);
-            double cr = Convert.ToDouble(uctbR.tbNumber.Text);
-            double cr1 = Convert.ToDouble(uctbR1.tbNumber.Text);
+            try
+            {
+                string gbStandard = Convert.ToString(uctbOrder.tbNumber.Text);
+                // Non-numeric input throws here and is reported by the catch below.
+                double ch = Convert.ToDouble(uctbh.tbNumber.Text);
+                double cb = Convert.ToDouble(uctbb.tbNumber.Text);
+                double ct = Convert.ToDouble(uctbT.tbNumber.Text);
+                double ctw = Convert.ToDouble(uctbTw.tbNumber.Text);
+                double cr = Convert.ToDouble(uctbR.tbNumber.Text);
+                double cr1 = Convert.ToDouble(uctbR1.tbNumber.Text);
 
-            // Only the first sub-section is replaced; curSec must already exist, which Load
-            // ensures.
-            curSec.formed_Sub[0] = new Formed_C(ch, cb, ct, ctw, cr, cr1, gbStandard);
+                // Only the first sub-section is replaced; curSec must already exist, which Load
+                // ensures.
+                curSec.formed_Sub[0] = new Formed_C(ch, cb, ct, ctw, cr, cr1, gbStandard);
 
 
-            tbSteelTube.Text = gbStandard;
+                tbSteelTube.Text = gbStandard;
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+            }
         }
 
         void myEventHandler(object obj, EventArgs Args)
