@@ -133,8 +133,16 @@ namespace Commond.SubForm.Section
         private void btnBack_Click(object sender, RoutedEventArgs e)
         {
             // Passes the typed section back through AppContext and then closes the dialog. Bad
-            // numbers in the fields throw here uncaught.
-            SaveCurData();
+            // numbers in the fields show an error and keep the dialog open.
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             SecData secdata = new SecData();
             secdata.OriData = new SecOriData(this.curSec);
             secdata.sec_Comp();
