@@ -192,7 +192,15 @@ namespace Commond.SubForm.Section
         }
 		private void btnSetionSave_Click(object sender, System.Windows.RoutedEventArgs e)
 		{
-			this.SaveCurData();
+			try
+			{
+				this.SaveCurData();
+			}
+			catch (System.Exception)
+			{
+				MessageLanguage.XWShowTips("请输入正确的数据！");
+				return;
+			}
             this.dop.SaveJieMian(this.curSec, Commond.SubForm.Section.TAndCircularTube.sType, this.ucDiffsetName.tbNumber.Text, this.dgSaveData, this);
         }
 		private void dgSaveData_Click(object sender, System.Windows.RoutedEventArgs e)
@@ -364,8 +372,13 @@ namespace Commond.SubForm.Section
 			this.timer.Interval = System.TimeSpan.FromMilliseconds(1000.0);
 			this.timer.Tick += new System.EventHandler(this.myEventHandler);
 			this.timer.Start();
-			double d = Convert.ToDouble(this.uctbD.tbNumber.Text);
-			double t = Convert.ToDouble(this.uctbT.tbNumber.Text);
+			double d;
+			double t;
+			if (!double.TryParse(this.uctbD.tbNumber.Text, out d) || !double.TryParse(this.uctbT.tbNumber.Text, out t))
+			{
+				MessageLanguage.XWShowTips("请输入正确的数据！");
+				return;
+			}
 			string name = Convert.ToString(this.uctbOrder.tbNumber.Text);
 			this.curSec.formed_Sub[0] = new Formed_O(d, t, name);
 			this.tbSteelTube.Text = name;
