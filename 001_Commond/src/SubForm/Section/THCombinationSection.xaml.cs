@@ -73,7 +73,15 @@ namespace Commond.SubForm.Section
         /// </summary>
         private void btnBack1_Click(object sender, RoutedEventArgs e)
         {
-            this.SaveCurData();
+            try
+            {
+                this.SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             SecData secData = new SecData();
             secData.OriData = new SecOriData(this.curSec);
             secData.sec_Comp();
@@ -241,6 +249,11 @@ namespace Commond.SubForm.Section
                         this.curSec.formed_Sub[0] = new Formed_HH(1000.0, 400.0, 400.0, 14.0, 20.0, 20.0, 1.0, "GB_H1000x400x14x20");
                         this.cbLibrary.SelectedIndex = 0;
                     }
+                    else if (this.curSec.formed_Sub[0].GetType() != typeof(Formed_HH))
+                    {
+                        this.curSec.formed_Sub[0] = new Formed_HH(1000.0, 400.0, 400.0, 14.0, 20.0, 20.0, 1.0, "GB_H1000x400x14x20");
+                        this.cbLibrary.SelectedIndex = 0;
+                    }
                     // SelectedIndex is used as an index into SecAll.cn_Hh, so the combo items must
                     // stay in the same order as that list.
                     if (this.cbLibrary.SelectedIndex > -1)
@@ -268,6 +281,11 @@ namespace Commond.SubForm.Section
                             this.curSec.formed_Sub[0] = new Formed_H(148.0, 100.0, 9.0, 6.0, 13.0, "GB_HM150x100x6x9");
                             this.cbRotHLibrary.SelectedIndex = 0;
                         }
+                        else if (this.curSec.formed_Sub[0].GetType() != typeof(Formed_H))
+                        {
+                            this.curSec.formed_Sub[0] = new Formed_H(148.0, 100.0, 9.0, 6.0, 13.0, "GB_HM150x100x6x9");
+                            this.cbRotHLibrary.SelectedIndex = 0;
+                        }
                         if (this.cbRotHLibrary.SelectedIndex > -1)
                         {
                             this.uctbRotH.tbNumber.Text = Convert.ToString(((Lib_H)SecAll.cn_H[this.cbRotHLibrary.SelectedIndex]).H_h);
@@ -287,6 +305,11 @@ namespace Commond.SubForm.Section
                             {
                                 this.cbILibrary.Items.Add(((Lib_I)SecAll.cn_I[i]).I_name);
                             }
+                            this.curSec.formed_Sub[0] = new Formed_I(100.0, 68.0, 7.6, 4.5, 6.5, 3.3, "GB_I10");
+                            this.cbILibrary.SelectedIndex = 0;
+                        }
+                        else if (this.curSec.formed_Sub[0].GetType() != typeof(Formed_I))
+                        {
                             this.curSec.formed_Sub[0] = new Formed_I(100.0, 68.0, 7.6, 4.5, 6.5, 3.3, "GB_I10");
                             this.cbILibrary.SelectedIndex = 0;
                         }
@@ -371,16 +394,24 @@ namespace Commond.SubForm.Section
             this.canvasRotHSteel.BeginAnimation(UIElement.OpacityProperty, doubleAnimation);
             this.canvasISteel.BeginAnimation(UIElement.OpacityProperty, doubleAnimation);
             this.timer.Interval = TimeSpan.FromMilliseconds(1000.0);
-            // Each call adds another Tick handler to the shared timer and none is ever removed.
-            // After n changes, one tick runs CloseAllEventHandler n times, plus any myEventHandler
-            // copies added by btnBack_Click.
+            // Earlier Tick handlers are removed first, so one tick runs CloseAllEventHandler once.
+            this.timer.Tick -= new EventHandler(this.CloseAllEventHandler);
+            this.timer.Tick -= new EventHandler(this.myEventHandler);
             this.timer.Tick += new EventHandler(this.CloseAllEventHandler);
             this.timer.Start();
         }
 
         private void btnSetionSave_Click(object sender, RoutedEventArgs e)
         {
-            this.SaveCurData();
+            try
+            {
+                this.SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             this.dop.SaveJieMian(this.curSec, sType, this.ucDiffsetName.tbNumber.Text, this.dgSaveData, this);
         }
 
@@ -439,8 +470,8 @@ namespace Commond.SubForm.Section
             this.curSec.sec_Para["B1"] = Convert.ToDouble(this.uctbB1.tbNumber.Text);
             this.curSec.sec_Para["T"] = Convert.ToDouble(this.uctbT.tbNumber.Text);
             this.curSec.sec_Para["T1"] = Convert.ToDouble(this.uctbT1.tbNumber.Text);
-            // Extra points are replaced only when the list has entries. An empty list leaves any
-            // previously loaded anoCal_P and AnoCal_Num in place.
+            // Extra points are rebuilt from the list. An empty list clears anoCal_P and
+            // AnoCal_Num.
             if (this.ucSubjoinNode.lbData.Items.Count > 0)
             {
                 // Each list entry keeps only the text after its "-----", and the pieces are
@@ -466,6 +497,11 @@ namespace Commond.SubForm.Section
                     this.curSec.anoCal_P.Add(current);
                 }
                 this.curSec.AnoCal_Num = this.curSec.anoCal_P.Count;
+            }
+            else
+            {
+                this.curSec.anoCal_P = new ArrayList();
+                this.curSec.AnoCal_Num = 0;
             }
         }
 
@@ -590,6 +626,8 @@ namespace Commond.SubForm.Section
                 this.canvasISteel.BeginAnimation(UIElement.OpacityProperty, doubleAnimation);
             }
             this.timer.Interval = TimeSpan.FromMilliseconds(1000.0);
+            this.timer.Tick -= new EventHandler(this.CloseAllEventHandler);
+            this.timer.Tick -= new EventHandler(this.myEventHandler);
             this.timer.Tick += new EventHandler(this.myEventHandler);
             this.timer.Start();
         }
