@@ -58,7 +58,15 @@ namespace Commond.SubForm.Section
         {
             // SaveCurData rebuilds curSec from the text boxes, so the section returned is the one
             // on screen, not the one last calculated.
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             SecData s = new SecData();
             s.OriData = new SecOriData(curSec);
             s.sec_Comp();
@@ -139,8 +147,8 @@ namespace Commond.SubForm.Section
                 string s = this.cbLibrary.SelectedItem.ToString();
                 string[] words = s.Split('"');
                 // The library item's text is split on '"' and the second piece becomes the section
-                // name. This fails with an index error if the text holds no double quote.
-                ucDiffsetName.tbNumber.Text = words[1];
+                // name. If the text holds no double quote, the whole text is used as the name.
+                ucDiffsetName.tbNumber.Text = words.Length > 1 ? words[1] : s;
             }
         }
 
@@ -236,7 +244,15 @@ namespace Commond.SubForm.Section
 
             private void btnSetionSave_Click(object sender, RoutedEventArgs e)
         {
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             dop.SaveJieMian(curSec, sType, ucDiffsetName.tbNumber.Text,dgSaveData,this);
         }
 
