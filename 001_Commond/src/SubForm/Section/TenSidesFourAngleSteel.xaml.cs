@@ -90,7 +90,15 @@ namespace Commond.SubForm.Section
         {
             // The current inputs go into curSec before it is copied into the shared
             // AppContext.SectionData.
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             var data = new SecData();
             data.OriData = new SecOriData(curSec);
             data.sec_Comp();
@@ -235,7 +243,15 @@ namespace Commond.SubForm.Section
 
         private void btnSetionSave_Click(object sender, RoutedEventArgs e)
         {
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             dop.SaveJieMian(curSec, sType, ucDiffsetName.tbNumber.Text, dgSaveData,this);
         }
 
@@ -424,9 +440,18 @@ namespace Commond.SubForm.Section
             var order = Convert.ToString(uctbOrder.tbNumber.Text);
             // These conversions throw on invalid text after the fade has already started. In that
             // case formed_Sub[0] and the label stay unchanged.
-            var b = Convert.ToDouble(uctbb.tbNumber.Text);
-            var t = Convert.ToDouble(uctbT.tbNumber.Text);
-            var r = Convert.ToDouble(uctbr.tbNumber.Text);
+            double b, t, r;
+            try
+            {
+                b = Convert.ToDouble(uctbb.tbNumber.Text);
+                t = Convert.ToDouble(uctbT.tbNumber.Text);
+                r = Convert.ToDouble(uctbr.tbNumber.Text);
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             // Only the first sub-section is replaced, and the spacing in sec_Para is kept.
             curSec.formed_Sub[0]=(new Formed_DL(b, t, r, order));
             tbSteelTube.Text = order;
