@@ -97,7 +97,15 @@ namespace Commond.SubForm.Section
 
         private void btnBack1_Click(object sender, RoutedEventArgs e)
         {
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             SecData sao = new SecData();
             // The calculation runs on a new SecOriData built from curSec after the screen values
             // have been read into it.
@@ -238,7 +246,15 @@ namespace Commond.SubForm.Section
 
         private void btnSetionSave_Click(object sender, RoutedEventArgs e)
         {
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             dop.SaveJieMian(curSec, sType, ucDiffsetName.tbNumber.Text, dgSaveData, this);
         }
 
@@ -373,7 +389,13 @@ namespace Commond.SubForm.Section
         }
         private void btnSetionCal_Click(object sender, RoutedEventArgs e)
         {
-            double B = Convert.ToDouble(uctbb.tbNumber.Text);
+            double B;
+            double H;
+            if (!double.TryParse(uctbb.tbNumber.Text, out B) || !double.TryParse(uctbh.tbNumber.Text, out H))
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             double d1 = ((Formed_O)curSec.formed_Sub[0]).O_d;
             double d2 = ((Formed_O)curSec.formed_Sub[1]).O_d;
             // Tube one must fit within B. For example, with a 102 tube, B must be at least 102.
@@ -384,7 +406,7 @@ namespace Commond.SubForm.Section
             }
             // H must be at least the sum of the two radii. For two 102 tubes that is 51 + 51 =
             // 102, so the default H of 150 passes.
-            if (d1 / 2 + d2 / 2 > Convert.ToDouble(uctbh.tbNumber.Text))
+            if (d1 / 2 + d2 / 2 > H)
             {
                 MessageLanguage.XWShowTips("H小于钢管一半径加钢管二半径，请检查截面数据！");
                 return;
@@ -430,8 +452,13 @@ namespace Commond.SubForm.Section
             timer.Tick += myEventHandler;
             timer.Start();
 
-            double D = Convert.ToDouble(uctbD.tbNumber.Text);
-            double T = Convert.ToDouble(uctbT.tbNumber.Text);
+            double D;
+            double T;
+            if (!double.TryParse(uctbD.tbNumber.Text, out D) || !double.TryParse(uctbT.tbNumber.Text, out T))
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             string Order = Convert.ToString(uctbOrder.tbNumber.Text);
             // "1" means tube one's box opened the dialog, and any other value means tube two.
             if (IsTextBox == "1")
