@@ -85,7 +85,15 @@ namespace Commond.SubForm.Section
         {
             // The section is rebuilt from the inputs and fully calculated before being published
             // to AppContext, so the caller receives computed data on close.
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             var sd = new SecData();
             sd.OriData = new SecOriData(curSec);
             sd.sec_Comp();
@@ -250,7 +258,15 @@ namespace Commond.SubForm.Section
         /// <param name="e"></param>
         private void btnSetionSave_Click(object sender, RoutedEventArgs e)
         {
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             dop.SaveJieMian(curSec, sType, ucDiffsetName.tbNumber.Text, dgSaveData, this);
         }
 
