@@ -68,10 +68,18 @@ namespace Commond.SubForm
 
 		private void ucSubjoinNode_pBtnClick(object sender, EventArgs e)
 		{
-			if (ucSubjoinNode.uctbX.tbNumber.Text != "" && ucSubjoinNode.uctbY.tbNumber.Text != "" && (Math.Abs(Convert.ToDouble(ucSubjoinNode.uctbX.tbNumber.Text)) > Math.Abs(0.5 * Convert.ToDouble(uctbB.tbNumber.Text)) || Math.Abs(Convert.ToDouble(ucSubjoinNode.uctbY.tbNumber.Text)) > Math.Abs(0.5 * Convert.ToDouble(uctbT.tbNumber.Text))))
+			try
+			{
+				if (ucSubjoinNode.uctbX.tbNumber.Text != "" && ucSubjoinNode.uctbY.tbNumber.Text != "" && (Math.Abs(Convert.ToDouble(ucSubjoinNode.uctbX.tbNumber.Text)) > Math.Abs(0.5 * Convert.ToDouble(uctbB.tbNumber.Text)) || Math.Abs(Convert.ToDouble(ucSubjoinNode.uctbY.tbNumber.Text)) > Math.Abs(0.5 * Convert.ToDouble(uctbT.tbNumber.Text))))
+				{
+					ucSubjoinNode.FlagValue = 1;
+					MessageLanguage.XWShowError("附加点超出截面范围！");
+				}
+			}
+			catch (Exception)
 			{
 				ucSubjoinNode.FlagValue = 1;
-				MessageLanguage.XWShowError("附加点超出截面范围！");
+				MessageLanguage.XWShowTips("请输入正确的数据！");
 			}
 		}
 
@@ -279,7 +287,15 @@ namespace Commond.SubForm
 
 		private void btnBack_Click(object sender, RoutedEventArgs e)
 		{
-			SaveCurData();
+			try
+			{
+				SaveCurData();
+			}
+			catch (Exception)
+			{
+				MessageLanguage.XWShowTips("请输入正确的数据！");
+				return;
+			}
 			SecData secData = new SecData();
 			secData.OriData = new SecOriData(curSec);
 			secData.sec_Comp();
