@@ -69,8 +69,8 @@ namespace Commond.UserContorl
                 // decimal can be typed step by step. ".5" fails.
                 string s = "^[-]?\\d+[.]?\\d*$";
                 System.Text.RegularExpressions.Regex testNum = new System.Text.RegularExpressions.Regex(s);
-                // Empty text is skipped so the box can be cleared.
-                if (tbNumber.Text != "")
+                // Empty text and a lone minus are skipped so the box can be cleared or a negative number started.
+                if (tbNumber.Text != "" && tbNumber.Text != "-")
                 {
                     if (!testNum.IsMatch(tbNumber.Text))
                     {
@@ -84,6 +84,10 @@ namespace Commond.UserContorl
 
         private void tbNumber_LostFocus(object sender, RoutedEventArgs e)
         {
+            if (tbNumber.Text == "-")
+            {
+                tbNumber.Text = "";
+            }
             if (tbNumber.Text == "")
             {
                 return;
