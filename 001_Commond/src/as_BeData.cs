@@ -89,8 +89,10 @@ using static Commond.MajorClass.section;
         public void readFile(string abdXml)
         {
             XmlReader xmlReader = XmlReader.Create(new StringReader(abdXml));
-            while (xmlReader.Read())
+            bool skipRead = false;
+            while (skipRead || xmlReader.Read())
             {
+                skipRead = false;
                 if (xmlReader.NodeType == XmlNodeType.Element)
                 {
                     // secXml is reused by all four section cases. Each case fills it with
@@ -131,19 +133,23 @@ using static Commond.MajorClass.section;
                             // object's fields.
                             secXml = xmlReader.ReadOuterXml();
                             this.u_sec = new Commond.MajorClass.section.SecData(secXml);
+                            skipRead = true;
                             break;
                         case "辅助桁架腹杆截面":
                             secXml = xmlReader.ReadOuterXml();
                             this.m_sec = new Commond.MajorClass.section.SecData(secXml);
+                            skipRead = true;
                             break;
                         case "辅助桁架下弦截面":
                             secXml = xmlReader.ReadOuterXml();
                             this.d_sec = new Commond.MajorClass.section.SecData(secXml);
+                            skipRead = true;
                             break;
                         // This branch fills z_sec, the horizontal-brace web section, not m_sec.
                         case "水平支撑腹杆截面":
                             secXml = xmlReader.ReadOuterXml();
                             this.z_sec =  new Commond.MajorClass.section.SecData(secXml);
+                            skipRead = true;
                             break;
                         default:
                             break;
