@@ -105,10 +105,12 @@ using Commond.MajorClass;
             XmlReader reader = XmlReader.Create(new StringReader(atdXml));
 
             // ReadOuterXml already moves the reader past the element it consumed, so the Read call
-            // here can skip the next sibling when two sections sit side by side with no whitespace
-            // between them.
-            while (reader.Read())
+            // here is not made after it, keeping the next sibling when two sections sit side by side
+            // with no whitespace between them.
+            bool skipRead = false;
+            while (skipRead || reader.Read())
             {
+                skipRead = false;
                 if (reader.NodeType == XmlNodeType.Element)
                 {
                     switch (reader.Name)
@@ -138,22 +140,27 @@ using Commond.MajorClass;
                             // The whole section element, tag included, is passed to SecData, which
                             // parses it again on its own.
                             string usec = reader.ReadOuterXml();
+                            skipRead = true;
                             u_sec = new Commond.MajorClass.section.SecData(usec);
                             break;
                         case "辅助桁架腹杆截面":
                             string msec = reader.ReadOuterXml();
+                            skipRead = true;
                             m_sec = new Commond.MajorClass.section.SecData(msec);
                             break;
                         case "辅助桁架下弦截面":
                             string dsec = reader.ReadOuterXml();
+                            skipRead = true;
                             d_sec = new Commond.MajorClass.section.SecData(dsec);
                             break;
                         case "制动桁架腹杆截面":
                             string fsec = reader.ReadOuterXml();
+                            skipRead = true;
                             f_sec = new Commond.MajorClass.section.SecData(fsec);
                             break;
                         case "水平支撑腹杆截面":
                             string zsec = reader.ReadOuterXml();
+                            skipRead = true;
                             z_sec = new Commond.MajorClass.section.SecData(zsec);
                             break;
                     }
