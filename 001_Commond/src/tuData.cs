@@ -49,8 +49,10 @@ public class tuData
         public void readFile(string tdXml)
         {
             XmlReader xmlReader = XmlReader.Create(new StringReader(tdXml));
-            while (xmlReader.Read())
+            bool positioned = false;
+            while (positioned || xmlReader.Read())
             {
+                positioned = false;
                 if (xmlReader.NodeType == XmlNodeType.Element)
                 {
                     string secXml;
@@ -72,10 +74,12 @@ public class tuData
                             // The whole subtree is read at once, so that child elements of the
                             // section are not matched against S or the moment fields.
                             secXml = xmlReader.ReadOuterXml();
+                            positioned = true;
                             this.be_sec = new Commond.MajorClass.section.SecData(secXml);
                             break;
                         case "制动桁架腹杆截面":
                             secXml = xmlReader.ReadOuterXml();
+                            positioned = true;
                             this.f_sec = new Commond.MajorClass.section.SecData(secXml);
                             break;
                         default:
