@@ -946,8 +946,9 @@ namespace Commond
                     txt += "\r8SUB(σ,4)#=#" + ftostr(gyx) + "*" + ftostr(System.Math.Abs(h / 2 + yn)) + "/(" + ftostr(Ixn) + "*" + ftostr(fb) + ")+" + ftostr(-qxzq) + "*" + ftostr(System.Math.Abs(b / 2 - xn)) + "/(" + ftostr(Iyn) + "*" + ftostr(se) + ")#=#" + ftostr(sig4) + "#Mpa;";
                 }
                 txt += "\r4内下点应力:" + sig4.ToString("f3") + "Mpa";
-                // The ratio compares against fy, which may still include the cold-forming increase
-                // applied in the suction strength check.
+                // The ratio compares against the design strength fy without the cold-forming
+                // increase, which applies only to the strength checks.
+                fy = (tmp.Mat_name == "Q345") ? 300.0 : 205.0;
                 txt += "\r5按薄壁型钢规范稳定最大应力:" + sigm.ToString("f3") + "Mpa,应力比为" + System.Math.Abs(sigm / fy).ToString("f3");
                 if (System.Math.Abs(sigm) > fy)
                 {
