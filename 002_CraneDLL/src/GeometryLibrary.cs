@@ -120,8 +120,10 @@ public class GeVecPt3D
     /// <returns></returns>
     public bool isEqual(GeVecPt3D P, double Delta = 0)
     {
-        // Every component must differ by strictly less than Delta, so the comparison uses < and
-        // not <=.
+        // With a nonzero Delta every component must differ by strictly less than Delta, so the
+        // comparison uses < and not <=. A zero Delta requires exact equality.
+        if (Delta == 0)
+            return this.x == P.x && this.y == P.y && this.z == P.z;
         return Math.Abs(this.x - P.x) < Delta && Math.Abs(this.y - P.y) < Delta && Math.Abs(this.z - P.z) < Delta;
     }
 
