@@ -826,7 +826,7 @@ namespace Commond
                   }
                   catch (Exception)
                   {
-                      if (strs[i].Trim().Substring(1, 4) == "计算报告")//内容标题等,添加一些附加初始图片信息
+                      if (strs[i].Trim().Length >= 5 && strs[i].Trim().Substring(1, 4) == "计算报告")//内容标题等,添加一些附加初始图片信息
                       {
                           Image gaoliang = Image.FromFile(AppDomain.CurrentDomain.BaseDirectory + @"/img/logook3.jpg"); //引入图片
                           richTextBox1.SelectionAlignment = HorizontalAlignment.Right;
