@@ -362,7 +362,7 @@ namespace Commond.MajorClass
                 doc_out += "\r8+" + Member.ftostr(dspb.Mx) + "/(" + Member.ftostr(dspb.W1x) + ");";
                 doc_out += "\r8-" + Member.ftostr(dspb.N) + "/(" + Member.ftostr(dspb.A) + ");";
                 doc_out += "\r8σ=" + Member.ftostr(u2) + "+" + Member.ftostr(u3) + "-" + Member.ftostr(u1) + ";";
-                doc_out += "\r8σ=" + Member.ftostr(ret) + "#Mpa;";
+                doc_out += "\r8σ=" + Member.ftostr(Math.Abs(u2 + u3 - u1)) + "#Mpa;";
             }
             doc_out += "\r4σ=" + Member.ftostr(Math.Abs(u2 + u3 - u1)) + "Mpa";
             // The second result is compared by absolute value against the first.
