@@ -590,8 +590,8 @@ namespace Commond.MajorClass
 				writer.WriteElementString("y_la", y_la.ToString());
 				writer.WriteElementString("x_i", x_i.ToString());
 				writer.WriteElementString("y_i", y_i.ToString());
-				// errorInfo must be set before writing, because ToString on a null string throws.
-				writer.WriteElementString("errorInfo", errorInfo.ToString());
+				// A null errorInfo is written as an empty element.
+				writer.WriteElementString("errorInfo", errorInfo);
 				writer.WriteEndElement();
 			}
 		}
@@ -662,8 +662,8 @@ namespace Commond.MajorClass
 				writer.WriteElementString("y_s_Q", y_s_Q.ToString());
 				writer.WriteElementString("x_s_p", x_s_p.ToString());
 				writer.WriteElementString("y_s_p", y_s_p.ToString());
-				// As with board results, this throws if errorInfo is null.
-				writer.WriteElementString("errorInfo", errorInfo.ToString());
+				// As with board results, a null errorInfo is written as an empty element.
+				writer.WriteElementString("errorInfo", errorInfo);
 				writer.WriteEndElement();
 			}
 		}
