@@ -61,8 +61,7 @@ namespace Commond.MajorClass
                 /// </summary>
                 public void xmlData(ref XmlWriter writer)
                 {
-                    // errorInfo.ToString() throws when errorInfo is null, so this must be set
-                    // before serializing.
+                    // A null errorInfo is written as an empty element.
                     writer.WriteStartElement("受弯构件计算结果");
                     writer.WriteElementString("Intensity", Intensity.ToString());
                     writer.WriteElementString("Intensity_r", Intensity_r.ToString());
@@ -71,7 +70,7 @@ namespace Commond.MajorClass
                     writer.WriteElementString("fb", fb.ToString());
                     writer.WriteElementString("Stability", Stability.ToString());
                     writer.WriteElementString("Stability_r", Stability_r.ToString());
-                    writer.WriteElementString("errorInfo", errorInfo.ToString());
+                    writer.WriteElementString("errorInfo", errorInfo);
 
                     writer.WriteEndElement();
                 }
