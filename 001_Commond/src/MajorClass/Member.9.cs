@@ -35,10 +35,10 @@ namespace Commond.MajorClass
                    writer.WriteElementString("Stability_r", Stability_r.ToString());
                    writer.WriteElementString("Q1", Q1.ToString());
                    writer.WriteElementString("Q2", Q2.ToString());
-                   writer.WriteElementString("sos1", sos1.ToString());
-                   writer.WriteElementString("sos2", sos2.ToString());
+                   writer.WriteElementString("sos1", sos1 == '\0' ? string.Empty : sos1.ToString());
+                   writer.WriteElementString("sos2", sos2 == '\0' ? string.Empty : sos2.ToString());
                    writer.WriteElementString("la1", la1.ToString());
-                   writer.WriteElementString("errorInfo", errorInfo.ToString());
+                   writer.WriteElementString("errorInfo", errorInfo);
                    writer.WriteEndElement();
                }
            };
@@ -243,8 +243,10 @@ namespace Commond.MajorClass
                // that its child elements cannot match the cases below.
                XmlReader reader = XmlReader.Create(new StringReader(xmlData));
                useboard_strip = 0;
-               while (reader.Read())
+               bool skipRead = false;
+               while (skipRead || reader.Read())
                {
+                   skipRead = false;
                    if (reader.NodeType == XmlNodeType.Element)
                    {
                        switch (reader.Name)
@@ -332,10 +334,11 @@ namespace Commond.MajorClass
                                mat = Convert.ToInt32(reader["mat_No"]);
                                break;
                            case "截面信息":
-                               // ReadOuterXml already moves the reader past this element. The
-                               // loop's next Read then continues from the following node.
+                               // ReadOuterXml already moves the reader past this element, onto
+                               // the following node, so the loop does not Read again.
                                string secData = reader.ReadOuterXml();
                                pSec = new section.SecData(secData);
+                               skipRead = true;
                                break;
                            case "缀板缀条信息":
                                // Only the Type attribute is used here. The board or strip data
@@ -349,10 +352,12 @@ namespace Commond.MajorClass
                            case "缀板信息":
                                string boardXml = reader.ReadOuterXml();
                                bd = new boardData(boardXml);
+                               skipRead = true;
                                break;
                            case "缀条信息":
                                string stripXml = reader.ReadOuterXml();
                                sp = new stripData(stripXml);
+                               skipRead = true;
                                break;
                        }
                    }
