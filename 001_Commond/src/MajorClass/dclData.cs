@@ -109,9 +109,12 @@ namespace Commond.MajorClass
         {
             XmlReader reader = XmlReader.Create(new StringReader(xmlData));
             // Each sub-object gets its whole element through ReadOuterXml. That also moves the
-            // reader past the element, so its children are never matched by this switch.
-            while (reader.Read())
+            // reader past the element, so its children are never matched by this switch; the
+            // node it stops on is handled without another Read.
+            bool skipRead = false;
+            while (skipRead || reader.Read())
             {
+                skipRead = false;
                 if (reader.NodeType == XmlNodeType.Element)
                 {
                     switch (reader.Name)
@@ -153,36 +156,43 @@ namespace Commond.MajorClass
                             cSec = new craneSecData();
                             string m0 = reader.ReadOuterXml();
                             cSec.readFile(m0);
+                            skipRead = true;
                             break;
                         case "吊车1信息":
                             cData1 = new infoData();
                             string m1 = reader.ReadOuterXml();
                             cData1.readFile(m1);
+                            skipRead = true;
                             break;
                         case "吊车2信息":
                             cData2 = new infoData();
                             string m2 = reader.ReadOuterXml();
                             cData2.readFile(m2);
+                            skipRead = true;
                             break;
                         case "制动梁信息":
                             bd = new beData();
                             string m3 = reader.ReadOuterXml();
                             bd.readFile(m3);
+                            skipRead = true;
                             break;
                         case "制动桁架信息":
                             td = new tuData();
                             string m4 = reader.ReadOuterXml();
                             td.readFile(m4);
+                            skipRead = true;
                             break;
                         case "辅助桁架制动梁信息":
                             abd = new as_beData();
                             string m5 = reader.ReadOuterXml();
                             abd.readFile(m5);
+                            skipRead = true;
                             break;
                         case "辅助桁架制动桁架信息":
                             atd = new as_tuData();
                             string m6 = reader.ReadOuterXml();
                             atd.readFile(m6);
+                            skipRead = true;
                             break;
                         default:
                             break;
