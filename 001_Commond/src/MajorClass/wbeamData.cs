@@ -957,6 +957,9 @@ namespace Commond.MajorClass
             {
                 s += "\r5风吸力下强度满足！\r";
             }
+            // The stability checks compare against f_d without the cold-forming increase, which
+            // applies only to the strength checks.
+            f_d = (fyy.Mat_name == "Q345") ? 300.0 : 205.0;
             s += "\r\r4四、按《冷弯薄壁型钢结构技术规范  GB50018-2002》计算风吸力下的稳定:";
             s += "\r41、求受弯构件整体稳定系数：";
             // Lf is the span between tie rods, in metres. It is used for the appendix E
