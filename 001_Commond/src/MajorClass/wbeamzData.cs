@@ -998,6 +998,9 @@ namespace Commond.MajorClass
             if (Math.Abs(ms) > f) s += "\ra风吸力下强度不满足！！！\r";
             else s += "\r5风吸力下强度满足！\r";
 
+            // The stability checks compare against f without the cold-forming increase, which
+            // applies only to the strength checks.
+            f = (mat.Mat_name == "Q345") ? 300 : 205;
             s = s + "\r\r4" + "四、按《冷弯薄壁型钢结构技术规范  GB50018-2002》计算风吸力下的稳定:";
             s += "\r41、求受弯构件整体稳定系数：";
             // l0 is the distance between braces in metres: the full span, half of it with one
