@@ -53,6 +53,16 @@ namespace Commond.Tests
             Assert.Contains("计算结束", r);
         }
 
+        // MHWallBeam with a thinner web, tw = 3 (h 200, b 100, t 4.5): wind 1.4*0.5 kN/m²*1.5 m = 1.05 kN/m, horizontal
+        // shear q = 1.05*6/2 = 3.15 kN, taken by the web: τ = 3q/(2 tw (h - 2t)) = 9450/(2*3*191) = 8.246 MPa.
+        [Fact]
+        public void HWallBeamWebShearUsesWebThickness()
+        {
+            string xml = new Commond.SubForm.Member.wbeamhData { tw = 3 }.xmlData();
+            string r = new Commond.MajorClass.wbeamhData(xml).OutText(true);
+            Assert.Contains("水平向:8.246Mpa", r);
+        }
+
         // The section a section window hands back (WeldHSteelSection's btnBack): welded H 400x200x10x20.
         static SecData WeldedH()
         {
@@ -129,6 +139,24 @@ namespace Commond.Tests
             Assert.Contains("8SUBP(φ,b,')#=0.948;", m.res.doc_out);
         }
 
+        // MBendingCompressionMembers, welded H 400 with a 300x20 top and a 150x14 bottom flange, web 10, N = -100 kN,
+        // My = 10 kN·m, Lox = Loy = 3 m. A = 6000 + 2100 + 3660 = 11760 mm², centroid 261.54 mm above the bottom,
+        // Ix = 2.91408e8 mm⁴ → ix = 157.415, λx = 19.058, λn = λx/π·√(235/206000) = 0.2049 ≤ 0.215 → φx = 1 - 0.65λn²
+        // = 0.97271 (class b). Iy = (20*300³ + 14*150³ + 366*10³)/12 = 4.8968e7 mm⁴; the wide flange's tip (x = 150) is
+        // a corner checked after the bottom middle point: W = Iy/150 = 326453 mm³, 5.2.5-1 with η = 1, φby = 1:
+        // 1e5/(0.97271*11760) + 1e7/326453 = 8.742 + 30.632 = 39.374 MPa. (5.2.5-2 there: λyz = 1.2*3000/64.529 = 55.789,
+        // class c φy = 0.7366, N'Ey = π²EA/(1.1λ²) = 6.9836e6 N: 11.544 + 1e7/(1.2*326453*(1 - 0.8e5/6.9836e6)) = 37.367.)
+        [Fact]
+        public void BendingCompressionCornerAfterMiddlePointKeepsMy()
+        {
+            SecData s = new SecData { OriData = new SecOriData(new Formed_HH(400, 300, 150, 10, 20, 14, 0, "H").outOriData()) };
+            s.sec_Comp();
+            s.sec_Cal();
+            prebenForceData m = new prebenForceData { pSec = s, N = -100 * 1e3, My = 10 * 1e6, Lox = 3e3, Loy = 3e3, l1 = 3e3, mat = 1, bd = new boardData() };
+            m.MainCalc(true);
+            Assert.Equal(39.374, m.res.Stability, 3);
+        }
+
         // Tension skips the stability checks; two- and four-limb lattice columns with battens or lacing reach their
         // limb checks (two-limb sections have no right-hand limbs).
         [Theory]
@@ -176,6 +204,27 @@ namespace Commond.Tests
             Assert.Equal(battensOrLacing == 1 ? 160 : 2, battensOrLacing == 1 ? r.bd.y_b : r.sp.y_h_n);
         }
 
+        // Four-limb column (four pipes 102x3.5, A = 4332 mm²) with 200x10 battens, V = 100 kN about Y (above
+        // Af/85 = 10.96 kN), batten spacing 600 + 200, limb distance 300: each plate takes Vt = 100*800/(2*300) = 133.333 kN;
+        // τ = 1.5Vt/A = 1.5*133333/2000 = 100 MPa, fv = 125 (Q235, t ≤ 16) → ratio 0.800, as about X.
+        [Fact]
+        public void FourLimbBattenShearAboutY()
+        {
+            SecOriData o = new SecOriData { CombingMode = "四肢格构式", Sec_Type = 402, Type_Name = "t", Sec_Name = "t" };
+            o.sec_Para = new Hashtable { { "H", 400.0 }, { "B", 400.0 } };
+            o.formed_Sub = new ArrayList { new Formed_O(102, 3.5, "O"), new Formed_O(102, 3.5, "O") };
+            SecData s = new SecData { OriData = o };
+            s.sec_Comp();
+            s.sec_Cal();
+            SecData plate = new SecData { OriData = new Formed_P(200, 10, "P").outOriData() };
+            plate.sec_Comp();
+            plate.sec_Cal();
+            boardData bd = new boardData { b = 200, t = 10, m_xs = 300, lx = 600, x_aa = 300, x_V = 100e3, y_b = 200, y_t = 10, m_ys = 300, ly = 600, y_aa = 300, y_V = 100e3, mat = 1, x_sec = plate, y_sec = plate };
+            Result_Board r;
+            Calc_Board(1, s, bd, out r, true);
+            Assert.Equal(0.8, r.y_fv, 3);
+        }
+
         // MCraneBeam with one crane from MCraneCarData (two wheels, Pmax = 100 kN, wheel base 4.4 m) on a 6 m span and
         // the section setsec proposes (btnX). 4.4 > 0.586L, so one wheel at mid-span governs: M = PL/4 = 150 kN·m;
         // V = 100 + 100*(6 - 4.4)/6 = 126.667 kN.
@@ -188,6 +237,34 @@ namespace Commond.Tests
             string r = new Member_dcl().calResult(d.xmlData(), true);
             Assert.Contains("M<sub>max0</sub>=150.000kN.m", r);
             Assert.Contains("V<sub>max0</sub>=126.667kN", r);
+        }
+
+        // MCraneBeam reopening a case whose XML comes back without whitespace between elements (as the online store keeps
+        // it): every bracing section set comes back, also those written right after another section.
+        [Theory]
+        [InlineData(2)]
+        [InlineData(3)]
+        [InlineData(4)]
+        public void CraneBeamBracingSectionsReloadWithoutWhitespace(int sys)
+        {
+            AppContext.User = new Commond.Entity.EntUser { Account = "", Password = "", IsOnline = false };
+            SecData L()
+            {
+                SecData s = new SecData { OriData = new Formed_DL(50, 5, 0, "L").outOriData() };
+                s.sec_Comp();
+                s.sec_Cal();
+                return s;
+            }
+            dclData d = new dclData { L = 6, mat = 1, n = 1, sys = sys, cSec = new craneSecData() };
+            d.td = new tuData { be_sec = L(), f_sec = L() };
+            d.abd = new as_beData { u_sec = L(), m_sec = L(), d_sec = L(), z_sec = L() };
+            d.atd = new as_tuData { u_sec = L(), m_sec = L(), d_sec = L(), f_sec = L(), z_sec = L() };
+            System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+            doc.LoadXml(d.xmlData());
+            dclData r = new dclData(doc.OuterXml);
+            if (sys == 2) Assert.All(new[] { r.td.be_sec, r.td.f_sec }, Assert.NotNull);
+            if (sys == 3) Assert.All(new[] { r.abd.u_sec, r.abd.m_sec, r.abd.d_sec, r.abd.z_sec }, Assert.NotNull);
+            if (sys == 4) Assert.All(new[] { r.atd.u_sec, r.atd.m_sec, r.atd.d_sec, r.atd.f_sec, r.atd.z_sec }, Assert.NotNull);
         }
 
         // MProfiledDeck, roof YW35-750-125 with t = 1.5, one span of 1.5 m, q5 = 300 L/(s·hm²). Flange b/t = 18.7 and web
