@@ -300,7 +300,15 @@ namespace Commond.SubForm.Member
         }
         private void btnBack_Click(object sender, RoutedEventArgs e)
         {
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             System.Windows.Media.Animation.DoubleAnimation doubleA = new System.Windows.Media.Animation.DoubleAnimation();
             doubleA.From = 1.0;
             doubleA.To = 0.0;
