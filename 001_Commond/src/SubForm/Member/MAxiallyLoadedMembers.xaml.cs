@@ -683,7 +683,15 @@ namespace Commond.SubForm.Member
         {
             AppContext.CurrentproEntity.Name = "轴心构件";
             AppContext.CurrentproEntity.Type = Convert.ToInt32(Enum.Parse(typeof(CalEnum), CalEnum.Component.ToString()));
-            this.SaveCurData();//保存当前的数据
+            try
+            {
+                this.SaveCurData();//保存当前的数据
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             string xmlData = AcurSec.xmlData();
             dop.SaveGouJian(xmlData,sType,ucDiffsetName.tbNumber.Text, dgSaveData, this);
         }
