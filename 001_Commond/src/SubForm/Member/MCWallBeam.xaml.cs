@@ -144,7 +144,15 @@ namespace Commond.SubForm.Member
         /// </summary>
         private void btnSetionSave_Click(object sender, RoutedEventArgs e)
         {
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             string cont = cwbeamData.xmlData();
             dop.SaveGouJian(cont, sType, ucDiffsetName.tbNumber.Text, dgSaveData, this);
         }
