@@ -117,7 +117,15 @@ namespace Commond.SubForm.Member
         }
         private void btnSetionSave_Click(object sender, RoutedEventArgs e)
         {
-            this.SaveCurData();
+            try
+            {
+                this.SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             string xmlStr = this.HwbeamData.xmlData();
             dop.SaveGouJian(xmlStr, sType, this.ucDiffsetName.tbNumber.Text, this.dgSaveData, this);
         }
