@@ -150,8 +150,16 @@ namespace Commond.SubForm.Member
         private void btnSetionSave_Click(object sender, RoutedEventArgs e)
         {
             // Copies the inputs first so the saved XML reflects what is on screen. A non-numeric
-            // entry throws here, and this handler does not catch it.
-            SaveCurData();
+            // entry shows a tip here, and nothing is saved.
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             string inputdata = cur_purlinFData.xmlData();
             dop.SaveGouJian(inputdata, sType, ucDiffsetName.tbNumber.Text, dgSaveData, this);
         }
