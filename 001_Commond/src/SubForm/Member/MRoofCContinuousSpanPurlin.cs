@@ -156,7 +156,15 @@ namespace Commond.SubForm.Member
         /// <param name="e"></param>
         private void btnSetionSave_Click(object sender, RoutedEventArgs e)
         {
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             string dat = cur_purlinData.xmlData();
             dop.SaveGouJian(dat, sType, this.ucDiffsetName.tbNumber.Text, this.dgSaveData, this);
 
