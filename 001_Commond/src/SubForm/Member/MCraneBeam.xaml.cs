@@ -356,7 +356,15 @@ namespace Commond.SubForm.Member
         }
         private void btnSetionSave_Click(object sender, RoutedEventArgs e)
         {
-            save_cur_Data();
+            try
+            {
+                save_cur_Data();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowError("请输入正确的数据！");
+                return;
+            }
             dop.SaveGouJian(cur_dcl.xmlData(), sType, ucDiffsetName.tbNumber.Text, dgSaveData, this);
         }
 
@@ -513,7 +521,15 @@ namespace Commond.SubForm.Member
                 return;
             }
             // Saving first lets setsec see the current span, loads, steel grade and bracing data.
-            save_cur_Data();
+            try
+            {
+                save_cur_Data();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowError("请输入正确的数据！");
+                return;
+            }
             if (cur_dcl.cSec == null)
             {
                 cur_dcl.cSec = new craneSecData();
