@@ -813,7 +813,7 @@ namespace Commond.MajorClass
             if (allEff == true)
             {
                 // Cold-forming uplift 1 + (12fx - 10)t²/A. Example: Q235, t=2.5, A=775 gives 1 +
-                // 8.96*6.25/775 ≈ 1.072. This changes f for the rest of the downward checks.
+                // 8.96*6.25/775 ≈ 1.072. This changes f for the strength check below.
                 tv = 1 + (12 * fx - 10) * t / area * t;
                 f = f * tv;
                 outstring += "\r4全截面有效，考虑冷弯效应，强度设计值提高" + tv.ToString("f3") + "倍，设计值为:" + f.ToString("f3") + "Mpa";
@@ -893,9 +893,12 @@ namespace Commond.MajorClass
                 outstring += refb(-1, is_simple);
 
                 maxs = 0;
+                // The stability check uses the design strength without the cold-forming increase.
+                f = 205;
+                if (mat.Mat_name == "Q345")
+                    f = 300;
 
-                // Bending stress is divided by φb and axial stress by the y-axis factor. The
-                // comparison uses f as it stands, including any cold-forming uplift applied above.
+                // Bending stress is divided by φb and axial stress by the y-axis factor.
                 v1 = mx * Math.Abs(h / 2 - yn) / (Ixn) / fb - my / (Iyn) * Math.Abs(z0 + xn) + N * 1000 / (arean) / fy1;
                 if (Math.Abs(v1) > Math.Abs(maxs))
                     maxs = v1;
