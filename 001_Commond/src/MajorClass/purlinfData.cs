@@ -833,8 +833,7 @@ namespace Commond.MajorClass
             {
                 double beta;
                 // Cold-forming increase 1 + (12*lambda - 10)*t²/A. For example, lambda = 1.58, t =
-                // 3 and A = 864 give 1.093. f is multiplied in place, so f later in the method
-                // already includes this factor.
+                // 3 and A = 864 give 1.093. f is multiplied in place for the strength check below.
                 beta = 1 + (12 * lambda - 10) * t / area * t;
                 f *= beta;
                 TEXT += "\r4全截面有效，考虑冷弯效应，强度设计值提高" + beta.ToString("f3") + "倍，设计值为:" + f.ToString("f3") + "Mpa";
@@ -915,6 +914,10 @@ namespace Commond.MajorClass
                 // Stability stresses. The major-axis term is divided by fb from refb, and the
                 // axial term is divided by fi_y.
                 MAXSI = 0;
+                // The stability check uses the design strength without the cold-forming increase.
+                f = 205;
+                if (mat.Mat_name == "Q345")
+                    f = 300;
                 sigma1 = (MMx1 * Math.Abs(h / 2 - yn)) / Ixn / fb - (MMy1 / Iyn) * Math.Abs(b / 2 + xn) + N * 1000 / arean / fi_y;
                 if (Math.Abs(sigma1) > Math.Abs(MAXSI))
                     MAXSI = sigma1;
