@@ -1167,6 +1167,10 @@ namespace Commond.MajorClass
                 // updates fb, which the stresses below divide by.
                 rt += refb(-1, is_simple);
                 double max = 0;
+                // The stability check uses the design strength without the cold-forming increase.
+                f = 205;
+                if (m.Mat_name == "Q345")
+                    f = 300;
                 sig1 = x1_bending / Wx1n / fb + y1_bending / Wy1n + N * 1000 / arean / r;
                 if (Math.Abs(sig1) > Math.Abs(max)) max = sig1;
                 sig2 = x1_bending / Wx2n / fb + y1_bending / Wy2n + N * 1000 / arean / r;
