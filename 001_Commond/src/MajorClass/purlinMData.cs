@@ -735,6 +735,10 @@ namespace Commond.MajorClass
 			
 			ret += "\r42、稳定应力：";
 			num3 = 0;//记录最大值，在这里记录的有符号值
+			// The stability check uses the design strength without the cold-forming increase.
+			f = 205;
+			if (mat.Mat_name == "Q345")
+				f = 300;
 			Wkx_d = Wkx_a * Math.Abs(h / 2 - yn) / Ixn / fb;
 			if (Math.Abs(Wkx_d) > Math.Abs(num3))
 			{num3 = Wkx_d;}
