@@ -888,6 +888,11 @@ namespace Commond.MajorClass
             text += refb(-1,n,is_simple);
             text += "\r42、稳定应力：";
             strre = 0;
+            // The stability check uses the design strength without the cold-forming increase.
+            sgmax = 205;
+            if (m_mat.Mat_name == "Q345") {
+                sgmax = 300;
+            }
             sg1 = xmax / Wx1n / fb + ymax / Wy1n;
             if (Math.Abs(sg1) > Math.Abs(strre)) strre = sg1;
             sg2 = xmax / Wx2n / fb + ymax / Wy2n;
