@@ -775,14 +775,14 @@ namespace Commond.MajorClass
 
             // Construction load adds 0.7*p5*L in N·mm, split by cos and sin of the roof angle.
             double MMx2 = (1 / s1) * QQQ1_1 * L * L * 1000000 + 0.7 * p5 * L * 1000000 * Math.Cos(alpha);
-            double MMy2 = (ss / s2) * QQQ2_2 * L * L * 1000000 + 0.7 * p5 * L * 1000000 * Math.Sin(alpha);
+            double MMy2 = (ss / s2) * (1.2 * p0 * S + 1.2 * area * 7.85 / 1000 * 9.8 / 1000) * Math.Sin(alpha) * L * L * 1000000 + 0.7 * p5 * L * 1000000 * Math.Sin(alpha);
             TEXT += "\r4考虑施工荷载各项荷载组合的跨中弯矩Mx最大值为:" + MMx2.ToString("0.000") + "N.mm";
             TEXT += "\r4考虑施工荷载各项荷载组合的跨中弯矩My最大值为:" + MMy2.ToString("0.000") + "N.mm";
             if (MMx2 > MMx1)
             {
                 MMx1 = MMx2;
             }
-            if (MMy2 > MMy1)
+            if (Math.Abs(MMy2) > Math.Abs(MMy1))
             {
                 MMy1 = MMy2;
             }
