@@ -199,13 +199,13 @@ namespace Commond.MajorClass
                 QHYD += "\r5底板下混凝土无压应力";
                 QHYD += "\r3锚栓验算";
                 QHYD = QHYD + "\r4" + boltData.M_name + "锚栓的有效面积为:" + boltData.A0.ToString("f3") + ",单个锚栓承载力为:";
-                // Only Q235 and Q345 print a substitution line. For any other support material,
+                // Only Q235 and Q345 print a substitution line. For any other bolt material,
                 // this line is left out while the result lines still print.
-                if (sMatData.Mat_name == "Q235")
+                if (bMatData.Mat_name == "Q235")
                 {
                     QHYD = QHYD + "\r8" + ftostr(boltData.A0) + "*" + ftostr(140.0) + "*0.8#=#" + ftostr(boltData.Nt) + "N;";
                 }
-                if (sMatData.Mat_name == "Q345")
+                if (bMatData.Mat_name == "Q345")
                 {
                     QHYD = QHYD + "\r8" + ftostr(boltData.A0) + "*" + ftostr(180.0) + "*0.8#=#" + ftostr(boltData.Nt) + "N;";
                 }
