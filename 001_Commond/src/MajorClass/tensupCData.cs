@@ -221,13 +221,13 @@ namespace Commond.MajorClass
             outText = outText + "\r4" + bolt.M_name + "锚栓的有效面积为:" + bolt.A0.ToString("f3") + ",单个锚栓承载力为：(考虑20%的富余)";
             // 140 and 180 appear only in the printed expression. The value actually checked is
             // bolt.Nt. Grades other than Q235 and Q345 print no expression line.
-            if (CR1.Mat_name == "Q235")
+            if (bolt.mat == "Q235")
             {
                 outText = outText + "\r8"
                     + ftostr(bolt.A0) + "*" + ftostr(1.4e2) + "*0.8#=#"
                     + ftostr(bolt.Nt * 0.8) + "N;";
             }
-            if (CR1.Mat_name == "Q345")
+            if (bolt.mat == "Q345")
             {
                 outText = outText + "\r8"
                     + ftostr(bolt.A0) + "*" + ftostr(18e1) + "*0.8#=#"
@@ -474,13 +474,13 @@ namespace Commond.MajorClass
                 outText = outText + "\r5" + "底板下混凝土压应力满足要求！";
             }
             outText = outText + "\r4" + bolt.M_name + "锚栓的有效面积为:" + bolt.A0.ToString("f3") + ",单个锚栓承载力为：(考虑20%的富余)";
-            if (CR1.Mat_name == "Q235")
+            if (bolt.mat == "Q235")
             {
                 outText = outText + "\r8"
                     + ftostr(bolt.A0) + "*" + ftostr(1.4e2) + "*0.8#=#"
                     + ftostr(bolt.Nt * 0.8) + "N;";
             }
-            if (CR1.Mat_name == "Q345")
+            if (bolt.mat == "Q345")
             {
                 outText = outText + "\r8"
                     + ftostr(bolt.A0) + "*" + ftostr(18e1) + "*0.8#=#"
