@@ -485,7 +485,8 @@ namespace Commond.MajorClass
                 {
                     case 0:
                         sResult = sResult + "\r" + "4方程无解！可能是锚栓太小";
-                        break;
+                        sResult = sResult + "\r" + "4" + "计算结束！";
+                        return sResult;
                     case 1:
                         sResult = sResult + "\r" + "4底板下混凝土受压应力梯形分布";
                         sResult = sResult + "\r" + "5混凝土最大压应力: " + sole2.Pc.ToString("f3") + "Mpa";
