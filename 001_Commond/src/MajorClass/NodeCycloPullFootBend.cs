@@ -188,7 +188,8 @@ namespace Commond.MajorClass
                 {
                     case 0:
                         text += "\r4方程无解！可能是锚栓太小";
-                        break;
+                        text += "\r4计算结束！";
+                        return text;
                     case 1:
                         text += "\r4底板下混凝土无压应力";
                         text += "\r5锚栓拉力: " + (CSP.T / 1000.0).ToString("f3") + "kN";
