@@ -190,7 +190,8 @@ namespace Commond.MajorClass
                 case 0:
                     {
                         outText = outText + "\r4" + "方程无解！可能是锚栓太小";
-                        break;
+                        outText = outText + "\r4" + "计算结束！";
+                        return outText;
                     }
                 case 1:
                     {
@@ -447,7 +448,8 @@ namespace Commond.MajorClass
                 case 0:
                     {
                         outText = outText + "\r4" + "方程无解！可能是锚栓太小";
-                        break;
+                        outText = outText + "\r4" + "计算结束！";
+                        return outText;
                     }
                 case 1:
                     {
