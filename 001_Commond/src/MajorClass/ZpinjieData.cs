@@ -104,8 +104,10 @@ namespace Commond.MajorClass
 
             // Elements that are not matched below are skipped. A field whose element is absent
             // keeps its default of 0, which for the index fields means the first table entry.
-            while (reader.Read())
+            bool skipRead = false;
+            while (skipRead || reader.Read())
             {
+                skipRead = false;
                 if (reader.NodeType == XmlNodeType.Element)
                 {
                     switch (reader.Name)
@@ -144,6 +146,7 @@ namespace Commond.MajorClass
                             // flange and web bolt groups cannot overwrite each other even though
                             // they use the same child names.
                             String YBoltData = reader.ReadOuterXml();
+                            skipRead = true;
                             XmlReader reader_YBolt = XmlReader.Create(new StringReader(YBoltData));
                             while (reader_YBolt.Read())
                             {
@@ -216,6 +219,7 @@ namespace Commond.MajorClass
                             // Same isolated sub-read as for the flange bolts. These values fill
                             // the web-bolt fields fx/fd/fm.
                             String WBoltData = reader.ReadOuterXml();
+                            skipRead = true;
                             XmlReader reader_WBolt = XmlReader.Create(new StringReader(WBoltData));
                             while (reader_WBolt.Read())
                             {
