@@ -250,8 +250,10 @@ namespace Commond.SubForm.Node
             // instead of the typical defaults.
             XmlReader xmlEnvDecReader, xmlNodeInfoReader, xmlTipsInfoReader;
             xmlEnvDecReader = XmlReader.Create(new StringReader(xmlDat));
-            while (xmlEnvDecReader.Read())
+            bool skipRead = false;
+            while (skipRead || xmlEnvDecReader.Read())
             {
+                skipRead = false;
 
                 if (xmlEnvDecReader.NodeType == XmlNodeType.Element)
                 {
@@ -293,6 +295,7 @@ namespace Commond.SubForm.Node
                         case "翼缘高强螺栓信息": //翼缘螺栓信息
                             //构造翼缘螺栓信息解析reader
                             string sNodeInfo = xmlEnvDecReader.ReadOuterXml();
+                            skipRead = true;
                             xmlNodeInfoReader = XmlReader.Create(new StringReader(sNodeInfo));
                             while (xmlNodeInfoReader.Read())
                             {
@@ -362,6 +365,7 @@ namespace Commond.SubForm.Node
                         case "腹板高强螺栓信息": //腹板螺栓信息
                             //构造腹板螺栓信息解析reader
                             string sTipsInfo = xmlEnvDecReader.ReadOuterXml();
+                            skipRead = true;
                             xmlTipsInfoReader = XmlReader.Create(new StringReader(sTipsInfo));
                             while (xmlTipsInfoReader.Read())
                             {
