@@ -73,8 +73,10 @@ namespace Commond.SubForm.Node
         public NHSectionGSCData(string xmlDat)
         {
             XmlReader xr = XmlReader.Create(new StringReader(xmlDat));
-            while (xr.Read())
+            bool skipRead = false;
+            while (skipRead || xr.Read())
             {
+                skipRead = false;
 
                 if (xr.NodeType == XmlNodeType.Element)
                 {
@@ -124,6 +126,7 @@ namespace Commond.SubForm.Node
                             // the nested reader and never reach the outer switch, so the flange
                             // and web blocks cannot overwrite each other.
                             string yyy = xr.ReadOuterXml();
+                            skipRead = true;
                             XmlReader xryy = XmlReader.Create(new StringReader(yyy));
                             while (xryy.Read())
                             {
@@ -188,6 +191,7 @@ namespace Commond.SubForm.Node
                             // This follows the same pattern as the flange block, filling the web
                             // bolt indices fd, fm and fx instead.
                             string fff = xr.ReadOuterXml();
+                            skipRead = true;
                             XmlReader xrff = XmlReader.Create(new StringReader(fff));
                             while (xrff.Read())
                             {
