@@ -134,7 +134,15 @@ namespace Commond.SubForm.Node
         private void btnSetionSave_Click(object sender, RoutedEventArgs e)
         {
 
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             string res = cur_tenfootCData.xmlData();
             dop.SaveGouJian(res, sType, ucDiffsetName.tbNumber.Text, dgSaveData, this);
         }
