@@ -125,7 +125,15 @@ namespace Commond.SubForm.Node
         private void btnSetionSave_Click(object sender, RoutedEventArgs e)
         {
             // Read the inputs first, so the saved XML matches what is on screen.
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             string xmlstr = cur_SSfootData.xmlData();
             dop.SaveGouJian( xmlstr,sType, ucDiffsetName.tbNumber.Text,dgSaveData,this);
         }
