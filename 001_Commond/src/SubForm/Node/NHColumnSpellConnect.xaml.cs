@@ -149,7 +149,15 @@ namespace Commond.SubForm.Node
         {
             // The inputs are captured first, so the saved XML reflects the boxes and not the last
             // loaded case.
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             string xmlstr = cur_HColumnSCData.xmlData();
             dop.SaveGouJian(xmlstr, sType,ucDiffsetName.tbNumber.Text,dgSaveData,this);
         }
