@@ -139,7 +139,15 @@ namespace Commond.SubForm.Node
 
         private void btnSetionSave_Click(object sender, System.Windows.RoutedEventArgs e)
         {
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             string xml = cur_HSectionGSCData.xmlData();
             dop.SaveGouJian(xml, sType, ucDiffsetName.tbNumber.Text, dgSaveData, this);
         }
