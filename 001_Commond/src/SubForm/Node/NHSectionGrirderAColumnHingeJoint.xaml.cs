@@ -589,7 +589,15 @@ namespace Commond.SubForm.Node
         {          
             // The controls are copied into the case object first, so the XML saved is what is on
             // screen.
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             string st = cur_HSectionAHJData.xmlData();
             dop.SaveGouJian(st, sType, this.ucDiffsetName.tbNumber.Text, dgSaveData, this);
         }
