@@ -187,7 +187,15 @@ namespace Commond.SubForm.Node
         {
             // The form must be read into cur_presupData before serializing, otherwise the saved
             // case would hold the last computed values.
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             String xmlData = cur_presupData.xmlData();
             dop.SaveGouJian(xmlData, sType, ucDiffsetName.tbNumber.Text, dgSaveData, this);
         }
