@@ -158,8 +158,16 @@ namespace Commond.SubForm.Node
         private void btnSetionSave_Click(object sender, RoutedEventArgs e)
         {
             // Reads the controls first so the XML reflects what is on screen; a non-numeric field
-            // throws here, before anything is saved.
-            SaveCurData();
+            // shows a tip and nothing is saved.
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             string xml = cur_presupData.xmlData();
             dop.SaveGouJian(xml, sType, ucDiffsetName.tbNumber.Text, dgSaveData, this);
         }
