@@ -122,7 +122,15 @@ namespace Commond.SubForm.Node
 
         private void btnSetionSave_Click(object sender, RoutedEventArgs e)
         {
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             // The XML string is the only form in which a case is saved and reopened.
             string chltd = cur_presupCData.xmlData();   //获取下次打开，需要的数据
             dop.SaveGouJian(chltd, sType, ucDiffsetName.tbNumber.Text, dgSaveData, this);
