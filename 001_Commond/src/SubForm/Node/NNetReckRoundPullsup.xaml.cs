@@ -111,7 +111,15 @@ namespace Commond.SubForm.Node
         }
         private void btnSetionSave_Click(object sender, System.Windows.RoutedEventArgs e)
         {
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             string xmlData = cur_tensupCData.xmlData();
             dop.SaveGouJian(xmlData, sType, ucDiffsetName.tbNumber.Text, dgSaveData, this);
         }
