@@ -145,8 +145,16 @@ namespace Commond.SubForm.Node
         private void btnSetionSave_Click(object sender, RoutedEventArgs e)
         {
             // The inputs are read first so the saved XML matches what is on screen; a non-numeric
-            // entry throws here.
-            SaveCurData();
+            // entry shows a tip and nothing is saved.
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             String res = cur_tenfootData.xmlData();
             dop.SaveGouJian(res, sType, ucDiffsetName.tbNumber.Text, dgSaveData, this);
         }
