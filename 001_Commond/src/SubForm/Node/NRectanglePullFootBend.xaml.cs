@@ -140,7 +140,15 @@ AppContext.DoTask(Load));
         //保存数据
         private void btnSetionSave_Click(object sender, RoutedEventArgs e)
         {
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             string value = cur_tenPullfootData.xmlData();
             dop.SaveGouJian(value, sType, ucDiffsetName.tbNumber.Text, dgSaveData, this);
         }
