@@ -124,6 +124,17 @@ namespace Commond.Tests
             Assert.Contains("橡胶垫满足抗滑要求", r);
         }
 
+        // Rubber bearing 300×300, layers tr = 5: shape factor ab/(2(a + b)tr) = 90000/6000 = 15, the
+        // table's last entry, E = 1157 MPa; Δ = N(t - ts)/(abE) = 3e5·40/(90000·1157) = 0.115 mm.
+        [Fact]
+        public void NNetReckRubberSupShapeFactor15()
+        {
+            var d = new Commond.SubForm.Node.rubsupData { L = 300, B = 300, Tr = 5 };
+            string r = new Node_rubsup().calResult(d.xmlData(), false);
+            Assert.Equal(1157.0, Fig(r, "支座的抗压弹性模量: "), 3);
+            Assert.Equal(0.115, Fig(r, "支座的平均压缩变形量: "), 3);
+        }
+
         // Embedded foot, H400×250×8×12, Q235: N_B = (250·400 - 242·376)·215 = 1936.72 kN; end
         // concrete area (250 + 500)(250 + 200) - 250·400/2 = 287500 mm². The concrete is the one the
         // window's list shows at that index (C15, C20, ... : index 3 is C30, fc 14.3).
@@ -157,6 +168,16 @@ namespace Commond.Tests
             Assert.Equal(76.533, Fig(r, "弯曲应力："), 3);
             Assert.Equal(78.223, Fig(r, "剪应力："), 3);
             Assert.Contains("0.9*2.0*0.450*225.000#=#182.250kN", r);
+        }
+
+        // Same splice, flanges in single shear with 4×2 M24 10.9 bolts a side: bolt-shear moment
+        // 0.75·1·8·353·1040·(400 - 12) = 854.655 kN·m (one shear plane, fu = 1040 MPa, Ae = 353 mm²).
+        [Fact]
+        public void NHColumnSpellConnectSingleShearBolts()
+        {
+            string r = new NodeNHColumnSpellConnect().calResult(new HColumnSC().xmlData(), false);
+            Assert.Contains("单侧翼缘螺栓排列为4行2列", r);
+            Assert.Equal(854.655, Fig(r, "柱翼缘连接高强度螺栓的抗剪最大承载力的相应最大弯矩为："), 3);
         }
 
         // Rigid beam-column joint, welded web (type 2): flange butt weld σ = M/((h - tf)·b·tf) =
@@ -199,6 +220,18 @@ namespace Commond.Tests
             if (yp != 2) Assert.Equal(NF, Fig(r, "翼缘承担的轴向力为："), 3);
         }
 
+        // Case a) above, saved without whitespace between elements: the web bolt block directly
+        // follows the flange bolt block and must still be read (web M22 10.9, worst bolt 30.320 kN).
+        [Fact]
+        public void NHSectionGirderSpliceCCompactXml()
+        {
+            string xml = new NHSectionGSCData { yp = 1, fp = 0, mh = 3e6 }.xmlData();
+            xml = System.Text.RegularExpressions.Regex.Replace(xml, @">\s+<", "><");
+            string r = new NodeNHSectionGirderSpliceC().calResult(xml, false);
+            Assert.Contains("腹板拼接类型:单剪\r4螺栓直径为:M22,螺栓性能等级10.9级", r);
+            Assert.Equal(30.320, Fig(r, "\r4受力最大的一个高强螺栓所受的力为:"), 3);
+        }
+
         // Shear-plate hinge joint, M24 10.9, μ = 0.45: 0.9·0.45·225 = 91.125 kN; plate height:
         // outer row fun5(12 + 25 + 2·26) = 90 from the flange face, n0 = 376 - 2·78 = 220, + 4·26 = 324.
         [Fact]
@@ -232,6 +265,19 @@ namespace Commond.Tests
             var d = new SectionConcreteGirderArea { Xk = xk };
             string r = new NodeSectionConcreteGirderA().calResult(d.xmlData());
             Assert.Equal(w, Fig(r, "下柱柱端型钢的截面模量为:"), 3);
+        }
+
+        // Top-floor edge joints, beams H250×200×8×10 Q235: W = (200·250³ - 192·230³)/12·2/250 =
+        // 525957.333, Mb = W/0.85·1.05·215 = 139.688 kN·m; no storey reduction on the top floor:
+        // Vj = 1.05·Mb/(250 - 10) = 611.135 kN for one beam (position 5), 1222.271 kN for two (4).
+        [Theory]
+        [InlineData(4, 1222.271)]
+        [InlineData(5, 611.135)]
+        public void NSectionConcreteGirderAreaTopEdgeShear(int wz, double vj)
+        {
+            var d = new SectionConcreteGirderArea { wz = wz };
+            string r = new NodeSectionConcreteGirderA().calResult(d.xmlData());
+            Assert.Equal(vj, Fig(r, "节点剪力设计值为:"), 3);
         }
     }
 }
