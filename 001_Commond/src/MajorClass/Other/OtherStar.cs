@@ -670,7 +670,7 @@ namespace Commond.MajorClass.Other
                 outStr += "\r4根据《建筑结构荷载规范》GB50009-2001附录B中式B.0.5-6:";
                 outStr += "\r8SUP(b,')#=#1/2#b+1/2#e;B.0.5-6";
                 if (is_simple == false)
-                    outStr += "\r8SUP(b,')#=#1/2*" + ftostr(b1) + "+1/2*" + ftostr(e) + "#=#" + ftostr(b) + "mm;";
+                    outStr += "\r8SUP(b,')#=#1/2*" + ftostr(b2) + "+1/2*" + ftostr(e) + "#=#" + ftostr(b) + "mm;";
                 outStr += "\r5折减后的有效分布宽度为:b=" + b.ToString("0") + "mm";
             }
             else
