@@ -215,7 +215,15 @@ namespace Commond.SubForm.Other
 
         private void btnSetionSave_Click(object sender, RoutedEventArgs e)
         {
-            savecurData();
+            try
+            {
+                savecurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
 
             string builder = SCAFData.xmlData();
             dop.SaveGouJian(builder, sType, this.ucDiffsetName.tbNumber.Text, dgSaveData, this);
