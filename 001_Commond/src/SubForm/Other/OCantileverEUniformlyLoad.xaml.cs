@@ -239,7 +239,15 @@ namespace Commond.SubForm.Other
         #region 保存本地
         private void btnSetionSave_Click(object sender, RoutedEventArgs e)
         {
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             if (!curDataValid)
                 return;
             string myStr = xbData.xmlData();
