@@ -328,7 +328,16 @@ namespace Commond.SubForm.Other
                 return;
             }
             matClass mc = new matClass(cbbConT.SelectedIndex + 1);
-            double b = Convert.ToDouble(uctbStraddle.tbNumber.Text);
+            double b;
+            try
+            {
+                b = Convert.ToDouble(uctbStraddle.tbNumber.Text);
+            }
+            catch
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             int enV = this.cbbEnV.SelectedIndex;
             int moD = this.cbbMoD.SelectedIndex;
             // Compression bars ask getBSnum with 1 as the first argument, and tension bars with 2.
@@ -499,8 +508,10 @@ namespace Commond.SubForm.Other
             XmlReader xrB = null;
             XmlReader xrB1 = null;
             XmlReader xr = XmlReader.Create(new StringReader(xmlDat));
-            while (xr.Read())
+            bool positioned = false;
+            while (positioned || xr.Read())
             {
+                positioned = false;
                 if (xr.NodeType == XmlNodeType.Element)
                 {
                     switch (xr.Name)
@@ -556,10 +567,12 @@ namespace Commond.SubForm.Other
                             // reader past it. The copy is parsed after the loop.
                             strB = xr.ReadOuterXml();
                             xrB = XmlReader.Create(new StringReader(strB));
+                            positioned = true;
                             break;
                         case "受压纵筋序列":
                             strB1 = xr.ReadOuterXml();
                             xrB1 = XmlReader.Create(new StringReader(strB1));
+                            positioned = true;
                             break;
                     }
                 }
