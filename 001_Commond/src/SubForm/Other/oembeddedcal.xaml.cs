@@ -109,9 +109,9 @@ namespace Commond.SubForm.Other
                 rtbResult.VerticalScrollBarVisibility = ScrollBarVisibility.Visible;
                 rtbResult.Document = fd; rtbResult.IsReadOnly = true;
             }
-            catch (Exception er)
+            catch (Exception)
             {
-                string s = er.Message;
+                MessageLanguage.XWShowTips("请输入正确的数据！");
             }
         }
 
@@ -138,7 +138,15 @@ namespace Commond.SubForm.Other
 
         private void btnSetionSave_Click(object sender, RoutedEventArgs e)
         {
-            savecurData();
+            try
+            {
+                savecurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             string data = this.embedData.xmlData();
             dop.SaveGouJian(data, sType, ucDiffsetName.tbNumber.Text, dgSaveData, this);
             
@@ -221,9 +229,9 @@ namespace Commond.SubForm.Other
 
         protected int fun2(double t)
         {
-            // Rounds to the nearest integer, then to an even step (for example 0.6 * 14 = 8.4
+            // Rounds up to an even step (for example 0.6 * 14 = 8.4 gives 10, and 0.6 * 16 = 9.6
             // gives 10). Callers use it for the anchor plate thickness term.
-            int dIs = Convert.ToInt32(t + 1.999) / 2 * 2;
+            int dIs = (int)(t + 1.999) / 2 * 2;
             return dIs;
         }
 
