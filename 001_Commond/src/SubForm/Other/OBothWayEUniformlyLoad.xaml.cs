@@ -28,6 +28,7 @@ namespace Commond.SubForm.Other
 
         public ssxbData sxbData = new ssxbData();
         string result = "";
+        private bool curDataValid;
 
         Thickness thicknessS = new Thickness(16, 0, 25, 0);
 
@@ -167,6 +168,8 @@ namespace Commond.SubForm.Other
             try
             {
                 SaveCurData();
+                if (!curDataValid)
+                    return;
                 Commond.MajorClass.Other.Other_sxb o = new Commond.MajorClass.Other.Other_sxb();
 
                 // The calculation reads the XML form of sxbData, so any unit conversion in xmlData
@@ -187,11 +190,12 @@ namespace Commond.SubForm.Other
 
         /// <summary>
         /// Checks the form values and copies them into sxbData. On a failed check it shows a tip
-        /// and returns with sxbData unchanged, so callers then use the previous values. Text that
-        /// does not parse throws here, before any field is assigned.
+        /// and returns with sxbData unchanged and curDataValid false. Text that does not parse
+        /// throws here, before any field is assigned.
         /// </summary>
         protected void SaveCurData()
         {
+            curDataValid = false;
             // Slab spans are typed in m (×1000 gives mm), while btx and bty are in mm. For
             // example, span 3 becomes 3000, so btx may not exceed 3000. This check only blocks
             // when the uniform load is selected.
@@ -232,6 +236,7 @@ namespace Commond.SubForm.Other
                 }
             }
 
+            curDataValid = true;
             // Spans are stored in mm. Display divides by 1000 to show them in m again.
             this.sxbData.lx = Convert.ToDouble(this.uctbStraddle.tbNumber.Text) * 1000;
             this.sxbData.ly = Convert.ToDouble(this.uctbNoseWidth.tbNumber.Text) * 1000;
@@ -256,7 +261,17 @@ namespace Commond.SubForm.Other
 
         private void btnSetionSave_Click(object sender, RoutedEventArgs e)
         {
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
+            if (!curDataValid)
+                return;
 
             string strxmlData = this.sxbData.xmlData();
             this.dop.SaveGouJian(strxmlData, sType, this.ucDiffsetName.tbNumber.Text, this.dgSaveData, this);
