@@ -24,6 +24,7 @@ namespace Commond.SubForm.Other
         static string sType = "dxb";
         public DxbData dxbData = new DxbData();
         string result = "";
+        private bool curDataValid;
         Thickness thicknessS = new Thickness(18, 0, 23, 0);
         public OEquivalentUniformlyLoad()
         {
@@ -167,6 +168,8 @@ namespace Commond.SubForm.Other
             try
             {
                 SaveCurData();
+                if (!curDataValid)
+                    return;
                 // The checkbox means "show detail", while calResult's flag is the inverse of it.
                 bool deFlag = !cbDetail.IsChecked.Value;
 
@@ -184,11 +187,12 @@ namespace Commond.SubForm.Other
         }
         /// <summary>
         /// Copies the form into dxbData, but only when the geometry is consistent. On any failed
-        /// check it returns early and leaves dxbData unchanged, so the calculation, save or report
-        /// that follows uses the previous values without any message.
+        /// check it returns early, without any message, leaving dxbData unchanged and
+        /// curDataValid false.
         /// </summary>
         protected void SaveCurData()
         {
+            curDataValid = false;
             // Spans are entered in m and load widths in mm, so spans are scaled by 1000 before
             // comparing. For example, a 3 m span allows btx up to 3000 mm.
             if ((Convert.ToDouble(uctbBtx.tbNumber.Text) > Convert.ToDouble(uctbStraddle.tbNumber.Text) * 1000) || (Convert.ToDouble(uctbBty.tbNumber.Text) > Convert.ToDouble(uctbNoseWidth.tbNumber.Text) * 1000))
@@ -213,6 +217,7 @@ namespace Commond.SubForm.Other
                 }
             }
 
+            curDataValid = true;
             // Lengths are stored in mm, so the m inputs are multiplied by 1000 here and divided by
             // 1000 again in Display.
             dxbData.lx = Convert.ToDouble(uctbStraddle.tbNumber.Text) * 1000;
@@ -245,13 +250,19 @@ namespace Commond.SubForm.Other
                 dxbData.bl = 0;
             }
         }
-        /// <summary>
-        /// If SaveCurData rejects the input, the previous dxbData is what gets stored under the
-        /// current name.
-        /// </summary>
         private void btnSetionSave_Click(object sender, RoutedEventArgs e)
         {
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
+            if (!curDataValid)
+                return;
             string sGouJian = dxbData.xmlData();
             dop.SaveGouJian(sGouJian, sType, ucDiffsetName.tbNumber.Text, dgSaveData, this);
         }
