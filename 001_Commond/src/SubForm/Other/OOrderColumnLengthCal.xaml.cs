@@ -298,7 +298,15 @@ namespace Commond.SubForm.Other
             // labelled as a stepped-column calculation in the Other category.
             AppContext.CurrentproEntity.Name = "阶形柱计算长度系数";
             AppContext.CurrentproEntity.Type = Convert.ToInt32(Enum.Parse(typeof(CalEnum), CalEnum.Othe.ToString()));
-            save_cur_Data();
+            try
+            {
+                save_cur_Data();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             string savedata = stepC.xmlData();
             dop.SaveGouJian(savedata, sType, ucDiffsetName.tbNumber.Text, dgSaveData, this);
         }
