@@ -120,7 +120,15 @@ namespace Commond.SubForm.Other
 
         private void btnSetionSave_Click(object sender, RoutedEventArgs e)
         {
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             string data = trussData.xmlData();
             dop.SaveGouJian(data, sType, ucDiffsetName.tbNumber.Text, dgSaveData, this);
         }
