@@ -43,6 +43,17 @@ namespace Commond.Tests
         }
 
         [Fact]
+        public void TwoWaySlabLoadPointRuleOffCentre()
+        {
+            // 4 m span, 40 m long (cylindrical bending mid-length), q=3 over the full width on x=0..2 m,
+            // moments equated at the patch centre x=1 m: as a beam M=R·1-q·1²/2 with R=q·2·3/4=1.5q → M=q;
+            // full uniform load there: 1·(4-1)/2=1.5 → qe=q/1.5=2.0 (both directions, My=μMx)
+            var d = new In.ssxbData { lx = 4000, ly = 40000, btx = 2000, bty = 40000, dx = 1000, dy = 20000, pnq = 1, pq = 3, bl = 0, rule = 1, cl = 0 };
+            string rep = new Calc.Other_sxb().calResult(d.xmlData());
+            Assert.Equal(2.0, Fig(rep, "最后取两者较大值，得:q<sub>e</sub>="), 2);
+        }
+
+        [Fact]
         public void CantileverSlabCornerPointLoad()
         {
             // lx=1000, ly=3000, 5 kN at the corner: dx=900, dy=100; bcy=200+100+100=400 → 100+200=300;
@@ -175,16 +186,41 @@ namespace Commond.Tests
             Assert.Equal(325.3, Fig(rep, "受弯承载力Mu="), 1);
         }
 
+        [Fact]
+        public void TSectionPlainConcreteWithTensionFlange()
+        {
+            // web 200x500, tension flange 400x100 at the bottom, no bars: A=100000+20000=120000,
+            // y from the compressed face=(100000·250+20000·450)/120000=283.33;
+            // I=200·500³/12+100000·33.33²+200·100³/12+20000·166.67²=2.7667e9; W=I/(500-283.33)=12769230.8;
+            // γ=(0.7+120/500)·1.55=1.457, C30 ft=1.43: Mu=1.457·0.55·1.43·12769230.8/1e6=14.6
+            var d = new In.tiMData { b = 200, h = 500, bf = 400, hf = 100, hf1 = 0, l0 = 6000, sn = 2000, beaM = 1, conT = 3, conT_s = "C30", stT = 1, stT_s = "HRB335" };
+            string rep = new Calc.Other_tiM().calResult(d.xmlData(), false);
+            Assert.Equal(12769230.8, Fig(rep, "截面抵抗矩W="), 1);
+            Assert.Equal(14.6, Fig(rep, "受弯承载力Mu="), 1);
+        }
+
         [Theory]
         [InlineData(2, 3, 10, -5, 0.791)]  // crossing, other in tension, interrupted: √(1-0.75·5/10)
         [InlineData(1, 0, 10, 5, 0.875)]   // K-type out of plane: 0.75+0.25·5/10
         [InlineData(2, 0, 10, 5, 0.866)]   // crossing, other compressed: √(0.5·(1+0.5))
         [InlineData(2, 2, 10, -10, 0.5)]   // crossing, tension, continuous: √(0.5·0.25)=0.354 → 0.5
+        [InlineData(2, 3, 10, -20, 0.5)]   // crossing, tension, interrupted: 1-0.75·2 < 0 → 0.5
         public void TrussMemberLengthFactor(int type, int cro, double n1, double n2, double mu)
         {
             var d = new In.trusslData { type = type, cro = cro, N1 = n1, N2 = n2 };
             string rep = new Calc.Member_trussL().calResult(d.xmlData());
             Assert.Equal(mu, Fig(rep, "平面外计算长度系数:"), 3);
+        }
+
+        [Theory]
+        [InlineData(0)]
+        [InlineData(1)]
+        public void TrussCrossingMemberWithoutForce(int cro)
+        {
+            var d = new In.trusslData { type = 2, cro = cro, N1 = 0, N2 = 5 };
+            string rep = new Calc.Member_trussL().calResult(d.xmlData());
+            Assert.Contains("此杆压力不能为0", rep);
+            Assert.DoesNotContain("平面外计算长度系数:", rep);
         }
 
         [Fact]
@@ -196,6 +232,15 @@ namespace Commond.Tests
             string rep = new Calc.Other_embed().calResult(new In.embedData().xmlData(), false);
             Assert.Equal(3423.695, Fig(rep, "需要锚筋截面面积不得小于: "), 2);
             Assert.Contains("锚筋截面积不满足", rep);
+        }
+
+        [Fact]
+        public void EmbeddedPlateThicknessFor16mmBars()
+        {
+            // 0.6·16=9.6 rounded up to an even millimetre: 10 (≥6, ≥100/16 under compression)
+            var d = new In.embedData { Dia = 4, D_s = "16" };
+            string rep = new Calc.Other_embed().calResult(d.xmlData(), false);
+            Assert.Equal(10, Fig(rep, "板厚: "), 3);
         }
 
         [Fact]
