@@ -75,9 +75,17 @@ namespace Commond.SubForm.Section
         private void btnBack_Click(object sender, RoutedEventArgs e)
         {
             // Before closing, computes the section from the current inputs and publishes it
-            // through AppContext.SectionData for the window that opened this one. The inputs must
-            // parse, or the click throws.
-            SaveCurData();
+            // through AppContext.SectionData for the window that opened this one. Inputs that do
+            // not parse show a message and keep the window open.
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             SecData sd = new SecData();
             sd.OriData = new SecOriData(curSec);
             sd.sec_Comp();
@@ -205,7 +213,15 @@ namespace Commond.SubForm.Section
         /// </summary>
         private void btnSetionSave_Click(object sender, RoutedEventArgs e)
         {
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             dop.SaveJieMian(curSec, sType, ucDiffsetName.tbNumber.Text, dgSaveData, this);
         }
         /// <summary>
@@ -269,7 +285,7 @@ namespace Commond.SubForm.Section
 
         /// <summary>
         /// Copies the text boxes into curSec. Any non-numeric entry throws a FormatException.
-        /// Callers either catch it, as CommandCal does, or let it propagate.
+        /// Callers catch it and show a message.
         /// </summary>
         protected void SaveCurData()
         {
@@ -303,9 +319,12 @@ namespace Commond.SubForm.Section
                 {
                     curSec.anoCal_P.Add(point);
                 }
-                // Points are replaced only when the list has entries. Emptying the list leaves the
-                // previously stored points and count in place.
                 curSec.AnoCal_Num = curSec.anoCal_P.Count;
+            }
+            else
+            {
+                curSec.anoCal_P = new ArrayList();
+                curSec.AnoCal_Num = 0;
             }
         }
         /// <summary>
