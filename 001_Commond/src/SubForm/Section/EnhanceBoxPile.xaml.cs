@@ -69,7 +69,15 @@ namespace Commond.SubForm.Section
         /// </summary>
         private void btnBack_Click(object sender, RoutedEventArgs e)
         {
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             SecData MajorData = new SecData();
             MajorData.OriData = new SecOriData(curSec);
             MajorData.sec_Comp();
@@ -206,7 +214,15 @@ namespace Commond.SubForm.Section
 
         private void btnSetionSave_Click(object sender, RoutedEventArgs e)
         {
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             dop.SaveJieMian(curSec, sType, ucDiffsetName.tbNumber.Text, dgSaveData, this);
         }
 
@@ -295,8 +311,6 @@ namespace Commond.SubForm.Section
                 string Node = (from item in ucSubjoinNode.lbData.Items.Cast<string>()
                                select item.Substring(item.IndexOf("-----") + 5)).Aggregate("",
                                (current, str) => current + str + ";"); 
-                // anoCal_P is rebuilt only when the list has entries. With an empty list, the
-                // points and AnoCal_Num from an earlier save or load stay on curSec.
                 curSec.anoCal_P = new ArrayList();
 
                 string[] str_p = Node.Split(';'); 
@@ -306,6 +320,11 @@ namespace Commond.SubForm.Section
                 foreach (Point p in points)
                     curSec.anoCal_P.Add(p);
                 curSec.AnoCal_Num = curSec.anoCal_P.Count;
+            }
+            else
+            {
+                curSec.anoCal_P = new ArrayList();
+                curSec.AnoCal_Num = 0;
             }
         }
 
