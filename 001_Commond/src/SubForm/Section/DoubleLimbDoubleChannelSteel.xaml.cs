@@ -60,7 +60,15 @@ namespace Commond.SubForm.Section
         private void btnBack1_Click(object sender, RoutedEventArgs e)
         {
             //保存数据
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             // The same steps as CommandCal, but the result is handed to AppContext.SectionData for
             // the calling window instead of being shown here.
             SecData mysection = new SecData();
@@ -205,7 +213,15 @@ namespace Commond.SubForm.Section
         }
         private void btnSetionSave_Click(object sender, RoutedEventArgs e)
         {
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             dop.SaveJieMian(curSec, sType, ucDiffsetName.tbNumber.Text, dgSaveData, this);
         }
 
@@ -278,9 +294,13 @@ namespace Commond.SubForm.Section
                 {
                     curSec.anoCal_P.Add(np);
                 }
-                // AnoCal_Num must match anoCal_P.Count. When the node list is empty, this block is
-                // skipped and the earlier points and count stay as they were.
+                // AnoCal_Num must match anoCal_P.Count.
                 curSec.AnoCal_Num = curSec.anoCal_P.Count;
+            }
+            else
+            {
+                curSec.anoCal_P = new System.Collections.ArrayList();
+                curSec.AnoCal_Num = 0;
             }
         }
 
@@ -398,12 +418,21 @@ namespace Commond.SubForm.Section
             timer.Interval = TimeSpan.FromMilliseconds(1000);
             timer.Tick += new EventHandler(myEventHandler);
             timer.Start();
-            double vH = Convert.ToDouble(this.uctbH.tbNumber.Text);
-            double vB = Convert.ToDouble(this.uctbB.tbNumber.Text);
-            double vT = Convert.ToDouble(this.uctbT.tbNumber.Text);
-            double vTw = Convert.ToDouble(this.uctbTw.tbNumber.Text);
-            double vR = Convert.ToDouble(this.uctbr.tbNumber.Text);
-            double vR1 = Convert.ToDouble(this.uctbr1.tbNumber.Text);
+            double vH, vB, vT, vTw, vR, vR1;
+            try
+            {
+                vH = Convert.ToDouble(this.uctbH.tbNumber.Text);
+                vB = Convert.ToDouble(this.uctbB.tbNumber.Text);
+                vT = Convert.ToDouble(this.uctbT.tbNumber.Text);
+                vTw = Convert.ToDouble(this.uctbTw.tbNumber.Text);
+                vR = Convert.ToDouble(this.uctbr.tbNumber.Text);
+                vR1 = Convert.ToDouble(this.uctbr1.tbNumber.Text);
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             string orderName = Convert.ToString(this.uctbOrder.tbNumber.Text);
             // "1" writes the panel values to limb 0 and "0" writes them to limb 1.
             if (IsTextBox == "1")
