@@ -440,7 +440,15 @@ namespace Commond.SubForm.Section
 
         private void btnSetionSave_Click(object sender, RoutedEventArgs e)
         {
-            SaveCurData(); //保存文本框数据
+            try
+            {
+                SaveCurData(); //保存文本框数据
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             dop.SaveJieMian(curSec, sType, ucDiffsetName.tbNumber.Text, dgSaveData, this);
         }
 
@@ -521,9 +529,13 @@ namespace Commond.SubForm.Section
                 {
                     curSec.anoCal_P.Add(s);
                 }
-                // AnoCal_Num always equals the number of parsed points. When the list box is
-                // empty, neither anoCal_P nor AnoCal_Num is changed here.
+                // AnoCal_Num always equals the number of parsed points.
                 curSec.AnoCal_Num = curSec.anoCal_P.Count;
+            }
+            else
+            {
+                curSec.anoCal_P = new ArrayList();
+                curSec.AnoCal_Num = 0;
             }
         }
 
