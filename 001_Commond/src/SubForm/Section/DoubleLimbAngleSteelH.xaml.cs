@@ -100,7 +100,15 @@ namespace Commond.SubForm.Section
 		void btnBack1_Click(object sender, RoutedEventArgs e)
 		{
 			//数据的保存
-			SaveCurData();
+			try
+			{
+				SaveCurData();
+			}
+			catch (Exception)
+			{
+				MessageLanguage.XWShowTips("请输入正确的数据！");
+				return;
+			}
 			//生成截面数据
 			SecData sec = new SecData();
 			//实例化一个对象
@@ -502,7 +510,15 @@ namespace Commond.SubForm.Section
 		void btnSetionSave_Click(object sender, RoutedEventArgs e)
 		{
 
-			SaveCurData();
+			try
+			{
+				SaveCurData();
+			}
+			catch (Exception)
+			{
+				MessageLanguage.XWShowTips("请输入正确的数据！");
+				return;
+			}
 			//窗体计算后的从窗体数据转换curSec(数据保存)
 
 			dop.SaveJieMian(curSec, sType, this.ucDiffsetName.tbNumber.Text, this.dgSaveData, this);
