@@ -282,8 +282,7 @@ namespace Commond.SubForm.Section
             curSec.sec_Para["A"] = Convert.ToDouble(uctbA.tbNumber.Text);
 
             int length = ucSubjoinNode.lbData.Items.Count;
-            // With no extra nodes, anoCal_P and AnoCal_Num keep whatever the section already held,
-            // including values loaded from a saved record.
+            // With no extra nodes, anoCal_P is emptied and AnoCal_Num is set to 0.
             if (length > 0)
             {
                 // Each list entry keeps only the text after its "-----", and every piece gets a
@@ -300,6 +299,11 @@ namespace Commond.SubForm.Section
                 }
                 //代表附加节点数
                 curSec.AnoCal_Num = curSec.anoCal_P.Count;
+            }
+            else
+            {
+                curSec.anoCal_P = new ArrayList();
+                curSec.AnoCal_Num = 0;
             }
         }
 
