@@ -361,8 +361,8 @@ namespace Commond.SubForm.Section
             curSec.sec_Para["B"] = Convert.ToDouble(this.uctbb.tbNumber.Text);
 
             // Each node entry ends in "-----x,y", and the text after the "-----" is kept. For
-            // example, "P1-----10,20" gives "10,20". When the list is empty, anoCal_P and AnoCal_Num
-            // are left unchanged.
+            // example, "P1-----10,20" gives "10,20". When the list is empty, anoCal_P is emptied
+            // and AnoCal_Num is set to 0.
             if (this.ucSubjoinNode.lbData.Items.Count > 0)//不等于空进行如下操作
             {
                 //Point为两个数
@@ -384,6 +384,11 @@ namespace Commond.SubForm.Section
 
 
 
+            }
+            else
+            {
+                curSec.anoCal_P = new System.Collections.ArrayList();
+                curSec.AnoCal_Num = 0;
             }
 
 
