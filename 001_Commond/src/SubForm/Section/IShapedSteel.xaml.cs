@@ -92,13 +92,21 @@ namespace Commond.SubForm.Section
             }
             // A point is accepted only if x <= b/2 and y <= h/2; for b = 68 that means x up to 34.
             // Negative values are not checked against -b/2 or -h/2.
-            if (Convert.ToDouble(this.ucSubjoinNode.uctbX.tbNumber.Text) > Convert.ToDouble(this.uctbb.tbNumber.Text) / 2.0)
+            double x, y, bv, hv;
+            if (!double.TryParse(this.ucSubjoinNode.uctbX.tbNumber.Text, out x) || !double.TryParse(this.ucSubjoinNode.uctbY.tbNumber.Text, out y)
+                || !double.TryParse(this.uctbb.tbNumber.Text, out bv) || !double.TryParse(this.uctbh.tbNumber.Text, out hv))
+            {
+                ucSubjoinNode.FlagValue = 1;
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
+            if (x > bv / 2.0)
                 {
                     ucSubjoinNode.FlagValue = 1;
                     MessageLanguage.XWShowError("附加点超出截面范围！");
                     return;
                 }
-                if (Convert.ToDouble(this.ucSubjoinNode.uctbY.tbNumber.Text) > Convert.ToDouble(this.uctbh.tbNumber.Text) / 2.0)
+                if (y > hv / 2.0)
                 {
                     ucSubjoinNode.FlagValue = 1;
                     MessageLanguage.XWShowError("附加点超出截面范围！");
@@ -211,7 +219,15 @@ namespace Commond.SubForm.Section
 
         private void btnSetionSave_Click(object sender, RoutedEventArgs e)
         {
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             dop.SaveJieMian(curSec,sType,ucDiffsetName.tbNumber.Text,this.dgSaveData,this);
         }
         private void dgSaveData_Click(object sender, RoutedEventArgs e)
