@@ -60,7 +60,15 @@ namespace Commond.SubForm.Section
 
         private void btnBack_Click(object sender, RoutedEventArgs e)
         {
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             SecData tmpSec = new SecData();
             // The calculation runs on a copy of curSec; the caller receives the computed SecData
             // through AppContext.SectionData.
@@ -97,7 +105,15 @@ namespace Commond.SubForm.Section
             // X is compared with half the flange width b and Y with the full height h, so the
             // allowed region is 0..b/2 horizontally and 0..h vertically. With b = 100 and h = 148,
             // a point at x = 60 is rejected.
-            if (Convert.ToDouble(ucSubjoinNode.uctbX.tbNumber.Text) > Convert.ToDouble(uctbb.tbNumber.Text) / 2)
+            double x, y, bv, hv;
+            if (!double.TryParse(ucSubjoinNode.uctbX.tbNumber.Text, out x) || !double.TryParse(ucSubjoinNode.uctbY.tbNumber.Text, out y)
+                || !double.TryParse(uctbb.tbNumber.Text, out bv) || !double.TryParse(uctbh.tbNumber.Text, out hv))
+            {
+                ucSubjoinNode.FlagValue = 1;
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
+            if (x > bv / 2)
             {
                 // FlagValue = 1 marks the point as out of range for ucSubjoinNode; after the X
                 // check the method returns, so at most one error message is shown.
@@ -106,7 +122,7 @@ namespace Commond.SubForm.Section
                 return;
             }
 
-            if (Convert.ToDouble(ucSubjoinNode.uctbY.tbNumber.Text) > Convert.ToDouble(uctbh.tbNumber.Text))
+            if (y > hv)
             {
                 ucSubjoinNode.FlagValue = 1;
                 MessageLanguage.XWShowError("附加点超出截面范围！");
@@ -232,7 +248,15 @@ namespace Commond.SubForm.Section
 
         private void btnSetionSave_Click(object sender, RoutedEventArgs e)
         {
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             dop.SaveJieMian(curSec, sType, ucDiffsetName.tbNumber.Text, dgSaveData, this);
         }
 
