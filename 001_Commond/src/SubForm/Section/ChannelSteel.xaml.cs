@@ -66,7 +66,15 @@ namespace Commond.SubForm.Section
 		{
 			// The calling calculation gets the fully computed section through
 			// AppContext.SectionData, and its name through db.Name.
-			this.SaveCurData();
+			try
+			{
+				this.SaveCurData();
+			}
+			catch (Exception)
+			{
+				MessageLanguage.XWShowTips("请输入正确的数据！");
+				return;
+			}
 			SecData curSec = new SecData();
 			curSec.OriData = new SecOriData(this.curSec);
 			curSec.sec_Comp();
@@ -89,7 +97,15 @@ namespace Commond.SubForm.Section
 			}
 			// Extra points are measured from the section centre, so X may be at most b/2 and Y at
 			// most h/2. When a point is rejected, FlagValue is set to 1.
-			if (Convert.ToDouble(ucSubjoinNode.uctbX.tbNumber.Text) > Convert.ToDouble(uctbb.tbNumber.Text) / 2)
+			double x, y, bv, hv;
+			if (!double.TryParse(ucSubjoinNode.uctbX.tbNumber.Text, out x) || !double.TryParse(ucSubjoinNode.uctbY.tbNumber.Text, out y)
+				|| !double.TryParse(uctbb.tbNumber.Text, out bv) || !double.TryParse(uctbh.tbNumber.Text, out hv))
+			{
+				ucSubjoinNode.FlagValue = 1;
+				MessageLanguage.XWShowTips("请输入正确的数据！");
+				return;
+			}
+			if (x > bv / 2)
 			{
 				ucSubjoinNode.FlagValue = 1;
 				MessageLanguage.XWShowError("附加点超出截面范围！");
@@ -97,7 +113,7 @@ namespace Commond.SubForm.Section
 			}
 			else
 			{
-				if (Convert.ToDouble(ucSubjoinNode.uctbY.tbNumber.Text) > Convert.ToDouble(uctbh.tbNumber.Text) / 2)
+				if (y > hv / 2)
 				{
 					ucSubjoinNode.FlagValue = 1;
 					MessageLanguage.XWShowError("附加点超出截面范围！");
@@ -230,7 +246,15 @@ namespace Commond.SubForm.Section
 
 		private void btnSetionSave_Click(object sender, RoutedEventArgs e)
 		{
-			this.SaveCurData();
+			try
+			{
+				this.SaveCurData();
+			}
+			catch (Exception)
+			{
+				MessageLanguage.XWShowTips("请输入正确的数据！");
+				return;
+			}
 			SecData curSec = new SecData();
 			curSec.OriData = new SecOriData(this.curSec);
 			curSec.sec_Comp();
