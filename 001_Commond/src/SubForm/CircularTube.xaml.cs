@@ -56,7 +56,15 @@ namespace Commond.SubForm
         /* 返回按钮处理函数 */
         private void btnBack_Click(object sender, RoutedEventArgs e)
         {
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             SecData currentSec = new SecData();
             // A copy of curSec is given to SecData, so the calculation does not alter the form's
             // own section data.
@@ -184,7 +192,15 @@ namespace Commond.SubForm
         /* 保存按钮处理函数 */
         private void btnSetionSave_Click(object sender, RoutedEventArgs e)
         {
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             dop.SaveJieMian(curSec,sType, ucDiffsetName.tbNumber.Text, dgSaveData, this);
             
         }
