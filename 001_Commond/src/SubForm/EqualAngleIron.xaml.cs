@@ -57,7 +57,15 @@ namespace Commond.SubForm
         {
             // Rebuilds curSec from the current inputs before it is handed back to the calling
             // project.
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             SecData tsec = new SecData();
             tsec.OriData = new SecOriData(curSec);
             tsec.sec_Comp();
@@ -185,7 +193,15 @@ namespace Commond.SubForm
         }
         private void btnSetionSave_Click(object sender, RoutedEventArgs e)
         {
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             dop.SaveJieMian(curSec, sType, ucDiffsetName.tbNumber.Text, dgSaveData, this);
         }
         private void dgSaveData_Click(object sender, RoutedEventArgs e)
