@@ -76,7 +76,15 @@ namespace Commond.SubForm.Section
         }
         private void btnBack1_Click(object sender, RoutedEventArgs e)
         {
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             // The computed section works on a copy of curSec, so calculation does not touch the
             // dialog's working data.
             SecData sec1 = new SecData();
@@ -246,7 +254,15 @@ namespace Commond.SubForm.Section
 
         private void btnSetionSave_Click(object sender, RoutedEventArgs e)
         {
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             // SaveCurData runs first so the stored record reflects the current field values.
             dop.SaveJieMian(curSec, sType, ucDiffsetName.tbNumber.Text, dgSaveData, this);
         }
@@ -319,6 +335,11 @@ namespace Commond.SubForm.Section
                     curSec.anoCal_P.Add(pt);
                 }
                 curSec.AnoCal_Num = curSec.anoCal_P.Count;
+            }
+            else
+            {
+                curSec.anoCal_P = new ArrayList();
+                curSec.AnoCal_Num = 0;
             }
         }
 
@@ -438,13 +459,21 @@ namespace Commond.SubForm.Section
             timer.Tick += new EventHandler(myEventHandler);
             timer.Start();
 
-            // Any non-numeric picker field throws here, and no handler in this method catches it.
-            double h = Convert.ToDouble(uctbH.tbNumber.Text);
-            double b = Convert.ToDouble(uctbB.tbNumber.Text);
-            double t = Convert.ToDouble(uctbT.tbNumber.Text);
-            double tw = Convert.ToDouble(uctbTw.tbNumber.Text);
-            double r = Convert.ToDouble(uctbr.tbNumber.Text);
-            double r1 = Convert.ToDouble(uctbr1.tbNumber.Text);
+            double h, b, t, tw, r, r1;
+            try
+            {
+                h = Convert.ToDouble(uctbH.tbNumber.Text);
+                b = Convert.ToDouble(uctbB.tbNumber.Text);
+                t = Convert.ToDouble(uctbT.tbNumber.Text);
+                tw = Convert.ToDouble(uctbTw.tbNumber.Text);
+                r = Convert.ToDouble(uctbr.tbNumber.Text);
+                r1 = Convert.ToDouble(uctbr1.tbNumber.Text);
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             string Name = Convert.ToString(uctbOrder.tbNumber.Text);
             if (IsTextBox == "1")
             {
