@@ -70,7 +70,15 @@ namespace Commond.SubForm.Section
         #region 返回截面
         private void btnBack1_Click(object sender, RoutedEventArgs e)
         {
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             // The section is recomputed from a copy of curSec, so later edits to curSec do not
             // change the data handed to AppContext.
             SecData secData = new SecData();
@@ -241,7 +249,15 @@ namespace Commond.SubForm.Section
         /// </summary>
         private void btnSetionSave_Click(object sender, RoutedEventArgs e)
         {
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             dop.SaveJieMian(curSec,sType, ucDiffsetName.tbNumber.Text, dgSaveData, this);
         }
 
@@ -300,8 +316,7 @@ namespace Commond.SubForm.Section
             curSec.sec_Para["A"] = Convert.ToDouble(uctbA.tbNumber.Text);
 
 
-            // With an empty node list, anoCal_P and AnoCal_Num are left as they were, so points
-            // loaded earlier or set at creation stay in place.
+            // With an empty node list, anoCal_P is emptied and AnoCal_Num is set to 0.
             if (ucSubjoinNode.lbData.Items.Count > 0)
             {
                 //附加计算点
@@ -320,6 +335,11 @@ namespace Commond.SubForm.Section
                     curSec.anoCal_P.Add(st);
                 }
                 curSec.AnoCal_Num = curSec.anoCal_P.Count;
+            }
+            else
+            {
+                curSec.anoCal_P = new ArrayList();
+                curSec.AnoCal_Num = 0;
             }
         }
         //计算
@@ -424,12 +444,20 @@ namespace Commond.SubForm.Section
             timer.Start();
 
             string mName = Convert.ToString(uctbOrder.tbNumber.Text);
-            double mBB = Convert.ToDouble(uctbB.tbNumber.Text);
-            double mWth = Convert.ToDouble(uctbb.tbNumber.Text);
-            double mThk = Convert.ToDouble(uctbT.tbNumber.Text);
-            double mRa = Convert.ToDouble(uctbr.tbNumber.Text);
-            // The entered values are used as given; a non-numeric box throws here, after the fade
-            // has already started.
+            double mBB, mWth, mThk, mRa;
+            try
+            {
+                mBB = Convert.ToDouble(uctbB.tbNumber.Text);
+                mWth = Convert.ToDouble(uctbb.tbNumber.Text);
+                mThk = Convert.ToDouble(uctbT.tbNumber.Text);
+                mRa = Convert.ToDouble(uctbr.tbNumber.Text);
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
+            // The entered values are used as given.
             Formed_BL bl = new Formed_BL(mBB, mWth, mThk, mRa, mName);
 
             //截面形状
