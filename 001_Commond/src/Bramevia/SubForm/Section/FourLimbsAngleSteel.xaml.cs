@@ -86,7 +86,15 @@ namespace Commond.SubForm.Section
         /// </summary>
         private void btnBack1_Click(object sender, RoutedEventArgs e)
         {
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             SecData sc = new SecData();
             sc.OriData = new SecOriData(curSec);
             sc.sec_Comp();
@@ -366,7 +374,15 @@ namespace Commond.SubForm.Section
         #region 保存截面
         private void btnSetionSave_Click(object sender, RoutedEventArgs e)
         {
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             dop.SaveJieMian(curSec, sType, ucDiffsetName.tbNumber.Text, dgSaveData, this);
         }
         #endregion
@@ -448,6 +464,11 @@ namespace Commond.SubForm.Section
                     curSec.anoCal_P.Add(v);
                 }
                 curSec.AnoCal_Num = curSec.anoCal_P.Count;
+            }
+            else
+            {
+                curSec.anoCal_P = new ArrayList();
+                curSec.AnoCal_Num = 0;
             }
         }
         #endregion
