@@ -240,6 +240,17 @@ namespace Commond.Tests
             Assert.Equal(wul, a.o_Culx, 0);
         }
 
+        // 实腹双槽钢 with webs of different thickness: [10 (tw 5.3) at the bottom, [12.6 (tw 5.5) at the top, H 300.
+        // The plate fills the gap between the webs, 5.3 to 300-5.5: length 289.2, centre 5.3 + 289.2/2 = 149.9.
+        [Fact]
+        public void Double_channel_plate_fills_the_gap_between_the_webs()
+        {
+            SecData s = Run(Ori("实腹式", 117, "实腹双槽钢", new object[] { "H", 300, "T", 10 }, C10(), new Formed_C(126, 53, 9, 5.5, 9, 4.5, "GB_[12.6")), out _);
+            SubSecData plate = (SubSecData)s.sec_Sub[1];
+            Assert.Equal(289.2, ((Formed_P)plate.formedSec).P_b, 9);
+            Assert.Equal(149.9, plate.P0.Y, 9);
+        }
+
         // 附加计算点 of a 200×10 plate: at (0,2.5) Sx0 = 200·2.5·(2.5+1.25) = 1875, Wx0 = Ix/2.5 = 16666.667/2.5;
         // at (50,0) the point lies on the x axis, so Wx0 is unbounded, and Sy0 = 50·10·75 = 37500.
         // Both points come back when the case is saved (xmlData) and opened again from the grid (SecOriData(xml)).
