@@ -356,8 +356,7 @@ namespace Commond.SubForm.Section
             // btnSetionSave_Click catch this and show a tip.
             curSec.sec_Para["A"] = Convert.ToDouble(uctbA.tbNumber.Text);
             string str = "";
-            // With no extra points, anoCal_P and AnoCal_Num are left as they were, so points from
-            // a loaded section still apply.
+            // With no extra points, anoCal_P and AnoCal_Num are cleared.
             if (ucSubjoinNode.lbData.Items.Count > 0)
             {
                 // Each list entry contributes the text after its "-----", followed by ';'. For
@@ -375,6 +374,11 @@ namespace Commond.SubForm.Section
                 }
                 // AnoCal_Num is kept equal to the number of points just stored.
                 curSec.AnoCal_Num = curSec.anoCal_P.Count;
+            }
+            else
+            {
+                curSec.anoCal_P = new ArrayList();
+                curSec.AnoCal_Num = 0;
             }
         }
 
