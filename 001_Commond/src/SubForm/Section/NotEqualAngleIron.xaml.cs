@@ -99,24 +99,32 @@ namespace Commond.SubForm.Section
         /// <param name="e"></param>
         private void ucSubjoinNode_pBtnClick(object sender, EventArgs e)
         {
-            // An empty coordinate returns without setting FlagValue.
-            if (ucSubjoinNode.uctbX.tbNumber.Text == "" || ucSubjoinNode.uctbY.tbNumber.Text == "")
+            try
             {
-                return;
+                // An empty coordinate returns without setting FlagValue.
+                if (ucSubjoinNode.uctbX.tbNumber.Text == "" || ucSubjoinNode.uctbY.tbNumber.Text == "")
+                {
+                    return;
+                }
+                else if (Convert.ToDouble(ucSubjoinNode.uctbX.tbNumber.Text) > Convert.ToDouble(uctbb.tbNumber.Text) || Convert.ToDouble(ucSubjoinNode.uctbX.tbNumber.Text) < 0)
+                {
+                    // FlagValue 1 is set before returning so the point control can tell the entry was
+                    // rejected.
+                    ucSubjoinNode.FlagValue = 1;
+                    MessageLanguage.XWShowError("附加点超出截面范围！");
+                    return;
+                }
+                else if (Convert.ToDouble(ucSubjoinNode.uctbY.tbNumber.Text) > Convert.ToDouble(uctbB.tbNumber.Text) || Convert.ToDouble(ucSubjoinNode.uctbY.tbNumber.Text) < 0)
+                {
+                    ucSubjoinNode.FlagValue = 1;
+                    MessageLanguage.XWShowError("附加点超出截面范围！");
+                    return;
+                }
             }
-            else if (Convert.ToDouble(ucSubjoinNode.uctbX.tbNumber.Text) > Convert.ToDouble(uctbb.tbNumber.Text) || Convert.ToDouble(ucSubjoinNode.uctbX.tbNumber.Text) < 0)
-            {
-                // FlagValue 1 is set before returning so the point control can tell the entry was
-                // rejected.
-                ucSubjoinNode.FlagValue = 1;
-                MessageLanguage.XWShowError("附加点超出截面范围！");
-                return;
-            }
-            else if (Convert.ToDouble(ucSubjoinNode.uctbY.tbNumber.Text) > Convert.ToDouble(uctbB.tbNumber.Text) || Convert.ToDouble(ucSubjoinNode.uctbY.tbNumber.Text) < 0)
+            catch (Exception)
             {
                 ucSubjoinNode.FlagValue = 1;
-                MessageLanguage.XWShowError("附加点超出截面范围！");
-                return;
+                MessageLanguage.XWShowTips("请输入正确的数据！");
             }
         }
         private void cbSubjoinNode_Click(object sender, RoutedEventArgs e)
@@ -220,7 +228,15 @@ namespace Commond.SubForm.Section
         #region 保存
         private void btnSetionSave_Click(object sender, RoutedEventArgs e)
         {
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             dop.SaveJieMian(curSec, sType, this.ucDiffsetName.tbNumber.Text, this.dgSaveData, this);
         }
         #endregion
