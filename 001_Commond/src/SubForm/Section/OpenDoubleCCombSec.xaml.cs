@@ -325,7 +325,7 @@ namespace Commond.SubForm.Section
         {
             curSec.Sec_Name = ucDiffsetName.tbNumber.Text;
             curSec.sec_Para["A"] = Convert.ToDouble(uctbA.tbNumber.Text);
-            // With no list entries, the anoCal_P and AnoCal_Num values already in curSec are kept.
+            // With no list entries, anoCal_P and AnoCal_Num are cleared.
             if (ucSubjoinNode.lbData.Items.Count > 0)
             {
                 // Each list item keeps only the text after its "-----". These pieces are joined
@@ -343,6 +343,11 @@ namespace Commond.SubForm.Section
 
                 }
                 curSec.AnoCal_Num = curSec.anoCal_P.Count;
+            }
+            else
+            {
+                curSec.anoCal_P = new ArrayList();
+                curSec.AnoCal_Num = 0;
             }
         }
 
