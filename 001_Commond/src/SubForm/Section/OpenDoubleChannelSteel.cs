@@ -72,7 +72,15 @@ namespace Commond.SubForm.Section
         {
             // Form values must be copied into curSec first, or the published section would keep
             // the previous name, spacing and points.
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             SecData a = new SecData();
             a.OriData = new SecOriData(curSec);
             a.sec_Comp();
@@ -227,7 +235,15 @@ namespace Commond.SubForm.Section
 
         private void btnSetionSave_Click(object sender, RoutedEventArgs e)
         {
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             dop.SaveJieMian(curSec, sType, ucDiffsetName.tbNumber.Text, dgSaveData, this);
         }
 
@@ -279,12 +295,10 @@ namespace Commond.SubForm.Section
         protected void SaveCurData()
         {
             curSec.Sec_Name = ucDiffsetName.tbNumber.Text;
-            // Non-numeric spacing throws FormatException; CommandCal catches it and shows a tip,
-            // but the other callers do not catch it here.
+            // Non-numeric spacing throws FormatException; the callers catch it and show a tip.
             curSec.sec_Para[(object)"A"] = Convert.ToDouble(uctbA.tbNumber.Text);
 
-            // With an empty list, anoCal_P and AnoCal_Num keep whatever a loaded section already
-            // had.
+            // With an empty list, anoCal_P and AnoCal_Num are cleared.
             if (ucSubjoinNode.lbData.Items.Count > 0)
             {
                 // Each list item carries its coordinates after the "-----". For example,
@@ -301,6 +315,11 @@ namespace Commond.SubForm.Section
                     curSec.anoCal_P.Add(c);
                 }
                 curSec.AnoCal_Num = curSec.anoCal_P.Count;
+            }
+            else
+            {
+                curSec.anoCal_P = new ArrayList();
+                curSec.AnoCal_Num = 0;
             }
         }
 
@@ -405,18 +424,25 @@ namespace Commond.SubForm.Section
             timer.Tick += new EventHandler(myEventHandler);
             timer.Start();
 
-            string b = Convert.ToString(uctbOrder.tbNumber.Text);
-            // Argument order for Formed_C is h, b, t, tw, r, r1, name; both channels get the same
-            // dimensions.
-            double c = Convert.ToDouble(uctbh.tbNumber.Text);
-            double d = Convert.ToDouble(uctbb.tbNumber.Text);
-            double f = Convert.ToDouble(uctbT.tbNumber.Text);
-            double h = Convert.ToDouble(uctbTw.tbNumber.Text);
-            double i = Convert.ToDouble(uctbR.tbNumber.Text);
-            double j = Convert.ToDouble(uctbR1.tbNumber.Text);
-            curSec.formed_Sub[0] = new Formed_C(c, d, f, h, i, j, b);
-            curSec.formed_Sub[1] = new Formed_C(c, d, f, h, i, j, b);
-            tbSteelTube.Text = b;
+            try
+            {
+                string b = Convert.ToString(uctbOrder.tbNumber.Text);
+                // Argument order for Formed_C is h, b, t, tw, r, r1, name; both channels get the same
+                // dimensions.
+                double c = Convert.ToDouble(uctbh.tbNumber.Text);
+                double d = Convert.ToDouble(uctbb.tbNumber.Text);
+                double f = Convert.ToDouble(uctbT.tbNumber.Text);
+                double h = Convert.ToDouble(uctbTw.tbNumber.Text);
+                double i = Convert.ToDouble(uctbR.tbNumber.Text);
+                double j = Convert.ToDouble(uctbR1.tbNumber.Text);
+                curSec.formed_Sub[0] = new Formed_C(c, d, f, h, i, j, b);
+                curSec.formed_Sub[1] = new Formed_C(c, d, f, h, i, j, b);
+                tbSteelTube.Text = b;
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+            }
         }
 
         private void myEventHandler(object obj, EventArgs Args)
