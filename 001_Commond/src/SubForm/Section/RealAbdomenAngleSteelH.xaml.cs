@@ -77,7 +77,15 @@ namespace Commond.SubForm.Section
         /// <summary>返回截面数据</summary>
         private void btnBack1_Click(object sender, RoutedEventArgs e)
         {
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             //实例化一个截面
             SecData secData = new SecData();
             //保存截面属性数据
@@ -481,7 +489,15 @@ namespace Commond.SubForm.Section
         /// <summary>截面保存为本地数据和网络数据点击事件</summary>
         private void btnSetionSave_Click(object sender, RoutedEventArgs e)
         {
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             dop.SaveJieMian(curSec, sType, ucDiffsetName.tbNumber.Text, dgSaveData, this);
         }
 
