@@ -84,7 +84,15 @@ namespace Commond.SubForm.Section
         /// </summary>
         private void btnBack1_Click(object sender, RoutedEventArgs e)
         { //將此組件加入構件組合
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             SecData secData = new SecData();
             // The section is computed on a copy of curSec, not on curSec itself.
             secData.OriData = new SecOriData(curSec);
@@ -444,7 +452,15 @@ namespace Commond.SubForm.Section
         
         private void btnSetionSave_Click(object sender, RoutedEventArgs e)
         {
-            this.SaveCurData();
+            try
+            {
+                this.SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             dop.SaveJieMian(curSec, sType, ucDiffsetName.tbNumber.Text, dgSaveData, this);
 
         }
@@ -516,7 +532,7 @@ namespace Commond.SubForm.Section
            // Each list item ends in "x,y" after its "-----". For example "节点1-----10,20" becomes
            // Point(10, 20). The items are joined with ';' and split again, and any piece without a
            // comma, such as the empty piece after the trailing ';', is dropped. When the list is
-           // empty, anoCal_P and AnoCal_Num are left unchanged.
+           // empty, anoCal_P and AnoCal_Num are cleared.
            if (ucSubjoinNode.lbData.Items.Count > 0)
             {
                 var o = ucSubjoinNode.lbData.Items
@@ -536,6 +552,11 @@ namespace Commond.SubForm.Section
                 }
                 //截面结点个数
                 curSec.AnoCal_Num = curSec.anoCal_P.Count;
+            }
+            else
+            {
+                curSec.anoCal_P = new ArrayList();
+                curSec.AnoCal_Num = 0;
             }
 
         }
