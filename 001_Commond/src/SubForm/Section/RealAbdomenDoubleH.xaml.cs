@@ -67,7 +67,15 @@ namespace Commond.SubForm.Section
         /// </summary>
         private void btnBack1_Click(object sender, RoutedEventArgs e)
         {
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             SecData bb = new SecData();
             bb.OriData = new SecOriData(curSec);
             bb.sec_Comp();
@@ -419,7 +427,15 @@ namespace Commond.SubForm.Section
 
         private void btnSetionSave_Click(object sender, RoutedEventArgs e)
         {
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             dop.SaveJieMian(curSec, sType, this.ucDiffsetName.tbNumber.Text, dgSaveData, this);
         }
 
@@ -494,6 +510,11 @@ namespace Commond.SubForm.Section
                     curSec.anoCal_P.Add(p1);
                 }
                 curSec.AnoCal_Num = curSec.anoCal_P.Count;
+            }
+            else
+            {
+                curSec.anoCal_P = new ArrayList();
+                curSec.AnoCal_Num = 0;
             }
         }
 
