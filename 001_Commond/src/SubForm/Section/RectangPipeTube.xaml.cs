@@ -47,7 +47,15 @@ namespace Commond.SubForm.Section
 
         private void btnBack_Click(object sender, RoutedEventArgs e)
         {
-            this.SaveCurData();
+            try
+            {
+                this.SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             SecData M_SecData = new SecData();
             // The data is wrapped in a new SecOriData so the object passed out is a separate
             // instance built from curSec.
@@ -188,7 +196,15 @@ namespace Commond.SubForm.Section
 
         private void btnSetionSave_Click(object sender, RoutedEventArgs e)
         {
-            this.SaveCurData();
+            try
+            {
+                this.SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             dop.SaveJieMian(curSec, sType, ucDiffsetName.tbNumber.Text, dgSaveData, this);
         }
 
