@@ -89,7 +89,15 @@ namespace Commond.SubForm.Section
         private void btnBack1_Click(object sender, RoutedEventArgs e)
         {
            
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
 
             SecData data = new SecData();
             // The copy constructor builds the SecOriData handed to SecData, which is then stored
@@ -365,8 +373,13 @@ namespace Commond.SubForm.Section
                     this.curSec.anoCal_P.Add(p1);
                 }
                 // The count always matches the points just added. When the list is empty, both
-                // anoCal_P and AnoCal_Num keep their previous values.
+                // anoCal_P and AnoCal_Num are cleared.
                 this.curSec.AnoCal_Num = this.curSec.anoCal_P.Count;
+            }
+            else
+            {
+                this.curSec.anoCal_P = new ArrayList();
+                this.curSec.AnoCal_Num = 0;
             }
         }
         #endregion
