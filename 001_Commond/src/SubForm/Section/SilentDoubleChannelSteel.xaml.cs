@@ -351,8 +351,7 @@ namespace Commond.SubForm.Section
             //组合截面特有属性
 
             curSec.sec_Para["A"] = Convert.ToDouble(uctbA.tbNumber.Text);
-            // When the list is empty, anoCal_P and AnoCal_Num are left as they were, so points
-            // from an earlier load or calculation are kept.
+            // When the list is empty, anoCal_P and AnoCal_Num are cleared.
             if (ucSubjoinNode.lbData.Items.Count > 0)
             {
                 // Each list item keeps only the text after its "-----", and the pieces are joined
@@ -367,6 +366,11 @@ namespace Commond.SubForm.Section
                 }
                 
                 curSec.AnoCal_Num = curSec.anoCal_P.Count;
+            }
+            else
+            {
+                curSec.anoCal_P = new ArrayList();
+                curSec.AnoCal_Num = 0;
             }
         }
 
