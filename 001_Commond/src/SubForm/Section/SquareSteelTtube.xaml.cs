@@ -182,25 +182,33 @@ namespace Commond.SubForm.Section
             // The check is skipped while either coordinate box is empty. A point is rejected when
             // X or Y lies outside 0 to b. The leg width b is used as the bound for both axes
             // because the two legs are equal.
-            if (ucSubjoinNode.uctbX.tbNumber.Text == "" || ucSubjoinNode.uctbY.tbNumber.Text == "")
+            try
             {
-                return;
+                if (ucSubjoinNode.uctbX.tbNumber.Text == "" || ucSubjoinNode.uctbY.tbNumber.Text == "")
+                {
+                    return;
+                }
+                else
+                {
+                    if (Convert.ToDouble(ucSubjoinNode.uctbX.tbNumber.Text) > Convert.ToDouble(uctbB.tbNumber.Text) ||
+                    Convert.ToDouble(ucSubjoinNode.uctbX.tbNumber.Text) < 0)
+                    {
+                        // FlagValue = 1 marks the point as rejected for the node control.
+                        ucSubjoinNode.FlagValue = 1;
+                        MessageLanguage.XWShowError("附加点超出截面范围！");
+                    }
+                    else if (Convert.ToDouble(ucSubjoinNode.uctbY.tbNumber.Text) > Convert.ToDouble(uctbB.tbNumber.Text) ||
+                Convert.ToDouble(ucSubjoinNode.uctbY.tbNumber.Text) < 0)
+                    {
+                        ucSubjoinNode.FlagValue = 1;
+                        MessageLanguage.XWShowError("附加点超出截面范围！");
+                    }
+                }
             }
-            else
+            catch (Exception)
             {
-                if (Convert.ToDouble(ucSubjoinNode.uctbX.tbNumber.Text) > Convert.ToDouble(uctbB.tbNumber.Text) ||
-                Convert.ToDouble(ucSubjoinNode.uctbX.tbNumber.Text) < 0)
-                {
-                    // FlagValue = 1 marks the point as rejected for the node control.
-                    ucSubjoinNode.FlagValue = 1;
-                    MessageLanguage.XWShowError("附加点超出截面范围！");
-                }
-                else if (Convert.ToDouble(ucSubjoinNode.uctbY.tbNumber.Text) > Convert.ToDouble(uctbB.tbNumber.Text) ||
-            Convert.ToDouble(ucSubjoinNode.uctbY.tbNumber.Text) < 0)
-                {
-                    ucSubjoinNode.FlagValue = 1;
-                    MessageLanguage.XWShowError("附加点超出截面范围！");
-                }
+                ucSubjoinNode.FlagValue = 1;
+                MessageLanguage.XWShowTips("请输入正确的数据！");
             }
         }
 
@@ -351,7 +359,15 @@ namespace Commond.SubForm.Section
         /// </param>
         private void btnSetionSave_Click(object sender, RoutedEventArgs e)
         {
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             dop.SaveJieMian(this.curSec, sType, this.ucDiffsetName.tbNumber.Text, dgSaveData, this);
         }
 
