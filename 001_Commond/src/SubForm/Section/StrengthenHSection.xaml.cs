@@ -87,7 +87,15 @@ namespace Commond.SubForm.Section
 
             // The text boxes must be copied into curSec before it is cloned, or the result is
             // computed from stale values.
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             SecData OriData = new SecData();
             // A copy is computed, so sec_Comp and sec_Cal do not change the section still being
             // edited.
@@ -389,7 +397,15 @@ namespace Commond.SubForm.Section
         //保存增强截面
         private void btnSetionSave_Click(object sender, RoutedEventArgs e)
         {
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             dop.SaveJieMian(curSec, sType, this.ucDiffsetName.tbNumber.Text, this.dgSaveData, this);
         }
         //加载保存的数据
@@ -456,7 +472,7 @@ namespace Commond.SubForm.Section
             curSec.sec_Para["T3"] = Convert.ToDouble(this.uctbT3.tbNumber.Text);
             curSec.sec_Para["T4"] = Convert.ToDouble(this.uctbT4.tbNumber.Text);
 
-            // With no checkpoints listed, anoCal_P and AnoCal_Num keep whatever they held before.
+            // With no checkpoints listed, anoCal_P and AnoCal_Num are cleared.
             if (this.ucSubjoinNode.lbData.Items.Count > 0)
             {
                 // Each list item keeps only the text after its "-----", and the parts are joined
@@ -471,6 +487,11 @@ namespace Commond.SubForm.Section
                     curSec.anoCal_P.Add(p);
                 }
                 curSec.AnoCal_Num = curSec.anoCal_P.Count;
+            }
+            else
+            {
+                curSec.anoCal_P = new System.Collections.ArrayList();
+                curSec.AnoCal_Num = 0;
             }
 
 
