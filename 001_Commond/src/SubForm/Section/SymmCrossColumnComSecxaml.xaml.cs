@@ -61,7 +61,15 @@ namespace Commond.SubForm.Section
         /// </summary>
         private void btnBack1_Click(object sender, RoutedEventArgs e)
         {
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             SecData tmp = new SecData();
             tmp.OriData = new SecOriData(curSec);
             tmp.sec_Comp();
@@ -370,7 +378,15 @@ namespace Commond.SubForm.Section
 
         private void btnSetionSave_Click(object sender, RoutedEventArgs e)
         {
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             dop.SaveJieMian(curSec, sType, ucDiffsetName.tbNumber.Text, dgSaveData, this);
         }
 
@@ -436,8 +452,7 @@ namespace Commond.SubForm.Section
             curSec.sec_Para["B"] = Convert.ToDouble(uctbB1.tbNumber.Text);
             curSec.sec_Para["T"] = Convert.ToDouble(uctbT.tbNumber.Text);
             curSec.sec_Para["T1"] = Convert.ToDouble(uctbTw.tbNumber.Text);
-            // Extra points are rebuilt only when the list has items; with an empty list any
-            // anoCal_P from an earlier load is kept as is.
+            // Extra points are rebuilt from the list; an empty list clears anoCal_P and AnoCal_Num.
             if (ucSubjoinNode.lbData.Items.Count > 0)
             {
                 //去掉前面的序号和前方的逗号,格式：1111,23333
@@ -453,6 +468,11 @@ namespace Commond.SubForm.Section
                 }
                 //重新计算额外计算点个数
                 curSec.AnoCal_Num = curSec.anoCal_P.Count;
+            }
+            else
+            {
+                curSec.anoCal_P = new ArrayList();
+                curSec.AnoCal_Num = 0;
             }
         }
         /// <summary>
