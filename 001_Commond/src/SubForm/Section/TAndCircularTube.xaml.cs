@@ -51,7 +51,15 @@ namespace Commond.SubForm.Section
 		}
 		private void btnBack1_Click(object sender, System.Windows.RoutedEventArgs e)
 		{
-			this.SaveCurData();
+			try
+			{
+				this.SaveCurData();
+			}
+			catch (System.Exception)
+			{
+				MessageLanguage.XWShowTips("请输入正确的数据！");
+				return;
+			}
 			SecData secData = new SecData();
 			// The calculation works on a copy of curSec, so sec_Comp and sec_Cal cannot change the
 			// section still held by the form.
@@ -266,8 +274,8 @@ namespace Commond.SubForm.Section
                 string Group = this.ucSubjoinNode.lbData.Items.Cast<string>().
                                 Select((string Node) => { return Node.Substring(Node.IndexOf("-----") + 5); }).
                                 Aggregate("", (string current, string str) => current + str + ";");
-                // anoCal_P is rebuilt from the list only when the list has entries. With an empty
-                // list, the points and AnoCal_Num from earlier stay on curSec.
+                // anoCal_P is rebuilt from the list when the list has entries. An empty list
+                // clears the points and AnoCal_Num.
                 this.curSec.anoCal_P = new ArrayList();
                 string[] cc = Group.Split(';');
                 foreach (Commond.MajorClass.section.Point tt in cc.Where(s => s.Contains(',')).Select(s => s.Split(',')).Select(st => new Commond.MajorClass.section.Point(Convert.ToDouble(st[0]), Convert.ToDouble(st[1]))))
@@ -275,6 +283,11 @@ namespace Commond.SubForm.Section
                     this.curSec.anoCal_P.Add(tt);
                 }
                 this.curSec.AnoCal_Num = this.curSec.anoCal_P.Count;
+			}
+			else
+			{
+				this.curSec.anoCal_P = new ArrayList();
+				this.curSec.AnoCal_Num = 0;
 			}
 		}
 		/// <summary>
