@@ -95,21 +95,29 @@ namespace Commond.SubForm.Section
             {
                 return;
             }
-            // The extra point's X is checked against half the flange width, and its Y against the
-            // full height. With b = 175, any X above 87.5 is refused. Only the upper bounds are
-            // checked here.
-            if (Convert.ToDouble(ucSubjoinNode.uctbX.tbNumber.Text) > Convert.ToDouble(uctbb.tbNumber.Text) / 2.0)
+            try
             {
-                // FlagValue = 1 marks the point as rejected for ucSubjoinNode.
-                ucSubjoinNode.FlagValue = 1;
-                MessageLanguage.XWShowError("附加点超出截面范围！");
-                return;
+                // The extra point's X is checked against half the flange width, and its Y against the
+                // full height. With b = 175, any X above 87.5 is refused. Only the upper bounds are
+                // checked here.
+                if (Convert.ToDouble(ucSubjoinNode.uctbX.tbNumber.Text) > Convert.ToDouble(uctbb.tbNumber.Text) / 2.0)
+                {
+                    // FlagValue = 1 marks the point as rejected for ucSubjoinNode.
+                    ucSubjoinNode.FlagValue = 1;
+                    MessageLanguage.XWShowError("附加点超出截面范围！");
+                    return;
+                }
+                if (Convert.ToDouble(ucSubjoinNode.uctbY.tbNumber.Text) > Convert.ToDouble(uctbh.tbNumber.Text))
+                {
+                    ucSubjoinNode.FlagValue = 1;
+                    MessageLanguage.XWShowError("附加点超出截面范围！");
+                    return;
+                }
             }
-            if (Convert.ToDouble(ucSubjoinNode.uctbY.tbNumber.Text) > Convert.ToDouble(uctbh.tbNumber.Text))
+            catch (Exception)
             {
                 ucSubjoinNode.FlagValue = 1;
-                MessageLanguage.XWShowError("附加点超出截面范围！");
-                return;
+                MessageLanguage.XWShowTips("请输入正确的数据！");
             }
         }
 
