@@ -306,8 +306,7 @@ namespace Commond.SubForm.Section
         {
             curSec.Sec_Name = ucDiffsetName.tbNumber.Text;
             curSec.sec_Para["A"] = Convert.ToDouble(uctbA.tbNumber.Text);
-            // With an empty node list, anoCal_P and AnoCal_Num keep whatever values they already
-            // had.
+            // With an empty node list, anoCal_P and AnoCal_Num are cleared.
             if (ucSubjoinNode.lbData.Items.Count > 0)
             {
                 // Each node entry keeps only the text after its "-----", and the pieces are
@@ -328,6 +327,11 @@ namespace Commond.SubForm.Section
                     curSec.anoCal_P.Add(p);
                 }
                 curSec.AnoCal_Num = curSec.anoCal_P.Count;
+            }
+            else
+            {
+                curSec.anoCal_P = new ArrayList();
+                curSec.AnoCal_Num = 0;
             }
         }
 
