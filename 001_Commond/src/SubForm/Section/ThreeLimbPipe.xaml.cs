@@ -324,9 +324,14 @@ namespace Commond.SubForm.Section
                 {
                     curSec.anoCal_P.Add(point);
                 }
-                // AnoCal_Num is kept equal to the point count. With an empty list, the previous
-                // points and count stay unchanged.
+                // AnoCal_Num is kept equal to the point count. An empty list clears the points and
+                // count.
                 curSec.AnoCal_Num = curSec.anoCal_P.Count;
+            }
+            else
+            {
+                curSec.anoCal_P = new ArrayList();
+                curSec.AnoCal_Num = 0;
             }
         }
         private void CommandCal()
