@@ -68,7 +68,15 @@ namespace Commond.SubForm.Section
             // Used when the window is opened from another calculation (IsMember not 0). It builds
             // the section from the current inputs, computes it and hands it back through
             // AppContext before closing.
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             SecData cs = new SecData();
             cs.OriData = new SecOriData(curSec);
             cs.sec_Comp();
@@ -231,7 +239,15 @@ namespace Commond.SubForm.Section
         /// </summary>
         private void btnSetionSave_Click(object sender, RoutedEventArgs e)
         {
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             dop.SaveJieMian(curSec, sType, ucDiffsetName.tbNumber.Text, dgSaveData, this);
         }
 
@@ -284,7 +300,7 @@ namespace Commond.SubForm.Section
             curSec.Sec_Name = ucDiffsetName.tbNumber.Text;
             curSec.sec_Para["H"] = Convert.ToDouble(uctbh.tbNumber.Text);
             curSec.sec_Para["T1"] = Convert.ToDouble(uctbT1.tbNumber.Text);
-            // With no extra points, anoCal_P and AnoCal_Num keep their previous values.
+            // With no extra points, anoCal_P and AnoCal_Num are cleared.
             if (ucSubjoinNode.lbData.Items.Count > 0)
             {
                 // Each list item keeps only the text after its "-----", and the items are joined
@@ -301,6 +317,11 @@ namespace Commond.SubForm.Section
                 }
                 // The count is set from the parsed points, so it always equals anoCal_P.Count.
                 curSec.AnoCal_Num = curSec.anoCal_P.Count;
+            }
+            else
+            {
+                curSec.anoCal_P = new ArrayList();
+                curSec.AnoCal_Num = 0;
             }
         }
 
@@ -418,10 +439,15 @@ namespace Commond.SubForm.Section
             timer.Tick += new EventHandler(myEventHandler);
             timer.Start();
 
-            // Any parse error here leaves both tubes unchanged, because the exception is thrown
-            // before either index is assigned.
-            double diameter = Convert.ToDouble(uctbD.tbNumber.Text);
-            double thick = Convert.ToDouble(uctbT.tbNumber.Text);
+            // Any parse error here leaves both tubes unchanged, because it is reported before
+            // either index is assigned.
+            double diameter;
+            double thick;
+            if (!double.TryParse(uctbD.tbNumber.Text, out diameter) || !double.TryParse(uctbT.tbNumber.Text, out thick))
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             string name = Convert.ToString(uctbOrder.tbNumber.Text);
             if (IsTextBox == "1")
             {
