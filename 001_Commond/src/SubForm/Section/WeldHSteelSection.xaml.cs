@@ -70,7 +70,15 @@ namespace Commond.SubForm.Section
         //保存
         private void btnBack_Click(object sender, RoutedEventArgs e)
         {
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             // The result is stored in AppContext.SectionData for the caller before the window
             // closes.
             SecData secData = new SecData(); secData.OriData = new SecOriData(curSec);
@@ -236,7 +244,15 @@ namespace Commond.SubForm.Section
         //保存截面
         private void btnSetionSave_Click(object sender, RoutedEventArgs e)
         {
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             dop.SaveJieMian(curSec, sType, ucDiffsetName.tbNumber.Text, dgSaveData, this);  
 
         }
