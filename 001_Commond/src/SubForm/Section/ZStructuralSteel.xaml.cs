@@ -132,22 +132,30 @@ namespace Commond.SubForm.Section
                 return;
             }
 
-            // X may reach the flange width plus thickness, e.g. b=40 and t=2 allow X up to 42.
-            // FlagValue=1 marks the point as rejected for the node control.
-            if (Convert.ToDouble(ucSubjoinNode.uctbX.tbNumber.Text) >
-                Convert.ToDouble(uctbb.tbNumber.Text) + Convert.ToDouble(uctbT.tbNumber.Text))
+            try
             {
-                ucSubjoinNode.FlagValue = 1;
-                MessageLanguage.XWShowError("附加点超出截面范围！");
-                return;
+                // X may reach the flange width plus thickness, e.g. b=40 and t=2 allow X up to 42.
+                // FlagValue=1 marks the point as rejected for the node control.
+                if (Convert.ToDouble(ucSubjoinNode.uctbX.tbNumber.Text) >
+                    Convert.ToDouble(uctbb.tbNumber.Text) + Convert.ToDouble(uctbT.tbNumber.Text))
+                {
+                    ucSubjoinNode.FlagValue = 1;
+                    MessageLanguage.XWShowError("附加点超出截面范围！");
+                    return;
+                }
+                // Y is limited the same way by height plus thickness, e.g. h=100 and t=2 allow Y up to
+                // 102.
+                if (Convert.ToDouble(ucSubjoinNode.uctbY.tbNumber.Text) >
+                    Convert.ToDouble(uctbh.tbNumber.Text) + Convert.ToDouble(uctbT.tbNumber.Text))
+                {
+                    ucSubjoinNode.FlagValue = 1;
+                    MessageLanguage.XWShowError("附加点超出截面范围！");
+                }
             }
-            // Y is limited the same way by height plus thickness, e.g. h=100 and t=2 allow Y up to
-            // 102.
-            if (Convert.ToDouble(ucSubjoinNode.uctbY.tbNumber.Text) >
-                Convert.ToDouble(uctbh.tbNumber.Text) + Convert.ToDouble(uctbT.tbNumber.Text))
+            catch (Exception)
             {
                 ucSubjoinNode.FlagValue = 1;
-                MessageLanguage.XWShowError("附加点超出截面范围！");
+                MessageLanguage.XWShowTips("请输入正确的数据！");
             }
         }
 
