@@ -172,7 +172,15 @@ namespace Commond.SubForm
 
 		private void btnSetionSave_Click(object sender, RoutedEventArgs e)
 		{
-			SaveCurData();
+			try
+			{
+				SaveCurData();
+			}
+			catch (Exception)
+			{
+				MessageLanguage.XWShowTips("请输入正确的数据！");
+				return;
+			}
 			dop.SaveJieMian(curSec, sType, ucDiffsetName.tbNumber.Text, dgSaveData, this);
 		}
 
