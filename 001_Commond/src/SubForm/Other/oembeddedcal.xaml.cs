@@ -264,10 +264,10 @@ namespace Commond.SubForm.Other
         protected double fun10(double x)
         { 
 	    x= Convert.ToInt32(x + 0.5);
-        double yu=x- Convert.ToInt32(x /10)*10;
+        double yu=x- Math.Floor(x / 10)*10;
 	    if(yu/10!=0)
 	    {
-		    x= Convert.ToInt32(x/10)*10+10;
+		    x= Math.Floor(x / 10)*10+10;
 	    }
 	    return x;
         }
@@ -275,16 +275,16 @@ namespace Commond.SubForm.Other
         protected double funj5(double x)
         {
             x = Convert.ToInt32(x - 0.5);
-            double yu = x - Convert.ToInt32(x / 10) * 10;
+            double yu = x - Math.Floor(x / 10) * 10;
             if (yu / 5 != 0)
             {
                 if (yu / 5 <= 1)
                 {
-                    x = Convert.ToInt32(x / 10) * 10;
+                    x = Math.Floor(x / 10) * 10;
                 }
                 else
                 {
-                    x = Convert.ToInt32(x / 10) * 10 + 5;
+                    x = Math.Floor(x / 10) * 10 + 5;
                 };
             }
             return x;
