@@ -233,7 +233,7 @@ namespace Commond.SubForm.Member
 
                                         case "coacoeff": ccxs = Convert.ToDouble(inrdr.ReadString()); break;
                                         case "length": zbc = Convert.ToDouble(inrdr.ReadString()); break;
-                                        case "supportWidth": lc = Convert.ToDouble(inrdr.ReadString()); break;
+                                        case "supportWidth": lc = Convert.ToDouble(inrdr.ReadString()) * 1000; break;
                                         case "pro_no": pro = Convert.ToInt32(inrdr.ReadString()); break;
                                         case "city_no": cit = Convert.ToInt32(inrdr.ReadString()); break;
                                         // per is kept zero-based and reyear is one-based. A reyear
