@@ -35,10 +35,10 @@ namespace Commond.MajorClass
                    writer.WriteElementString("Stability_r", Stability_r.ToString());
                    writer.WriteElementString("Q1", Q1.ToString());
                    writer.WriteElementString("Q2", Q2.ToString());
-                   writer.WriteElementString("sos1", sos1.ToString());
-                   writer.WriteElementString("sos2", sos2.ToString());
+                   writer.WriteElementString("sos1", sos1 == '\0' ? string.Empty : sos1.ToString());
+                   writer.WriteElementString("sos2", sos2 == '\0' ? string.Empty : sos2.ToString());
                    writer.WriteElementString("la1", la1.ToString());
-                   writer.WriteElementString("errorInfo", errorInfo.ToString());
+                   writer.WriteElementString("errorInfo", errorInfo);
                    writer.WriteEndElement();
                }
            };
@@ -157,8 +157,8 @@ namespace Commond.MajorClass
                writer.WriteElementString("My", (My / 1000000).ToString());
                writer.WriteElementString("Area_Ratio", A_r.ToString());
                writer.WriteElementString("Wx_Ratio", Wx_r.ToString());
-               // Only Wx_r is saved. Wy_r has no element here and no case in the loader, so a
-               // loaded object keeps the field initializer value for it rather than the saved one.
+               // Wy_r has no element of its own: the window takes it from the same box as Wx_r,
+               // so the loader sets both from Wx_Ratio.
                writer.WriteElementString("Llim", Llim.ToString());
                writer.WriteElementString("Lox", (Lox / 1000).ToString());
                writer.WriteElementString("Loy", (Loy / 1000).ToString());
@@ -243,8 +243,10 @@ namespace Commond.MajorClass
                // that its child elements cannot match the cases below.
                XmlReader reader = XmlReader.Create(new StringReader(xmlData));
                useboard_strip = 0;
-               while (reader.Read())
+               bool skipRead = false;
+               while (skipRead || reader.Read())
                {
+                   skipRead = false;
                    if (reader.NodeType == XmlNodeType.Element)
                    {
                        switch (reader.Name)
@@ -281,6 +283,7 @@ namespace Commond.MajorClass
                                break;
                            case "Wx_Ratio":
                                Wx_r = Convert.ToDouble(reader.ReadString());
+                               Wy_r = Wx_r;
                                break;
                            case "Llim":
                                Llim = Convert.ToDouble(reader.ReadString());
@@ -331,10 +334,11 @@ namespace Commond.MajorClass
                                mat = Convert.ToInt32(reader["mat_No"]);
                                break;
                            case "截面信息":
-                               // ReadOuterXml already moves the reader past this element. The
-                               // loop's next Read then continues from the following node.
+                               // ReadOuterXml already moves the reader past this element, onto
+                               // the following node, so the loop does not Read again.
                                string secData = reader.ReadOuterXml();
                                pSec = new section.SecData(secData);
+                               skipRead = true;
                                break;
                            case "缀板缀条信息":
                                // Only the Type attribute is used here. The board or strip data
@@ -348,10 +352,12 @@ namespace Commond.MajorClass
                            case "缀板信息":
                                string boardXml = reader.ReadOuterXml();
                                bd = new boardData(boardXml);
+                               skipRead = true;
                                break;
                            case "缀条信息":
                                string stripXml = reader.ReadOuterXml();
                                sp = new stripData(stripXml);
+                               skipRead = true;
                                break;
                        }
                    }

@@ -104,8 +104,10 @@ namespace Commond.MajorClass
 
             // Elements that are not matched below are skipped. A field whose element is absent
             // keeps its default of 0, which for the index fields means the first table entry.
-            while (reader.Read())
+            bool skipRead = false;
+            while (skipRead || reader.Read())
             {
+                skipRead = false;
                 if (reader.NodeType == XmlNodeType.Element)
                 {
                     switch (reader.Name)
@@ -144,6 +146,7 @@ namespace Commond.MajorClass
                             // flange and web bolt groups cannot overwrite each other even though
                             // they use the same child names.
                             String YBoltData = reader.ReadOuterXml();
+                            skipRead = true;
                             XmlReader reader_YBolt = XmlReader.Create(new StringReader(YBoltData));
                             while (reader_YBolt.Read())
                             {
@@ -216,6 +219,7 @@ namespace Commond.MajorClass
                             // Same isolated sub-read as for the flange bolts. These values fill
                             // the web-bolt fields fx/fd/fm.
                             String WBoltData = reader.ReadOuterXml();
+                            skipRead = true;
                             XmlReader reader_WBolt = XmlReader.Create(new StringReader(WBoltData));
                             while (reader_WBolt.Read())
                             {
@@ -1676,14 +1680,14 @@ namespace Commond.MajorClass
                 Mu1 = outerPlateT * (yb - flangeBoltCols2 * b2) * ZpinjieF_Y.Mat_fu * (h + outerPlateT);
                 if (flangeBoltCols != 3)
                 {
-                    Mu2 = 1.5 * flangeBoltRows2 * flangeBoltCols2 * ZpinjieBolt_Y.Bolt_a * ZpinjieBolt_Y.Bolt_fu * (h - yt);
+                    Mu2 = 0.75 * flangeBoltRows2 * flangeBoltCols2 * ZpinjieBolt_Y.Bolt_a * ZpinjieBolt_Y.Bolt_fu * (h - yt);
                     Mu = Mu3 = flangeBoltRows2 * flangeBoltCols2 * 2 * b2 * yt * (h - yt) * ZpinjieF_Y.Mat_fu;
                     // The plate edge tear-out uses only the outer plate thickness here.
                     Mu4 = flangeBoltRows2 * flangeBoltCols2 * 2 * b2 * outerPlateT * (h - yt) * ZpinjieF_Y.Mat_fu;
                 }
                 else
                 {
-                    Mu2 = 1.5 * flangeBoltRows2 * 2 * ZpinjieBolt_Y.Bolt_a * ZpinjieBolt_Y.Bolt_fu * (h - yt);
+                    Mu2 = 0.75 * flangeBoltRows2 * 2 * ZpinjieBolt_Y.Bolt_a * ZpinjieBolt_Y.Bolt_fu * (h - yt);
                     Mu = Mu3 = flangeBoltRows2 * 2 * 2 * b2 * yt * (h - yt) * ZpinjieF_Y.Mat_fu;
                     Mu4 = flangeBoltRows2 * 2 * 2 * b2 * outerPlateT * (h - yt) * ZpinjieF_Y.Mat_fu;
                 }

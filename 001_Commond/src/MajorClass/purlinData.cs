@@ -764,7 +764,7 @@ namespace Commond.MajorClass
             // Construction-load case: factored dead moment plus 0.7*p5*L resolved onto each axis.
             // p5 in kN and L in m are converted to N·mm through the 1e6 factor.
             t4 = 1 / dx * t1 * L * L * 1000000 + 0.7 * p5 * L * 1000000 * Math.Cos(theta);
-            t5 = ky / dy * mx2 * L * L * 1000000 + 0.7 * p5 * L * 1000000 * Math.Sin(theta);
+            t5 = ky / dy * (1.2 * p0 * S + 1.2 * area * 7.85 / 1000 * 9.8 / 1000) * Math.Sin(theta) * L * L * 1000000 + 0.7 * p5 * L * 1000000 * Math.Sin(theta);
 
             outstring += "\r4考虑施工荷载各项荷载组合的跨中弯矩Mx最大值为:" + t4.ToString("0.000") + "N.mm";
             outstring += "\r4考虑施工荷载各项荷载组合的跨中弯矩My最大值为:" + t5.ToString("0.000") + "N.mm";
@@ -773,7 +773,7 @@ namespace Commond.MajorClass
             // come from different load cases.
             if (t4 > mx)
                 mx = t4;
-            if (t5 > my)
+            if (Math.Abs(t5) > Math.Abs(my))
                 my = t5;
 
             outstring += "\r4取较大值，即Mx最大值为:" + mx.ToString("0.000") + "N.mm";
@@ -813,7 +813,7 @@ namespace Commond.MajorClass
             if (allEff == true)
             {
                 // Cold-forming uplift 1 + (12fx - 10)t²/A. Example: Q235, t=2.5, A=775 gives 1 +
-                // 8.96*6.25/775 ≈ 1.072. This changes f for the rest of the downward checks.
+                // 8.96*6.25/775 ≈ 1.072. This changes f for the strength check below.
                 tv = 1 + (12 * fx - 10) * t / area * t;
                 f = f * tv;
                 outstring += "\r4全截面有效，考虑冷弯效应，强度设计值提高" + tv.ToString("f3") + "倍，设计值为:" + f.ToString("f3") + "Mpa";
@@ -893,9 +893,12 @@ namespace Commond.MajorClass
                 outstring += refb(-1, is_simple);
 
                 maxs = 0;
+                // The stability check uses the design strength without the cold-forming increase.
+                f = 205;
+                if (mat.Mat_name == "Q345")
+                    f = 300;
 
-                // Bending stress is divided by φb and axial stress by the y-axis factor. The
-                // comparison uses f as it stands, including any cold-forming uplift applied above.
+                // Bending stress is divided by φb and axial stress by the y-axis factor.
                 v1 = mx * Math.Abs(h / 2 - yn) / (Ixn) / fb - my / (Iyn) * Math.Abs(z0 + xn) + N * 1000 / (arean) / fy1;
                 if (Math.Abs(v1) > Math.Abs(maxs))
                     maxs = v1;
@@ -1136,12 +1139,12 @@ namespace Commond.MajorClass
                     // e0/h times l²/8. The divisor and the sign change with the number of braces,
                     // together with the factor η.
                     my0 = my1 * e0 / h * lmt * 1000 * lmt * 1000 / 8;
-                    if (L > 4 && L <= 6)
+                    if (lt == 0 && L > 4 && L <= 6)
                     {
                         nta = (1 + 0.0314 * R) / (1 + 0.396 * R);
                         my0 = -my1 * e0 / h * lmt * 1000 * lmt * 1000 / 8;
                     }
-                    if (L > 6)
+                    if (lt == 0 && L > 6)
                     {
                         nta = (1 - 0.0125 * R) / (1 + 0.198 * R);
                         my0 = my1 * e0 / h * lmt * 1000 * lmt * 1000 / 24;

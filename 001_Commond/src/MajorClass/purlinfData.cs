@@ -775,14 +775,14 @@ namespace Commond.MajorClass
 
             // Construction load adds 0.7*p5*L in N·mm, split by cos and sin of the roof angle.
             double MMx2 = (1 / s1) * QQQ1_1 * L * L * 1000000 + 0.7 * p5 * L * 1000000 * Math.Cos(alpha);
-            double MMy2 = (ss / s2) * QQQ2_2 * L * L * 1000000 + 0.7 * p5 * L * 1000000 * Math.Sin(alpha);
+            double MMy2 = (ss / s2) * (1.2 * p0 * S + 1.2 * area * 7.85 / 1000 * 9.8 / 1000) * Math.Sin(alpha) * L * L * 1000000 + 0.7 * p5 * L * 1000000 * Math.Sin(alpha);
             TEXT += "\r4考虑施工荷载各项荷载组合的跨中弯矩Mx最大值为:" + MMx2.ToString("0.000") + "N.mm";
             TEXT += "\r4考虑施工荷载各项荷载组合的跨中弯矩My最大值为:" + MMy2.ToString("0.000") + "N.mm";
             if (MMx2 > MMx1)
             {
                 MMx1 = MMx2;
             }
-            if (MMy2 > MMy1)
+            if (Math.Abs(MMy2) > Math.Abs(MMy1))
             {
                 MMy1 = MMy2;
             }
@@ -833,8 +833,7 @@ namespace Commond.MajorClass
             {
                 double beta;
                 // Cold-forming increase 1 + (12*lambda - 10)*t²/A. For example, lambda = 1.58, t =
-                // 3 and A = 864 give 1.093. f is multiplied in place, so f later in the method
-                // already includes this factor.
+                // 3 and A = 864 give 1.093. f is multiplied in place for the strength check below.
                 beta = 1 + (12 * lambda - 10) * t / area * t;
                 f *= beta;
                 TEXT += "\r4全截面有效，考虑冷弯效应，强度设计值提高" + beta.ToString("f3") + "倍，设计值为:" + f.ToString("f3") + "Mpa";
@@ -843,22 +842,22 @@ namespace Commond.MajorClass
             // Net-section stresses, with distances measured from the shifted centroid and every
             // section property reduced by the net factor se.
             sigma1 = (MMx1 * Math.Abs(h / 2 - yn)) / (Ixn * se) - (MMy1 / (Iyn * se)) * Math.Abs((b / 2 + xn)) + N * 1000 / (arean * se);
-            if (Math.Abs(sigma1) > MAXSI)
+            if (Math.Abs(sigma1) > Math.Abs(MAXSI))
             {
                 MAXSI = sigma1;
             }
             sigma2 = (MMx1 * Math.Abs(h / 2 - yn)) / (Ixn * se) + (MMy1 / (Iyn * se)) * Math.Abs(b / 2 - xn) + N * 1000 / (arean * se);
-            if (Math.Abs(sigma2) > MAXSI)
+            if (Math.Abs(sigma2) > Math.Abs(MAXSI))
             {
                 MAXSI = sigma2;
             }
             sigma3 = (-MMx1 * Math.Abs(h / 2 + yn)) / (Ixn * se) - (MMy1 / (Iyn * se)) * Math.Abs(b / 2 + xn) + N * 1000 / (arean * se);
-            if (Math.Abs(sigma3) > MAXSI)
+            if (Math.Abs(sigma3) > Math.Abs(MAXSI))
             {
                 MAXSI = sigma3;
             }
             sigma4 = (-MMx1 * Math.Abs(h / 2 + yn)) / (Ixn * se) + (MMy1 / (Iyn * se)) * Math.Abs(b / 2 - xn) + N * 1000 / (arean * se);
-            if (Math.Abs(sigma4) > MAXSI)
+            if (Math.Abs(sigma4) > Math.Abs(MAXSI))
             {
                 MAXSI = sigma4;
             }
@@ -915,17 +914,21 @@ namespace Commond.MajorClass
                 // Stability stresses. The major-axis term is divided by fb from refb, and the
                 // axial term is divided by fi_y.
                 MAXSI = 0;
+                // The stability check uses the design strength without the cold-forming increase.
+                f = 205;
+                if (mat.Mat_name == "Q345")
+                    f = 300;
                 sigma1 = (MMx1 * Math.Abs(h / 2 - yn)) / Ixn / fb - (MMy1 / Iyn) * Math.Abs(b / 2 + xn) + N * 1000 / arean / fi_y;
-                if (Math.Abs(sigma1) > MAXSI)
+                if (Math.Abs(sigma1) > Math.Abs(MAXSI))
                     MAXSI = sigma1;
                 sigma2 = (MMx1 * Math.Abs(h / 2 - yn)) / Ixn / fb + (MMy1 / Iyn) * Math.Abs(b / 2 - xn) + N * 1000 / arean / fi_y;
-                if (Math.Abs(sigma2) > MAXSI)
+                if (Math.Abs(sigma2) > Math.Abs(MAXSI))
                     MAXSI = sigma2;
                 sigma3 = (-MMx1 * Math.Abs(h / 2 + yn)) / Ixn / fb - (MMy1 / Iyn) * Math.Abs(b / 2 + xn) + N * 1000 / arean / fi_y;
-                if (Math.Abs(sigma3) > MAXSI)
+                if (Math.Abs(sigma3) > Math.Abs(MAXSI))
                     MAXSI = sigma3;
                 sigma4 = (-MMx1 * Math.Abs(h / 2 + yn)) / Ixn / fb + (MMy1 / Iyn) * Math.Abs(b / 2 - xn) + N * 1000 / arean / fi_y;
-                if (Math.Abs(sigma4) > MAXSI)
+                if (Math.Abs(sigma4) > Math.Abs(MAXSI))
                     MAXSI = sigma4;
 
                 TEXT += "\r4根据公式8.1.1-1并考虑轴向力，计算四角点应力得(压应力为正):";
@@ -1060,16 +1063,16 @@ namespace Commond.MajorClass
                 MAXSI = 0;
 
                 sigma1 = (-MMx1 * Math.Abs(h / 2 - yn)) / Ixn / fb - (MMy1 / Iyn) * Math.Abs(b / 2 + xn) + N * 1000 / arean / fi_y_x;
-                if (Math.Abs(sigma1) > MAXSI)
+                if (Math.Abs(sigma1) > Math.Abs(MAXSI))
                     MAXSI = sigma1;
                 sigma2 = (-MMx1 * Math.Abs(h / 2 - yn)) / Ixn / fb + (MMy1 / Iyn) * Math.Abs(b / 2 - xn) + N * 1000 / arean / fi_y_x;
-                if (Math.Abs(sigma2) > MAXSI)
+                if (Math.Abs(sigma2) > Math.Abs(MAXSI))
                     MAXSI = sigma2;
                 sigma3 = (MMx1 * Math.Abs(h / 2 + yn)) / Ixn / fb - (MMy1 / Iyn) * Math.Abs(b / 2 + xn) + N * 1000 / arean / fi_y_x;
-                if (Math.Abs(sigma3) > MAXSI)
+                if (Math.Abs(sigma3) > Math.Abs(MAXSI))
                     MAXSI = sigma3;
                 sigma4 = (MMx1 * Math.Abs(h / 2 + yn)) / Ixn / fb + (MMy1 / Iyn) * Math.Abs(b / 2 - xn) + N * 1000 / arean / fi_y_x;
-                if (Math.Abs(sigma4) > MAXSI)
+                if (Math.Abs(sigma4) > Math.Abs(MAXSI))
                     MAXSI = sigma4;
 
                 TEXT += "\r4计算四角点应力得(压应力为正):";

@@ -109,9 +109,9 @@ namespace Commond.SubForm.Other
                 rtbResult.VerticalScrollBarVisibility = ScrollBarVisibility.Visible;
                 rtbResult.Document = fd; rtbResult.IsReadOnly = true;
             }
-            catch (Exception er)
+            catch (Exception)
             {
-                string s = er.Message;
+                MessageLanguage.XWShowTips("请输入正确的数据！");
             }
         }
 
@@ -138,7 +138,15 @@ namespace Commond.SubForm.Other
 
         private void btnSetionSave_Click(object sender, RoutedEventArgs e)
         {
-            savecurData();
+            try
+            {
+                savecurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             string data = this.embedData.xmlData();
             dop.SaveGouJian(data, sType, ucDiffsetName.tbNumber.Text, dgSaveData, this);
             
@@ -221,9 +229,9 @@ namespace Commond.SubForm.Other
 
         protected int fun2(double t)
         {
-            // Rounds to the nearest integer, then to an even step (for example 0.6 * 14 = 8.4
+            // Rounds up to an even step (for example 0.6 * 14 = 8.4 gives 10, and 0.6 * 16 = 9.6
             // gives 10). Callers use it for the anchor plate thickness term.
-            int dIs = Convert.ToInt32(t + 1.999) / 2 * 2;
+            int dIs = (int)(t + 1.999) / 2 * 2;
             return dIs;
         }
 
@@ -256,10 +264,10 @@ namespace Commond.SubForm.Other
         protected double fun10(double x)
         { 
 	    x= Convert.ToInt32(x + 0.5);
-        double yu=x- Convert.ToInt32(x /10)*10;
+        double yu=x- Math.Floor(x / 10)*10;
 	    if(yu/10!=0)
 	    {
-		    x= Convert.ToInt32(x/10)*10+10;
+		    x= Math.Floor(x / 10)*10+10;
 	    }
 	    return x;
         }
@@ -267,16 +275,16 @@ namespace Commond.SubForm.Other
         protected double funj5(double x)
         {
             x = Convert.ToInt32(x - 0.5);
-            double yu = x - Convert.ToInt32(x / 10) * 10;
+            double yu = x - Math.Floor(x / 10) * 10;
             if (yu / 5 != 0)
             {
                 if (yu / 5 <= 1)
                 {
-                    x = Convert.ToInt32(x / 10) * 10;
+                    x = Math.Floor(x / 10) * 10;
                 }
                 else
                 {
-                    x = Convert.ToInt32(x / 10) * 10 + 5;
+                    x = Math.Floor(x / 10) * 10 + 5;
                 };
             }
             return x;

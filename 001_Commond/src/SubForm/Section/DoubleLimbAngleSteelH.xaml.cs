@@ -100,7 +100,15 @@ namespace Commond.SubForm.Section
 		void btnBack1_Click(object sender, RoutedEventArgs e)
 		{
 			//数据的保存
-			SaveCurData();
+			try
+			{
+				SaveCurData();
+			}
+			catch (Exception)
+			{
+				MessageLanguage.XWShowTips("请输入正确的数据！");
+				return;
+			}
 			//生成截面数据
 			SecData sec = new SecData();
 			//实例化一个对象
@@ -502,7 +510,15 @@ namespace Commond.SubForm.Section
 		void btnSetionSave_Click(object sender, RoutedEventArgs e)
 		{
 
-			SaveCurData();
+			try
+			{
+				SaveCurData();
+			}
+			catch (Exception)
+			{
+				MessageLanguage.XWShowTips("请输入正确的数据！");
+				return;
+			}
 			//窗体计算后的从窗体数据转换curSec(数据保存)
 
 			dop.SaveJieMian(curSec, sType, this.ucDiffsetName.tbNumber.Text, this.dgSaveData, this);
@@ -540,8 +556,8 @@ namespace Commond.SubForm.Section
 						this.uctbH.tbNumber.Text = curSec.sec_Para["H"].ToString();
 						this.uctbB1.tbNumber.Text = curSec.sec_Para["B1"].ToString();
 						this.uctbT1.tbNumber.Text = curSec.sec_Para["T1"].ToString();
-						this.tbSteelTube.Text = ((IFormedSecData)curSec.formed_Sub[0]).Name;
-						this.tbSteelTube2.Text = ((IFormedSecData)curSec.formed_Sub[1]).Name;
+						this.tbSteelTube.Text = ((IFormedSecData)curSec.formed_Sub[1]).Name;
+						this.tbSteelTube2.Text = ((IFormedSecData)curSec.formed_Sub[0]).Name;
 						//附加节点赋值
 						dop.CheckBoxF(curSec, this.cbSubjoinNode, this.ucSubjoinNode);
 						object o = null;
@@ -570,7 +586,7 @@ namespace Commond.SubForm.Section
 			curSec.sec_Para["T1"] = Convert.ToDouble(this.uctbT1.tbNumber.Text);
 			#region 附加节点集合的赋值
 			#region 子弹窗集合
-			// When the node list is empty, anoCal_P and AnoCal_Num keep their earlier values.
+			// When the node list is empty, anoCal_P is emptied and AnoCal_Num is set to 0.
 			if (this.ucSubjoinNode.lbData.Items.Count > 0)
 			{
 				string temp = "";
@@ -588,6 +604,11 @@ namespace Commond.SubForm.Section
 					curSec.anoCal_P.Add(point);
 				}
 				curSec.AnoCal_Num = curSec.anoCal_P.Count;
+			}
+			else
+			{
+				curSec.anoCal_P = new ArrayList();
+				curSec.AnoCal_Num = 0;
 			}
 			#endregion
 

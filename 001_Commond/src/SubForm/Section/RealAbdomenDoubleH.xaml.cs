@@ -67,7 +67,15 @@ namespace Commond.SubForm.Section
         /// </summary>
         private void btnBack1_Click(object sender, RoutedEventArgs e)
         {
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             SecData bb = new SecData();
             bb.OriData = new SecOriData(curSec);
             bb.sec_Comp();
@@ -419,7 +427,15 @@ namespace Commond.SubForm.Section
 
         private void btnSetionSave_Click(object sender, RoutedEventArgs e)
         {
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             dop.SaveJieMian(curSec, sType, this.ucDiffsetName.tbNumber.Text, dgSaveData, this);
         }
 
@@ -495,6 +511,11 @@ namespace Commond.SubForm.Section
                 }
                 curSec.AnoCal_Num = curSec.anoCal_P.Count;
             }
+            else
+            {
+                curSec.anoCal_P = new ArrayList();
+                curSec.AnoCal_Num = 0;
+            }
         }
 
         private void CommandCal()
@@ -549,8 +570,9 @@ namespace Commond.SubForm.Section
         private void cbLibrary_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             // Reloads the panel's boxes from the newly picked library row. The index comes from
-            // cbSectionType whichever section is being edited.
-            LoadData(cbSectionType.SelectedIndex);
+            // the library combo that raised the event.
+            int index = sender == cbLibrary ? 0 : (sender == cbRotHLibrary ? 1 : 2);
+            LoadData(index);
         }
 
         private void btnSetionCal_Click(object sender, RoutedEventArgs e)

@@ -89,7 +89,15 @@ namespace Commond.SubForm.Section
         private void btnBack1_Click(object sender, RoutedEventArgs e)
         {
            
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
 
             SecData data = new SecData();
             // The copy constructor builds the SecOriData handed to SecData, which is then stored
@@ -282,7 +290,15 @@ namespace Commond.SubForm.Section
         /// <param name="e"></param>
         private void btnSetionSave_Click(object sender, RoutedEventArgs e)
         {
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             dop.SaveJieMian(curSec, sType, ucDiffsetName.tbNumber.Text, dgSaveData, this);
         }
         /// <summary>
@@ -357,8 +373,13 @@ namespace Commond.SubForm.Section
                     this.curSec.anoCal_P.Add(p1);
                 }
                 // The count always matches the points just added. When the list is empty, both
-                // anoCal_P and AnoCal_Num keep their previous values.
+                // anoCal_P and AnoCal_Num are cleared.
                 this.curSec.AnoCal_Num = this.curSec.anoCal_P.Count;
+            }
+            else
+            {
+                this.curSec.anoCal_P = new ArrayList();
+                this.curSec.AnoCal_Num = 0;
             }
         }
         #endregion
@@ -516,10 +537,19 @@ namespace Commond.SubForm.Section
 
 
             string name = Convert.ToString(uctbOrder.tbNumber.Text);
-            double h = Convert.ToDouble(uctbh.tbNumber.Text);
-            double b = Convert.ToDouble(uctbb.tbNumber.Text);
-            double t = Convert.ToDouble(uctbT.tbNumber.Text);
-            double a = Convert.ToDouble(uctba1.tbNumber.Text);
+            double h, b, t, a;
+            try
+            {
+                h = Convert.ToDouble(uctbh.tbNumber.Text);
+                b = Convert.ToDouble(uctbb.tbNumber.Text);
+                t = Convert.ToDouble(uctbT.tbNumber.Text);
+                a = Convert.ToDouble(uctba1.tbNumber.Text);
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
      
             // The inputs are parsed before this line. A bad value therefore throws before the
             // channel is replaced, but the fade-out has already started.

@@ -101,7 +101,15 @@ namespace Commond.SubForm.Section
 
         private void btnBack1_Click(object sender, RoutedEventArgs e)
         {
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             SecData secData = new SecData();
             // A copy of curSec is used for the calculation so that sec_Comp and sec_Cal work on it
             // rather than on the editor's own data.
@@ -279,7 +287,15 @@ namespace Commond.SubForm.Section
         #region 保存按钮
         private void btnSetionSave_Click(object sender, RoutedEventArgs e)
         {
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             dop.SaveJieMian(curSec, sType, ucDiffsetName.tbNumber.Text, dgSaveData, this);
         }
 
@@ -335,8 +351,7 @@ namespace Commond.SubForm.Section
             //组合截面特有属性
 
             curSec.sec_Para["A"] = Convert.ToDouble(uctbA.tbNumber.Text);
-            // When the list is empty, anoCal_P and AnoCal_Num are left as they were, so points
-            // from an earlier load or calculation are kept.
+            // When the list is empty, anoCal_P and AnoCal_Num are cleared.
             if (ucSubjoinNode.lbData.Items.Count > 0)
             {
                 // Each list item keeps only the text after its "-----", and the pieces are joined
@@ -351,6 +366,11 @@ namespace Commond.SubForm.Section
                 }
                 
                 curSec.AnoCal_Num = curSec.anoCal_P.Count;
+            }
+            else
+            {
+                curSec.anoCal_P = new ArrayList();
+                curSec.AnoCal_Num = 0;
             }
         }
 
@@ -487,21 +507,28 @@ namespace Commond.SubForm.Section
 
             timer.Start();
 
-            string gbStandard = Convert.ToString(uctbOrder.tbNumber.Text);
-            // Non-numeric input throws here, and nothing in this handler catches it.
-            double ch = Convert.ToDouble(uctbh.tbNumber.Text);
-            double cb = Convert.ToDouble(uctbb.tbNumber.Text);
-            double ct = Convert.ToDouble(uctbT.tbNumber.Text);
-            double ctw = Convert.ToDouble(uctbTw.tbNumber.Text);
-            double cr = Convert.ToDouble(uctbR.tbNumber.Text);
-            double cr1 = Convert.ToDouble(uctbR1.tbNumber.Text);
+            try
+            {
+                string gbStandard = Convert.ToString(uctbOrder.tbNumber.Text);
+                // Non-numeric input throws here and is reported by the catch below.
+                double ch = Convert.ToDouble(uctbh.tbNumber.Text);
+                double cb = Convert.ToDouble(uctbb.tbNumber.Text);
+                double ct = Convert.ToDouble(uctbT.tbNumber.Text);
+                double ctw = Convert.ToDouble(uctbTw.tbNumber.Text);
+                double cr = Convert.ToDouble(uctbR.tbNumber.Text);
+                double cr1 = Convert.ToDouble(uctbR1.tbNumber.Text);
 
-            // Only the first sub-section is replaced; curSec must already exist, which Load
-            // ensures.
-            curSec.formed_Sub[0] = new Formed_C(ch, cb, ct, ctw, cr, cr1, gbStandard);
+                // Only the first sub-section is replaced; curSec must already exist, which Load
+                // ensures.
+                curSec.formed_Sub[0] = new Formed_C(ch, cb, ct, ctw, cr, cr1, gbStandard);
 
 
-            tbSteelTube.Text = gbStandard;
+                tbSteelTube.Text = gbStandard;
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+            }
         }
 
         void myEventHandler(object obj, EventArgs Args)

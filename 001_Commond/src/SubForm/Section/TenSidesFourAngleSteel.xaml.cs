@@ -90,7 +90,15 @@ namespace Commond.SubForm.Section
         {
             // The current inputs go into curSec before it is copied into the shared
             // AppContext.SectionData.
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             var data = new SecData();
             data.OriData = new SecOriData(curSec);
             data.sec_Comp();
@@ -235,7 +243,15 @@ namespace Commond.SubForm.Section
 
         private void btnSetionSave_Click(object sender, RoutedEventArgs e)
         {
-            SaveCurData();
+            try
+            {
+                SaveCurData();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             dop.SaveJieMian(curSec, sType, ucDiffsetName.tbNumber.Text, dgSaveData,this);
         }
 
@@ -290,8 +306,7 @@ namespace Commond.SubForm.Section
         {
             curSec.Sec_Name = ucDiffsetName.tbNumber.Text;
             curSec.sec_Para["A"] = Convert.ToDouble(uctbA.tbNumber.Text);
-            // With an empty node list, anoCal_P and AnoCal_Num keep whatever values they already
-            // had.
+            // With an empty node list, anoCal_P and AnoCal_Num are cleared.
             if (ucSubjoinNode.lbData.Items.Count > 0)
             {
                 // Each node entry keeps only the text after its "-----", and the pieces are
@@ -312,6 +327,11 @@ namespace Commond.SubForm.Section
                     curSec.anoCal_P.Add(p);
                 }
                 curSec.AnoCal_Num = curSec.anoCal_P.Count;
+            }
+            else
+            {
+                curSec.anoCal_P = new ArrayList();
+                curSec.AnoCal_Num = 0;
             }
         }
 
@@ -424,9 +444,18 @@ namespace Commond.SubForm.Section
             var order = Convert.ToString(uctbOrder.tbNumber.Text);
             // These conversions throw on invalid text after the fade has already started. In that
             // case formed_Sub[0] and the label stay unchanged.
-            var b = Convert.ToDouble(uctbb.tbNumber.Text);
-            var t = Convert.ToDouble(uctbT.tbNumber.Text);
-            var r = Convert.ToDouble(uctbr.tbNumber.Text);
+            double b, t, r;
+            try
+            {
+                b = Convert.ToDouble(uctbb.tbNumber.Text);
+                t = Convert.ToDouble(uctbT.tbNumber.Text);
+                r = Convert.ToDouble(uctbr.tbNumber.Text);
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             // Only the first sub-section is replaced, and the spacing in sec_Para is kept.
             curSec.formed_Sub[0]=(new Formed_DL(b, t, r, order));
             tbSteelTube.Text = order;
