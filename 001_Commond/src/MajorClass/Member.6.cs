@@ -28,14 +28,14 @@ namespace Commond.MajorClass
 			// horizontal bar length; a zero l_h gives an angle of 90 degrees and a cosine near
 			// zero, which makes the diagonal force and length very large.
 			double Beta = Math.Atan(sp.lx / sp.l_h);
-			double num = sp.V;
+			double V = sp.V;
 			double l_h = sp.l_h;
 			int h_n = sp.h_n;
 			int s_n = sp.s_n;
 			double y_V = sp.y_V;
 			// This angle for the Y-direction panels is computed here because the three-limb X
 			// check below needs it before the Y section runs.
-			double num2 = Math.Atan(sp.ly / sp.y_l_h);
+			double beta_y = Math.Atan(sp.ly / sp.y_l_h);
 			// Only material codes 1 to 4 print a grade; any other code prints no material line but
 			// the calculation still runs.
 			switch (sp.mat)
@@ -68,7 +68,7 @@ namespace Commond.MajorClass
 			Result += "\r4缀件受柱截面水平剪力，不应小于《钢结构设计规范 》GB50017-2003的公式5.1.6";
 			// Minimum design shear is Af/85*sqrt(fy/235) using the column's gross area and
 			// strength; with A = 10000 mm², f = 215 and fy = 235 this is 10000*215/85 ≈ 25294 N.
-			double num3 = pSec.sec_Ret.o_Area * fo / 85.0 * Math.Sqrt(fy / 235.0);
+			double Vmin = pSec.sec_Ret.o_Area * fo / 85.0 * Math.Sqrt(fy / 235.0);
 			Result += "\r8V=#Af/85#ROOT(SUB(f,y)/235);5.1.6";
 			if (!is_simple)
 			{
@@ -84,78 +84,78 @@ namespace Commond.MajorClass
 					"/235);"
 				});
 			}
-			Result = Result + "\r8V=#" + Member.ftostr(num3) + "N;";
+			Result = Result + "\r8V=#" + Member.ftostr(Vmin) + "N;";
 			// The input shear is raised to the minimum when smaller. A negative input is always
 			// below the positive minimum, so it is replaced here and the Abs below never sees it.
-			if (num < num3)
+			if (V < Vmin)
 			{
-				num = num3;
-				Result = Result + "\r4输入剪力小于公式5.1.6中值,因此取计算剪力V：" + Member.ftostr_s(num / 1000.0) + "kN";
+				V = Vmin;
+				Result = Result + "\r4输入剪力小于公式5.1.6中值,因此取计算剪力V：" + Member.ftostr_s(V / 1000.0) + "kN";
 			}
 			else
 			{
-				Result = Result + "\r4输入剪力大于公式5.1.6中值,因此取计算剪力V：" + Member.ftostr_s(num / 1000.0) + "kN";
+				Result = Result + "\r4输入剪力大于公式5.1.6中值,因此取计算剪力V：" + Member.ftostr_s(V / 1000.0) + "kN";
 			}
 			// Each of the two lacing planes carries half the shear; the diagonal force is that
 			// half divided by cos(Beta), e.g. V = 100 kN at Beta = 45° gives 50 kN and about 70.7
 			// kN.
-			double num4 = Math.Abs(num) / 2.0;
-			double num5 = Math.Abs(num) / 2.0 / Math.Cos(Beta);
-			double num6 = l_h / Math.Cos(Beta);
+			double x_N1 = Math.Abs(V) / 2.0;
+			double x_N2 = Math.Abs(V) / 2.0 / Math.Cos(Beta);
+			double l_s = l_h / Math.Cos(Beta);
 			Result = Result + "\r4斜缀条与水平缀条夹角β：" + Member.ftostr_s(Beta * 180.0 / 3.1415926535897931) + "度";
-			Result = Result + "\r4斜缀条长=L/Cos(β)：" + Member.ftostr_s(num6 / 1000.0) + "m";
+			Result = Result + "\r4斜缀条长=L/Cos(β)：" + Member.ftostr_s(l_s / 1000.0) + "m";
 			if (pSec.OriData.CombingMode == "三肢格构式")
 			{
 				Result += "\r4三肢柱与Y轴的成夹角缀材面，首先考虑沿Y向剪力的影响N=N/cos(θ)";
 				// For three-limb columns the bar forces from X-direction shear are divided by
 				// cos(angel); angel is in degrees and is converted here, so 90 degrees would make
 				// these forces unbounded.
-				num4 /= Math.Cos(sp.angel * 3.1415926535897931 / 180.0);
-				num5 /= Math.Cos(sp.angel * 3.1415926535897931 / 180.0);
-				Result = Result + "\r4水平缀条轴力=" + Member.ftostr(num4 / 1000.0) + "kN";
-				Result = Result + "\r4斜缀条轴力=" + Member.ftostr(num5 / 1000.0) + "kN";
-				double num7 = y_V;
+				x_N1 /= Math.Cos(sp.angel * 3.1415926535897931 / 180.0);
+				x_N2 /= Math.Cos(sp.angel * 3.1415926535897931 / 180.0);
+				Result = Result + "\r4水平缀条轴力=" + Member.ftostr(x_N1 / 1000.0) + "kN";
+				Result = Result + "\r4斜缀条轴力=" + Member.ftostr(x_N2 / 1000.0) + "kN";
+				double y_Vshare = y_V;
 				// Y shear gets the same code minimum as X shear before one third of it is shared,
 				// so a small y_V never lowers this contribution.
-				if (num7 < pSec.sec_Ret.o_Area * fo / 85.0 * Math.Sqrt(fy / 235.0))
+				if (y_Vshare < pSec.sec_Ret.o_Area * fo / 85.0 * Math.Sqrt(fy / 235.0))
 				{
-					num7 = pSec.sec_Ret.o_Area * fo / 85.0 * Math.Sqrt(fy / 235.0);
+					y_Vshare = pSec.sec_Ret.o_Area * fo / 85.0 * Math.Sqrt(fy / 235.0);
 				}
-				num7 /= 3.0;
+				y_Vshare /= 3.0;
 				// One third of the Y shear is halved and divided by sin(angel), then added to the
 				// forces from X shear; the diagonal part also divides by the cosine of the Y panel
 				// angle. An angel of zero makes this division blow up.
-				num4 += num7 / 2.0 / Math.Sin(sp.angel * 3.1415926535897931 / 180.0);
-				num5 += num7 / 2.0 / Math.Cos(num2) / Math.Sin(sp.angel * 3.1415926535897931 / 180.0);
+				x_N1 += y_Vshare / 2.0 / Math.Sin(sp.angel * 3.1415926535897931 / 180.0);
+				x_N2 += y_Vshare / 2.0 / Math.Cos(beta_y) / Math.Sin(sp.angel * 3.1415926535897931 / 180.0);
 				Result += "\r4再考虑沿X向剪力的影响，假定X向剪力作用在形心处，那么进而假定两个与Y轴的成夹角缀材面承担X向剪力的1/3，";
 				Result += "再与Y向剪力影响进行叠加得";
-				Result = Result + "\r5绕X轴水平缀条轴力最终=" + Member.ftostr_s(num4 / 1000.0) + "kN";
-				Result = Result + "\r5绕X轴斜缀条轴力最终=" + Member.ftostr_s(num5 / 1000.0) + "kN";
+				Result = Result + "\r5绕X轴水平缀条轴力最终=" + Member.ftostr_s(x_N1 / 1000.0) + "kN";
+				Result = Result + "\r5绕X轴斜缀条轴力最终=" + Member.ftostr_s(x_N2 / 1000.0) + "kN";
 			}
 			else
 			{
-				Result = Result + "\r5绕X轴水平缀条轴力=V/2.0：" + Member.ftostr_s(num4 / 1000.0) + "kN";
-				Result = Result + "\r5绕X轴斜缀条轴力V/2.0/Cos(β)：" + Member.ftostr_s(num5 / 1000.0) + "kN";
+				Result = Result + "\r5绕X轴水平缀条轴力=V/2.0：" + Member.ftostr_s(x_N1 / 1000.0) + "kN";
+				Result = Result + "\r5绕X轴斜缀条轴力V/2.0/Cos(β)：" + Member.ftostr_s(x_N2 / 1000.0) + "kN";
 			}
 			// These forces are stored before any check so that a later early return still reports
 			// them.
-			res.x_N1 = num4;
-			res.x_N2 = num5;
+			res.x_N1 = x_N1;
+			res.x_N2 = x_N2;
 			Result += "\r3绕X轴水平缀条计算";
 			Result += "\r4强度计算";
 			// Strength uses the gross area from sec_Ret as the net area.
-			double num8 = Math.Abs(num4) / sp.h_sec.sec_Ret.o_Area;
+			double x_sig = Math.Abs(x_N1) / sp.h_sec.sec_Ret.o_Area;
 			Result += "\r4根据《钢结构设计规范 》GB50017-2003的公式5.1.1-1";
 			Result += "\r8σ=#N/SUB(A,n)#≤f;5.1.1-1";
 			if (!is_simple)
 			{
-				Result = Result + "\r8σ=#" + Member.ftostr(Math.Abs(num4)) + "/(" + Member.ftostr(sp.h_sec.sec_Ret.o_Area) + ");";
+				Result = Result + "\r8σ=#" + Member.ftostr(Math.Abs(x_N1)) + "/(" + Member.ftostr(sp.h_sec.sec_Ret.o_Area) + ");";
 			}
-			Result = Result + "\r8σ=#" + Member.ftostr(num8) + "Mpa;";
-			Result = Result + "\r5净截面强度计算值σ=" + Member.ftostr_s(num8) + "Mpa";
+			Result = Result + "\r8σ=#" + Member.ftostr(x_sig) + "Mpa;";
+			Result = Result + "\r5净截面强度计算值σ=" + Member.ftostr_s(x_sig) + "Mpa";
 			Result = Result + "\r4缀条强度设计值f=" + Member.ftostr_s(f) + "Mpa";
-			double num9 = num8 / f;
-			Result = Result + "\r5强度计算应力比=" + Member.ftostr_s(num9);
+			double x_fr = x_sig / f;
+			Result = Result + "\r5强度计算应力比=" + Member.ftostr_s(x_fr);
 			// Section types 2 and 3 receive the 0.85 single-side-connection factor only when no
 			// extra ties exist; dividing the ratio by 0.85 raises it, e.g. 0.9 becomes about 1.06.
 			if (sp.h_sec.OriData.Sec_Type == 2 || sp.h_sec.OriData.Sec_Type == 3)
@@ -163,15 +163,15 @@ namespace Commond.MajorClass
 				if (h_n == 0)
 				{
 					Result += "\r4在无附加缀条情况下，考虑角钢单面连接，强度折减0.85";
-					num9 /= 0.85;
-					Result = Result + "\r5考虑角钢单面连接应力比变为" + Member.ftostr_s(num9);
-					if (num9 > 1.0)
+					x_fr /= 0.85;
+					Result = Result + "\r5考虑角钢单面连接应力比变为" + Member.ftostr_s(x_fr);
+					if (x_fr > 1.0)
 					{
 						Result += "\ra强度不满足！！！";
 					}
 				}
 			}
-			res.x_fr = num9;
+			res.x_fr = x_fr;
 			Result += "\r4\r4稳定计算";
 			Member.LTRR ltr = default(Member.LTRR);
 			Result += "\r4计算缀条长细比";
@@ -217,7 +217,7 @@ namespace Commond.MajorClass
 			Result += "\r4根据《钢结构设计规范 》GB50017-2003的附录C";
 			// The buckling class index is printed as a letter with 0 shown as a, 1 as b and so on;
 			// the same index selects the stability curve.
-			double num10 = Member.GetAxlespressStabCo(ltr.ltrx, fy2, sp.h_sec.sec_Add.o_cla_Axi_X);
+			double x_Q = Member.GetAxlespressStabCo(ltr.ltrx, fy2, sp.h_sec.sec_Add.o_cla_Axi_X);
 			string text2 = Result;
 			Result = string.Concat(new object[]
 			{
@@ -226,16 +226,16 @@ namespace Commond.MajorClass
 				(char)(97 + sp.h_sec.sec_Add.o_cla_Axi_X),
 				"类"
 			});
-			Result = Result + "\r4φ<sub>x</sub>=" + Member.ftostr_s(num10);
+			Result = Result + "\r4φ<sub>x</sub>=" + Member.ftostr_s(x_Q);
 			double axlespressStabCo = Member.GetAxlespressStabCo(ltr.ltry, fy2, sp.h_sec.sec_Add.o_cla_Axi_Y);
 			Result = Result + "\r4对y轴：截面属于" + (char)(97 + sp.h_sec.sec_Add.o_cla_Axi_Y) + "类";
 			Result = Result + "\r4φ<sub>y</sub>=" + Member.ftostr_s(axlespressStabCo);
 			// The smaller of the two stability factors governs.
-			if (axlespressStabCo < num10)
+			if (axlespressStabCo < x_Q)
 			{
-				num10 = axlespressStabCo;
+				x_Q = axlespressStabCo;
 			}
-			Result = Result + "\r5稳定系数φ取φ<sub>x</sub>与φ<sub>y</sub>二者的小值φ=" + Member.ftostr_s(num10);
+			Result = Result + "\r5稳定系数φ取φ<sub>x</sub>与φ<sub>y</sub>二者的小值φ=" + Member.ftostr_s(x_Q);
 			// Types 2, 3 and 12 with no ties are also checked on curve b (index 1) using ltry, and
 			// the lower factor is kept.
 			if (sp.h_sec.OriData.Sec_Type == 2 || sp.h_sec.OriData.Sec_Type == 3 || sp.h_sec.OriData.Sec_Type == 12)
@@ -245,37 +245,37 @@ namespace Commond.MajorClass
 					Result += "\r4在无附加缀条情况下，按b类考虑到斜方向稳定";
 					axlespressStabCo = Member.GetAxlespressStabCo(ltr.ltry, fy2, 1);
 					Result = Result + "\r5φ=" + Member.ftostr_s(axlespressStabCo);
-					if (axlespressStabCo < num10)
+					if (axlespressStabCo < x_Q)
 					{
-						num10 = axlespressStabCo;
-						Result = Result + "\r5取φ=" + Member.ftostr_s(num10);
+						x_Q = axlespressStabCo;
+						Result = Result + "\r5取φ=" + Member.ftostr_s(x_Q);
 					}
 				}
 			}
 			// Stability reduction factor, 1.0 unless set below. Type 2 uses 0.6 + 0.0015*0.9*ltry0
 			// capped at 1.0, e.g. ltry0 = 100 gives 0.735; type 3 always uses 0.7.
-			double num11 = 1.0;
+			double x_eta = 1.0;
 			if (sp.h_sec.OriData.Sec_Type == 2 && h_n == 0)
 			{
-				num11 = 0.6 + 0.0015 * ltr.ltry0 * 0.9;
-				if (num11 > 1.0)
+				x_eta = 0.6 + 0.0015 * ltr.ltry0 * 0.9;
+				if (x_eta > 1.0)
 				{
-					num11 = 1.0;
+					x_eta = 1.0;
 				}
 				Result += "\r4在无附加缀条情况下，根据《钢结构设计规范 》GB50017-2003的第3.4.2条，对单面连接等边角钢，考虑强度折减，计算长细比时，计算长度取节点中心距的0.9倍";
-				Result = Result + "\r4计算稳定时的折减系数为：" + Member.ftostr_s(num11);
+				Result = Result + "\r4计算稳定时的折减系数为：" + Member.ftostr_s(x_eta);
 			}
 			if (sp.h_sec.OriData.Sec_Type == 3 && h_n == 0)
 			{
-				num11 = 0.7;
+				x_eta = 0.7;
 				Result += "\r4在无附加缀条情况下，根据《钢结构设计规范 》GB50017-2003的第3.4.2条，对单面连接不等边角钢，考虑强度折减，按长肢相连考虑";
-				Result = Result + "\r4计算稳定时的折减系数为：" + Member.ftostr_s(num11);
+				Result = Result + "\r4计算稳定时的折减系数为：" + Member.ftostr_s(x_eta);
 			}
 			// Stability stress is N/(φA) and the ratio divides it by the reduced strength f times
 			// the factor.
-			res.x_p = num4 / num10 / sp.h_sec.sec_Ret.o_Area;
-			res.x_f = res.x_p / (f * num11);
-			res.x_Q = num10;
+			res.x_p = x_N1 / x_Q / sp.h_sec.sec_Ret.o_Area;
+			res.x_f = res.x_p / (f * x_eta);
+			res.x_Q = x_Q;
 			Result += "\r4根据《钢结构设计规范 》GB50017-2003的公式5.1.2-1";
 			Result += "\r8N/φA#≤f;5.1.2-1";
 			if (!is_simple)
@@ -284,9 +284,9 @@ namespace Commond.MajorClass
 				{
 					Result,
 					"\r8σ=#",
-					Member.ftostr(Math.Abs(num4)),
+					Member.ftostr(Math.Abs(x_N1)),
 					"/(",
-					Member.ftostr(num10),
+					Member.ftostr(x_Q),
 					"*",
 					Member.ftostr(sp.h_sec.sec_Ret.o_Area),
 					");"
@@ -306,7 +306,7 @@ namespace Commond.MajorClass
 			f = matF.Mat_f;
 			fy2 = matF.Mat_fy;
 			Result += "\r4强度计算";
-			double num12 = Math.Abs(num5) / sp.s_sec.sec_Ret.o_Area;
+			double x_s_sig = Math.Abs(x_N2) / sp.s_sec.sec_Ret.o_Area;
 			Result += "\r4根据《钢结构设计规范 》GB50017-2003的公式5.1.1-1";
 			Result += "\r8σ=#N/SUB(A,n)#≤f;5.1.1-1";
 			if (!is_simple)
@@ -315,37 +315,37 @@ namespace Commond.MajorClass
 				{
 					Result,
 					"\r8σ=#",
-					Member.ftostr(Math.Abs(num5)),
+					Member.ftostr(Math.Abs(x_N2)),
 					"/(",
 					Member.ftostr(sp.s_sec.sec_Ret.o_Area),
 					");"
 				});
 			}
-			Result = Result + "\r8σ=#" + Member.ftostr(num12) + "Mpa;";
-			Result = Result + "\r5净截面强度计算值σ=" + Member.ftostr_s(num12) + "Mpa";
-			double num13 = num12 / f;
-			Result = Result + "\r5强度计算应力比=" + Member.ftostr_s(num13);
+			Result = Result + "\r8σ=#" + Member.ftostr(x_s_sig) + "Mpa;";
+			Result = Result + "\r5净截面强度计算值σ=" + Member.ftostr_s(x_s_sig) + "Mpa";
+			double x_s_fr = x_s_sig / f;
+			Result = Result + "\r5强度计算应力比=" + Member.ftostr_s(x_s_fr);
 			if (sp.s_sec.OriData.Sec_Type == 2 || sp.s_sec.OriData.Sec_Type == 3)
 			{
 				if (s_n == 0)
 				{
 					Result += "\r4在无附加缀条情况下，考虑角钢单面连接，强度折减0.85";
-					num13 /= 0.85;
-					Result = Result + "\r5考虑角钢单面连接应力比变为" + Member.ftostr_s(num13);
-					if (num13 > 1.0)
+					x_s_fr /= 0.85;
+					Result = Result + "\r5考虑角钢单面连接应力比变为" + Member.ftostr_s(x_s_fr);
+					if (x_s_fr > 1.0)
 					{
 						Result += "\ra强度不满足！！！";
 					}
 				}
 			}
-			res.x_s_fr = num13;
+			res.x_s_fr = x_s_fr;
 			Result += "\r4\r4稳定计算";
 			Member.LTRR ltr2 = default(Member.LTRR);
 			Result += "\r4计算缀条长细比";
 			text = "";
 			// The diagonal length is the horizontal length over cos(Beta), and its shorter length
 			// is split by s_n added ties.
-			if (!Member.GetLTRatio(num6, num6 / (double)(s_n + 1), sp.s_sec, out ltr2, 1.2, 0, null, null, is_simple, out text, out res.errorInfo))
+			if (!Member.GetLTRatio(l_s, l_s / (double)(s_n + 1), sp.s_sec, out ltr2, 1.2, 0, null, null, is_simple, out text, out res.errorInfo))
 			{
 				Result += text;
 				Result += "\ra截面类型有误，长细比计算异常退出！！！";
@@ -377,11 +377,11 @@ namespace Commond.MajorClass
 				}
 				res.x_s_la = Math.Max(ltr2.ltrx, ltr2.ltry);
 			}
-			double num14 = 0.0;
-			double num15 = 0.0;
+			double x_s_Q = 0.0;
+			double x_s_phiY = 0.0;
 			Result += "\r4计算稳定系数φ";
 			Result += "\r4根据《钢结构设计规范 》GB50017-2003的附录C";
-			num14 = Member.GetAxlespressStabCo(ltr2.ltrx, fy2, sp.s_sec.sec_Add.o_cla_Axi_X);
+			x_s_Q = Member.GetAxlespressStabCo(ltr2.ltrx, fy2, sp.s_sec.sec_Add.o_cla_Axi_X);
 			text2 = Result;
 			Result = string.Concat(new object[]
 			{
@@ -390,51 +390,51 @@ namespace Commond.MajorClass
 				(char)(97 + sp.s_sec.sec_Add.o_cla_Axi_X),
 				"类"
 			});
-			Result = Result + "\r4φ<sub>x</sub>=" + Member.ftostr_s(num14);
-			num15 = Member.GetAxlespressStabCo(ltr2.ltry, fy2, sp.s_sec.sec_Add.o_cla_Axi_Y);
+			Result = Result + "\r4φ<sub>x</sub>=" + Member.ftostr_s(x_s_Q);
+			x_s_phiY = Member.GetAxlespressStabCo(ltr2.ltry, fy2, sp.s_sec.sec_Add.o_cla_Axi_Y);
 			Result = Result + "\r4对y轴：截面属于" + (char)(97 + sp.s_sec.sec_Add.o_cla_Axi_Y) + "类";
-			Result = Result + "\r4φ<sub>y</sub>=" + Member.ftostr_s(num15);
-			if (num15 < num14)
+			Result = Result + "\r4φ<sub>y</sub>=" + Member.ftostr_s(x_s_phiY);
+			if (x_s_phiY < x_s_Q)
 			{
-				num14 = num15;
+				x_s_Q = x_s_phiY;
 			}
-			Result = Result + "\r5稳定系数φ取φ<sub>x</sub>与φ<sub>y</sub>二者的小值φ=" + Member.ftostr_s(num14);
+			Result = Result + "\r5稳定系数φ取φ<sub>x</sub>与φ<sub>y</sub>二者的小值φ=" + Member.ftostr_s(x_s_Q);
 			if (sp.s_sec.OriData.Sec_Type == 2 || sp.s_sec.OriData.Sec_Type == 3 || sp.s_sec.OriData.Sec_Type == 12)
 			{
 				if (s_n == 0)
 				{
 					Result += "\r4在无附加缀条情况下，按b类考虑到斜方向稳定";
-					num15 = Member.GetAxlespressStabCo(ltr2.ltry, fy2, 1);
-					Result = Result + "\r4φ=" + Member.ftostr_s(num15);
-					if (num15 < num14)
+					x_s_phiY = Member.GetAxlespressStabCo(ltr2.ltry, fy2, 1);
+					Result = Result + "\r4φ=" + Member.ftostr_s(x_s_phiY);
+					if (x_s_phiY < x_s_Q)
 					{
-						num14 = num15;
-						Result = Result + "\r5取φ=" + Member.ftostr_s(num14);
+						x_s_Q = x_s_phiY;
+						Result = Result + "\r5取φ=" + Member.ftostr_s(x_s_Q);
 					}
 				}
 			}
-			double num16 = 1.0;
+			double x_s_eta = 1.0;
 			if (sp.s_sec.OriData.Sec_Type == 2 && s_n == 0)
 			{
-				num16 = 0.6 + 0.0015 * ltr2.ltry0 * 0.9;
-				if (num16 > 1.0)
+				x_s_eta = 0.6 + 0.0015 * ltr2.ltry0 * 0.9;
+				if (x_s_eta > 1.0)
 				{
-					num16 = 1.0;
+					x_s_eta = 1.0;
 				}
 				Result += "\r4在无附加缀条情况下，根据《钢结构设计规范 》GB50017-2003的第3.4.2条，对单面连接等边角钢，考虑强度折减，计算长细比时，计算长度取节点中心距的0.9倍";
-				Result = Result + "\r4计算稳定时的折减系数为：" + Member.ftostr_s(num16);
+				Result = Result + "\r4计算稳定时的折减系数为：" + Member.ftostr_s(x_s_eta);
 			}
 			if (sp.s_sec.OriData.Sec_Type == 3 && s_n == 0)
 			{
-				num16 = 0.7;
+				x_s_eta = 0.7;
 				Result += "\r4在无附加缀条情况下，根据《钢结构设计规范 》GB50017-2003的第3.4.2条，对单面连接不等边角钢，考虑强度折减，按长肢相连考虑";
-				Result = Result + "\r4计算稳定时的折减系数为：" + Member.ftostr_s(num16);
+				Result = Result + "\r4计算稳定时的折减系数为：" + Member.ftostr_s(x_s_eta);
 			}
-			// Unlike the horizontal bar, this uses num5 without Abs, but num5 already comes from
+			// Unlike the horizontal bar, this uses x_N2 without Abs, but x_N2 already comes from
 			// an absolute shear and so is not negative.
-			res.x_s_p = num5 / num14 / sp.s_sec.sec_Ret.o_Area;
-			res.x_s_f = res.x_s_p / (f * num16);
-			res.x_s_Q = num14;
+			res.x_s_p = x_N2 / x_s_Q / sp.s_sec.sec_Ret.o_Area;
+			res.x_s_f = res.x_s_p / (f * x_s_eta);
+			res.x_s_Q = x_s_Q;
 			Result += "\r4根据《钢结构设计规范 》GB50017-2003的公式5.1.2-1";
 			Result += "\r8N/φA#≤f;5.1.2-1";
 			if (!is_simple)
@@ -443,9 +443,9 @@ namespace Commond.MajorClass
 				{
 					Result,
 					"\r8σ=#",
-					Member.ftostr(Math.Abs(num5)),
+					Member.ftostr(Math.Abs(x_N2)),
 					"/(",
-					Member.ftostr(num14),
+					Member.ftostr(x_s_Q),
 					"*",
 					Member.ftostr(sp.s_sec.sec_Ret.o_Area),
 					");"
@@ -470,7 +470,7 @@ namespace Commond.MajorClass
 				f = matF.Mat_f;
 				fy2 = matF.Mat_fy;
 				double beta = Math.Atan(sp.ly / sp.y_l_h);
-				double num17 = sp.y_V;
+				double y_V2 = sp.y_V;
 				double y_l_h2 = sp.y_l_h;
 				int y_h_n = sp.y_h_n;
 				int y_s_n = sp.y_s_n;
@@ -503,8 +503,8 @@ namespace Commond.MajorClass
 				}
 				Result += "\r4缀件受柱截面水平剪力，不应小于《钢结构设计规范 》GB50017-2003的公式5.1.6";
 				// The Y minimum shear uses the same column values as the X one, so it always
-				// equals num3.
-				double num20 = pSec.sec_Ret.o_Area * fo / 85.0 * Math.Sqrt(fy / 235.0);
+				// equals Vmin.
+				double y_Vmin = pSec.sec_Ret.o_Area * fo / 85.0 * Math.Sqrt(fy / 235.0);
 				Result += "\r8V=#Af/85#ROOT(SUB(f,y)/235);5.1.6";
 				if (!is_simple)
 				{
@@ -520,42 +520,42 @@ namespace Commond.MajorClass
 						"/235);"
 					});
 				}
-				Result = Result + "\r8V=#" + Member.ftostr(num20) + "N;";
-				if (num17 < num20)
+				Result = Result + "\r8V=#" + Member.ftostr(y_Vmin) + "N;";
+				if (y_V2 < y_Vmin)
 				{
-					num17 = num20;
-					Result = Result + "\r4输入剪力小于公式5.1.6中值,因此取计算剪力V：" + Member.ftostr_s(num17 / 1000.0) + "kN";
+					y_V2 = y_Vmin;
+					Result = Result + "\r4输入剪力小于公式5.1.6中值,因此取计算剪力V：" + Member.ftostr_s(y_V2 / 1000.0) + "kN";
 				}
 				else
 				{
-					Result = Result + "\r4输入剪力大于于公式5.1.6中值,因此取计算剪力V：" + Member.ftostr_s(num17 / 1000.0) + "kN";
+					Result = Result + "\r4输入剪力大于于公式5.1.6中值,因此取计算剪力V：" + Member.ftostr_s(y_V2 / 1000.0) + "kN";
 				}
-				double num21 = Math.Abs(num17) / 2.0;
-				double num22 = Math.Abs(num17) / 2.0 / Math.Cos(beta);
-				double num23 = y_l_h2 / Math.Cos(beta);
+				double y_N1 = Math.Abs(y_V2) / 2.0;
+				double y_N2 = Math.Abs(y_V2) / 2.0 / Math.Cos(beta);
+				double y_l_s = y_l_h2 / Math.Cos(beta);
 				Result = Result + "\r4斜缀条与水平缀条夹角β：" + Member.ftostr_s(beta * 180.0 / 3.1415926535897931) + "度";
-				Result = Result + "\r4斜缀条长=L/Cos(β)：" + Member.ftostr_s(num23 / 1000.0) + "m";
+				Result = Result + "\r4斜缀条长=L/Cos(β)：" + Member.ftostr_s(y_l_s / 1000.0) + "m";
 				if (pSec.OriData.CombingMode == "三肢格构式")
 				{
 					Result += "\r4三肢柱考虑沿X向剪力的影响，假定X向剪力作用在形心处，那么平行于X轴的缀材面承担X向剪力的2/3，这里计算该缀材面";
 					// For three-limb columns the plane parallel to X carries two thirds of the
 					// shear, so the half-shear is multiplied by 4/3; V = 90 kN gives 60 kN in the
 					// horizontal bar.
-					num21 = num21 * 2.0 * 2.0 / 3.0;
-					num22 = num22 * 2.0 * 2.0 / 3.0;
-					Result = Result + "\r5水平缀条轴力=V*2/3：" + Member.ftostr_s(num21 / 1000.0) + "kN";
-					Result = Result + "\r5斜缀条轴力V*2/3/Cos(β)：" + Member.ftostr_s(num22 / 1000.0) + "kN";
+					y_N1 = y_N1 * 2.0 * 2.0 / 3.0;
+					y_N2 = y_N2 * 2.0 * 2.0 / 3.0;
+					Result = Result + "\r5水平缀条轴力=V*2/3：" + Member.ftostr_s(y_N1 / 1000.0) + "kN";
+					Result = Result + "\r5斜缀条轴力V*2/3/Cos(β)：" + Member.ftostr_s(y_N2 / 1000.0) + "kN";
 				}
 				else
 				{
-					Result = Result + "\r5水平缀条轴力=V/2.0：" + Member.ftostr_s(num21 / 1000.0) + "kN";
-					Result = Result + "\r5斜缀条轴力V/2.0/Cos(β)：" + Member.ftostr_s(num22 / 1000.0) + "kN";
+					Result = Result + "\r5水平缀条轴力=V/2.0：" + Member.ftostr_s(y_N1 / 1000.0) + "kN";
+					Result = Result + "\r5斜缀条轴力V/2.0/Cos(β)：" + Member.ftostr_s(y_N2 / 1000.0) + "kN";
 				}
-				res.y_N1 = num21;
-				res.y_N2 = num22;
+				res.y_N1 = y_N1;
+				res.y_N2 = y_N2;
 				Result += "\r3绕Y轴水平缀条计算";
 				Result += "\r4强度计算";
-				double num24 = Math.Abs(num21) / sp.y_h_sec.sec_Ret.o_Area;
+				double y_sig = Math.Abs(y_N1) / sp.y_h_sec.sec_Ret.o_Area;
 				Result += "\r4根据《钢结构设计规范 》GB50017-2003的公式5.1.1-1";
 				Result += "\r8σ=#N/SUB(A,n)#≤f;5.1.1-1";
 				if (!is_simple)
@@ -564,30 +564,30 @@ namespace Commond.MajorClass
 					{
 						Result,
 						"\r8σ=#",
-						Member.ftostr(Math.Abs(num21)),
+						Member.ftostr(Math.Abs(y_N1)),
 						"/(",
 						Member.ftostr(sp.y_h_sec.sec_Ret.o_Area),
 						");"
 					});
 				}
-				Result = Result + "\r8σ=#" + Member.ftostr(num24) + "Mpa;";
-				Result = Result + "\r5净截面强度计算值σ=" + Member.ftostr_s(num24) + "Mpa";
-				double num25 = num24 / f;
-				Result = Result + "\r5强度计算应力比=" + Member.ftostr_s(num25);
+				Result = Result + "\r8σ=#" + Member.ftostr(y_sig) + "Mpa;";
+				Result = Result + "\r5净截面强度计算值σ=" + Member.ftostr_s(y_sig) + "Mpa";
+				double y_fr = y_sig / f;
+				Result = Result + "\r5强度计算应力比=" + Member.ftostr_s(y_fr);
 				if (sp.y_h_sec.OriData.Sec_Type == 2 || sp.y_h_sec.OriData.Sec_Type == 3)
 				{
 					if (y_h_n == 0)
 					{
 						Result += "\r4在无附加缀条情况下，考虑角钢单面连接，强度折减0.85";
-						num25 /= 0.85;
-						Result = Result + "\r5考虑角钢单面连接应力比变为" + Member.ftostr_s(num25);
-						if (num25 > 1.0)
+						y_fr /= 0.85;
+						Result = Result + "\r5考虑角钢单面连接应力比变为" + Member.ftostr_s(y_fr);
+						if (y_fr > 1.0)
 						{
 							Result += "\ra强度不满足！！！";
 						}
 					}
 				}
-				res.y_fr = num25;
+				res.y_fr = y_fr;
 				Result += "\r4\r4稳定计算";
 				Member.LTRR ltr3 = default(Member.LTRR);
 				Result += "\r4计算缀条长细比";
@@ -627,7 +627,7 @@ namespace Commond.MajorClass
 				}
 				Result += "\r4计算稳定系数φ";
 				Result += "\r4根据《钢结构设计规范 》GB50017-2003的附录C";
-				double num26 = Member.GetAxlespressStabCo(ltr3.ltrx, fy2, sp.y_h_sec.sec_Add.o_cla_Axi_X);
+				double y_Q = Member.GetAxlespressStabCo(ltr3.ltrx, fy2, sp.y_h_sec.sec_Add.o_cla_Axi_X);
 				text2 = Result;
 				Result = string.Concat(new object[]
 				{
@@ -636,15 +636,15 @@ namespace Commond.MajorClass
 					(char)(97 + sp.y_h_sec.sec_Add.o_cla_Axi_X),
 					"类"
 				});
-				Result = Result + "\r4φ<sub>x</sub>=" + Member.ftostr_s(num26);
+				Result = Result + "\r4φ<sub>x</sub>=" + Member.ftostr_s(y_Q);
 				axlespressStabCo = Member.GetAxlespressStabCo(ltr3.ltry, fy2, sp.y_h_sec.sec_Add.o_cla_Axi_Y);
 				Result = Result + "\r4对y轴：截面属于" + (char)(97 + sp.y_h_sec.sec_Add.o_cla_Axi_Y) + "类";
 				Result = Result + "\r4φ<sub>y</sub>=" + Member.ftostr_s(axlespressStabCo);
-				if (axlespressStabCo < num26)
+				if (axlespressStabCo < y_Q)
 				{
-					num26 = axlespressStabCo;
+					y_Q = axlespressStabCo;
 				}
-				Result = Result + "\r5稳定系数φ取φ<sub>x</sub>与φ<sub>y</sub>二者的小值φ=" + Member.ftostr_s(num26);
+				Result = Result + "\r5稳定系数φ取φ<sub>x</sub>与φ<sub>y</sub>二者的小值φ=" + Member.ftostr_s(y_Q);
 				if (sp.y_h_sec.OriData.Sec_Type == 2 || sp.y_h_sec.OriData.Sec_Type == 3 || sp.y_h_sec.OriData.Sec_Type == 12)
 				{
 					if (y_h_n == 0)
@@ -652,33 +652,33 @@ namespace Commond.MajorClass
 						Result += "\r4在无附加缀条情况下，按b类考虑到斜方向稳定";
 						axlespressStabCo = Member.GetAxlespressStabCo(ltr3.ltry, fy2, 1);
 						Result = Result + "\r4φ=" + Member.ftostr_s(axlespressStabCo);
-						if (axlespressStabCo < num26)
+						if (axlespressStabCo < y_Q)
 						{
-							num26 = axlespressStabCo;
-							Result = Result + "\r5取φ=" + Member.ftostr_s(num26);
+							y_Q = axlespressStabCo;
+							Result = Result + "\r5取φ=" + Member.ftostr_s(y_Q);
 						}
 					}
 				}
-				double num27 = 1.0;
+				double y_eta = 1.0;
 				if (sp.y_h_sec.OriData.Sec_Type == 2 && y_h_n == 0)
 				{
-					num27 = 0.6 + 0.0015 * ltr3.ltry0 * 0.9;
-					if (num27 > 1.0)
+					y_eta = 0.6 + 0.0015 * ltr3.ltry0 * 0.9;
+					if (y_eta > 1.0)
 					{
-						num27 = 1.0;
+						y_eta = 1.0;
 					}
 					Result += "\r4在无附加缀条情况下，根据《钢结构设计规范 》GB50017-2003的第3.4.2条，对单面连接等边角钢，考虑强度折减，计算长细比时，计算长度取节点中心距的0.9倍";
-					Result = Result + "\r4计算稳定时的折减系数为：" + Member.ftostr_s(num27);
+					Result = Result + "\r4计算稳定时的折减系数为：" + Member.ftostr_s(y_eta);
 				}
 				if (sp.y_h_sec.OriData.Sec_Type == 3 && y_h_n == 0)
 				{
-					num27 = 0.7;
+					y_eta = 0.7;
 					Result += "\r4在无附加缀条情况下，根据《钢结构设计规范 》GB50017-2003的第3.4.2条，对单面连接不等边角钢，考虑强度折减，按长肢相连考虑";
-					Result = Result + "\r4计算稳定时的折减系数为：" + Member.ftostr_s(num27);
+					Result = Result + "\r4计算稳定时的折减系数为：" + Member.ftostr_s(y_eta);
 				}
-				res.y_p = num21 / num26 / sp.y_h_sec.sec_Ret.o_Area;
-				res.y_f = res.y_p / (f * num27);
-				res.y_Q = num26;
+				res.y_p = y_N1 / y_Q / sp.y_h_sec.sec_Ret.o_Area;
+				res.y_f = res.y_p / (f * y_eta);
+				res.y_Q = y_Q;
 				Result += "\r4根据《钢结构设计规范 》GB50017-2003的公式5.1.2-1";
 				Result += "\r8N/φA#≤f;5.1.2-1";
 				if (!is_simple)
@@ -687,9 +687,9 @@ namespace Commond.MajorClass
 					{
 						Result,
 						"\r8σ=#",
-						Member.ftostr(Math.Abs(num21)),
+						Member.ftostr(Math.Abs(y_N1)),
 						"/(",
-						Member.ftostr(num26),
+						Member.ftostr(y_Q),
 						"*",
 						Member.ftostr(sp.y_h_sec.sec_Ret.o_Area),
 						");"
@@ -709,7 +709,7 @@ namespace Commond.MajorClass
 				fy2 = matF.Mat_fy;
 				Result += "\r3绕Y轴斜缀条计算";
 				Result += "\r4强度计算";
-				double num28 = Math.Abs(num22) / sp.y_s_sec.sec_Ret.o_Area;
+				double y_s_sig = Math.Abs(y_N2) / sp.y_s_sec.sec_Ret.o_Area;
 				Result += "\r4根据《钢结构设计规范 》GB50017-2003的公式5.1.1-1";
 				Result += "\r8σ=#N/SUB(A,n)#≤f;5.1.1-1";
 				if (!is_simple)
@@ -718,35 +718,35 @@ namespace Commond.MajorClass
 					{
 						Result,
 						"\r8σ=#",
-						Member.ftostr(Math.Abs(num22)),
+						Member.ftostr(Math.Abs(y_N2)),
 						"/(",
 						Member.ftostr(sp.y_s_sec.sec_Ret.o_Area),
 						");"
 					});
 				}
-				Result = Result + "\r8σ=#" + Member.ftostr(num28) + "Mpa;";
-				Result = Result + "\r5净截面强度计算值σ=" + Member.ftostr_s(num28) + "Mpa";
-				double num29 = num28 / f;
-				Result = Result + "\r5强度计算应力比=" + Member.ftostr_s(num29);
+				Result = Result + "\r8σ=#" + Member.ftostr(y_s_sig) + "Mpa;";
+				Result = Result + "\r5净截面强度计算值σ=" + Member.ftostr_s(y_s_sig) + "Mpa";
+				double y_s_fr = y_s_sig / f;
+				Result = Result + "\r5强度计算应力比=" + Member.ftostr_s(y_s_fr);
 				if (sp.y_s_sec.OriData.Sec_Type == 2 || sp.y_s_sec.OriData.Sec_Type == 3)
 				{
 					if (y_s_n == 0)
 					{
 						Result += "\r4在无附加缀条情况下，考虑角钢单面连接，强度折减0.85";
-						num29 /= 0.85;
-						Result = Result + "\r5考虑角钢单面连接应力比变为" + Member.ftostr_s(num29);
-						if (num29 > 1.0)
+						y_s_fr /= 0.85;
+						Result = Result + "\r5考虑角钢单面连接应力比变为" + Member.ftostr_s(y_s_fr);
+						if (y_s_fr > 1.0)
 						{
 							Result += "\ra强度不满足！！！";
 						}
 					}
 				}
-				res.y_s_fr = num29;
+				res.y_s_fr = y_s_fr;
 				Result += "\r4\r4稳定计算";
 				Member.LTRR ltr4 = default(Member.LTRR);
 				Result += "\r4计算缀条长细比";
 				value = "";
-				if (!Member.GetLTRatio(num23, num23 / (double)(y_s_n + 1), sp.y_s_sec, out ltr4, 1.2, 0, null, null, is_simple, out value, out res.errorInfo))
+				if (!Member.GetLTRatio(y_l_s, y_l_s / (double)(y_s_n + 1), sp.y_s_sec, out ltr4, 1.2, 0, null, null, is_simple, out value, out res.errorInfo))
 				{
 					Result += value;
 					Result += "\ra截面类型有误，长细比计算异常退出！！！";
@@ -780,7 +780,7 @@ namespace Commond.MajorClass
 				}
 				Result += "\r4计算稳定系数φ";
 				Result += "\r4根据《钢结构设计规范 》GB50017-2003的附录C";
-				double num30 = Member.GetAxlespressStabCo(ltr4.ltrx, fy2, sp.y_s_sec.sec_Add.o_cla_Axi_X);
+				double y_s_Q = Member.GetAxlespressStabCo(ltr4.ltrx, fy2, sp.y_s_sec.sec_Add.o_cla_Axi_X);
 				text2 = Result;
 				Result = string.Concat(new object[]
 				{
@@ -789,15 +789,15 @@ namespace Commond.MajorClass
 					(char)(97 + sp.y_s_sec.sec_Add.o_cla_Axi_X),
 					"类"
 				});
-				Result = Result + "\r4φ<sub>x</sub>=" + Member.ftostr_s(num30);
+				Result = Result + "\r4φ<sub>x</sub>=" + Member.ftostr_s(y_s_Q);
 				axlespressStabCo = Member.GetAxlespressStabCo(ltr4.ltry, fy2, sp.y_s_sec.sec_Add.o_cla_Axi_Y);
 				Result = Result + "\r4对y轴：截面属于" + (char)(97 + sp.y_s_sec.sec_Add.o_cla_Axi_Y) + "类";
 				Result = Result + "\r4φ<sub>y</sub>=" + Member.ftostr_s(axlespressStabCo);
-				if (axlespressStabCo < num30)
+				if (axlespressStabCo < y_s_Q)
 				{
-					num30 = axlespressStabCo;
+					y_s_Q = axlespressStabCo;
 				}
-				Result = Result + "\r5稳定系数φ取φ<sub>x</sub>与φ<sub>y</sub>二者的小值φ=" + Member.ftostr_s(num30);
+				Result = Result + "\r5稳定系数φ取φ<sub>x</sub>与φ<sub>y</sub>二者的小值φ=" + Member.ftostr_s(y_s_Q);
 				if (sp.y_s_sec.OriData.Sec_Type == 2 || sp.y_s_sec.OriData.Sec_Type == 3 || sp.y_s_sec.OriData.Sec_Type == 12)
 				{
 					if (y_s_n == 0)
@@ -805,33 +805,33 @@ namespace Commond.MajorClass
 						Result += "\r4在无附加缀条情况下，按b类考虑到斜方向稳定";
 						axlespressStabCo = Member.GetAxlespressStabCo(ltr4.ltry, fy2, 1);
 						Result = Result + "\r4φ=" + Member.ftostr_s(axlespressStabCo);
-						if (axlespressStabCo < num30)
+						if (axlespressStabCo < y_s_Q)
 						{
-							num30 = axlespressStabCo;
-							Result = Result + "\r5取φ=" + Member.ftostr_s(num30);
+							y_s_Q = axlespressStabCo;
+							Result = Result + "\r5取φ=" + Member.ftostr_s(y_s_Q);
 						}
 					}
 				}
-				double num31 = 1.0;
+				double y_s_eta = 1.0;
 				if (sp.y_s_sec.OriData.Sec_Type == 2 && y_s_n == 0)
 				{
-					num31 = 0.6 + 0.0015 * ltr4.ltry0 * 0.9;
-					if (num31 > 1.0)
+					y_s_eta = 0.6 + 0.0015 * ltr4.ltry0 * 0.9;
+					if (y_s_eta > 1.0)
 					{
-						num31 = 1.0;
+						y_s_eta = 1.0;
 					}
 					Result += "\r4在无附加缀条情况下，根据《钢结构设计规范 》GB50017-2003的第3.4.2条，对单面连接等边角钢，考虑强度折减，计算长细比时，计算长度取节点中心距的0.9倍";
-					Result = Result + "\r4计算稳定时的折减系数为：" + Member.ftostr_s(num31);
+					Result = Result + "\r4计算稳定时的折减系数为：" + Member.ftostr_s(y_s_eta);
 				}
 				if (sp.y_s_sec.OriData.Sec_Type == 3 && y_s_n == 0)
 				{
-					num31 = 0.7;
+					y_s_eta = 0.7;
 					Result += "\r4在无附加缀条情况下，根据《钢结构设计规范 》GB50017-2003的第3.4.2条，对单面连接不等边角钢，考虑强度折减，按长肢相连考虑";
-					Result = Result + "\r4计算稳定时的折减系数为：" + Member.ftostr_s(num31);
+					Result = Result + "\r4计算稳定时的折减系数为：" + Member.ftostr_s(y_s_eta);
 				}
-				res.y_s_p = num22 / num30 / sp.y_s_sec.sec_Ret.o_Area;
-				res.y_s_f = res.y_s_p / (f * num31);
-				res.y_s_Q = num30;
+				res.y_s_p = y_N2 / y_s_Q / sp.y_s_sec.sec_Ret.o_Area;
+				res.y_s_f = res.y_s_p / (f * y_s_eta);
+				res.y_s_Q = y_s_Q;
 				Result += "\r4根据《钢结构设计规范 》GB50017-2003的公式5.1.2-1";
 				Result += "\r8N/φA#≤f;5.1.2-1";
 				if (!is_simple)
@@ -840,9 +840,9 @@ namespace Commond.MajorClass
 					{
 						Result,
 						"\r8σ=#",
-						Member.ftostr(Math.Abs(num22)),
+						Member.ftostr(Math.Abs(y_N2)),
 						"/(",
-						Member.ftostr(num30),
+						Member.ftostr(y_s_Q),
 						"*",
 						Member.ftostr(sp.y_s_sec.sec_Ret.o_Area),
 						");"
