@@ -105,8 +105,8 @@ namespace Commond.MajorClass
                     doc_out = doc_out + "\r" + "4" + "三肢柱与Y轴的成夹角缀材面，首先考虑沿Y向剪力的影响N=N/cos(θ)";
                     // bd.angel is in degrees and is converted to radians for Math.Cos and
                     // Math.Sin.
-                    x_Vt = x_Vt / Math.Cos((bd.angel * 3.1415926535897931) / 180.0);
-                    x_Mt = x_Mt / Math.Cos((bd.angel * 3.1415926535897931) / 180.0);
+                    x_Vt = x_Vt / Math.Cos((bd.angel * Math.PI) / 180.0);
+                    x_Mt = x_Mt / Math.Cos((bd.angel * Math.PI) / 180.0);
                     doc_out = doc_out + "\r" + "4" + "每片缀板承受剪力=" + ftostr_s(x_Vt / 1000.0) + "kN";
                     doc_out = doc_out + "\r" + "4" + "缀板与肢件连接处弯矩=" + ftostr_s(x_Mt / 1000000.0) + "kN.m";
                     // The Y-direction shear is raised to the same 5.1.6 floor, and one third of it
@@ -118,8 +118,8 @@ namespace Commond.MajorClass
                         y_Vshare = ((pSec.sec_Ret.o_Area * f) / 85.0) * Math.Sqrt(fy / 235.0);
                     }
                     y_Vshare /= 3.0;
-                    x_Vt += ((y_Vshare * ly) / 2.0) / m_ys / Math.Sin((bd.angel * 3.1415926535897931) / 180.0);
-                    x_Mt += ((y_Vshare * ly) / 4.0) / Math.Sin((bd.angel * 3.1415926535897931) / 180.0);
+                    x_Vt += ((y_Vshare * ly) / 2.0) / m_ys / Math.Sin((bd.angel * Math.PI) / 180.0);
+                    x_Mt += ((y_Vshare * ly) / 4.0) / Math.Sin((bd.angel * Math.PI) / 180.0);
                     doc_out = doc_out + "\r" + "4" + "再考虑沿X向剪力的影响，假定X向剪力作用在形心处，那么进而假定两个与Y轴的成夹角缀材面承担X向剪力的1/3，";
                     doc_out = doc_out + "再与Y向剪力影响进行叠加得";
                     doc_out = doc_out + "\r" + "5" + "每片缀板承受剪力最终=" + ftostr_s(x_Vt / 1000.0) + "kN";
@@ -441,7 +441,7 @@ namespace Commond.MajorClass
         /// </summary>
         public static double GetAxlespressStabCo(double ltr, double fy, int type)
         {
-            double lambda_n = (ltr / 3.1415926535897931) * Math.Sqrt(fy / 206000.0);
+            double lambda_n = (ltr / Math.PI) * Math.Sqrt(fy / 206000.0);
             double alpha1;
             double alpha2;
             double alpha3;

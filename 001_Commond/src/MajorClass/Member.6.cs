@@ -102,7 +102,7 @@ namespace Commond.MajorClass
 			double x_N1 = Math.Abs(V) / 2.0;
 			double x_N2 = Math.Abs(V) / 2.0 / Math.Cos(Beta);
 			double l_s = l_h / Math.Cos(Beta);
-			Result = Result + "\r4斜缀条与水平缀条夹角β：" + Member.ftostr_s(Beta * 180.0 / 3.1415926535897931) + "度";
+			Result = Result + "\r4斜缀条与水平缀条夹角β：" + Member.ftostr_s(Beta * 180.0 / Math.PI) + "度";
 			Result = Result + "\r4斜缀条长=L/Cos(β)：" + Member.ftostr_s(l_s / 1000.0) + "m";
 			if (pSec.OriData.CombingMode == "三肢格构式")
 			{
@@ -110,8 +110,8 @@ namespace Commond.MajorClass
 				// For three-limb columns the bar forces from X-direction shear are divided by
 				// cos(angel); angel is in degrees and is converted here, so 90 degrees would make
 				// these forces unbounded.
-				x_N1 /= Math.Cos(sp.angel * 3.1415926535897931 / 180.0);
-				x_N2 /= Math.Cos(sp.angel * 3.1415926535897931 / 180.0);
+				x_N1 /= Math.Cos(sp.angel * Math.PI / 180.0);
+				x_N2 /= Math.Cos(sp.angel * Math.PI / 180.0);
 				Result = Result + "\r4水平缀条轴力=" + Member.ftostr(x_N1 / 1000.0) + "kN";
 				Result = Result + "\r4斜缀条轴力=" + Member.ftostr(x_N2 / 1000.0) + "kN";
 				double y_Vshare = y_V;
@@ -125,8 +125,8 @@ namespace Commond.MajorClass
 				// One third of the Y shear is halved and divided by sin(angel), then added to the
 				// forces from X shear; the diagonal part also divides by the cosine of the Y panel
 				// angle. An angel of zero makes this division blow up.
-				x_N1 += y_Vshare / 2.0 / Math.Sin(sp.angel * 3.1415926535897931 / 180.0);
-				x_N2 += y_Vshare / 2.0 / Math.Cos(beta_y) / Math.Sin(sp.angel * 3.1415926535897931 / 180.0);
+				x_N1 += y_Vshare / 2.0 / Math.Sin(sp.angel * Math.PI / 180.0);
+				x_N2 += y_Vshare / 2.0 / Math.Cos(beta_y) / Math.Sin(sp.angel * Math.PI / 180.0);
 				Result += "\r4再考虑沿X向剪力的影响，假定X向剪力作用在形心处，那么进而假定两个与Y轴的成夹角缀材面承担X向剪力的1/3，";
 				Result += "再与Y向剪力影响进行叠加得";
 				Result = Result + "\r5绕X轴水平缀条轴力最终=" + Member.ftostr_s(x_N1 / 1000.0) + "kN";
@@ -533,7 +533,7 @@ namespace Commond.MajorClass
 				double y_N1 = Math.Abs(y_V2) / 2.0;
 				double y_N2 = Math.Abs(y_V2) / 2.0 / Math.Cos(beta);
 				double y_l_s = y_l_h2 / Math.Cos(beta);
-				Result = Result + "\r4斜缀条与水平缀条夹角β：" + Member.ftostr_s(beta * 180.0 / 3.1415926535897931) + "度";
+				Result = Result + "\r4斜缀条与水平缀条夹角β：" + Member.ftostr_s(beta * 180.0 / Math.PI) + "度";
 				Result = Result + "\r4斜缀条长=L/Cos(β)：" + Member.ftostr_s(y_l_s / 1000.0) + "m";
 				if (pSec.OriData.CombingMode == "三肢格构式")
 				{
