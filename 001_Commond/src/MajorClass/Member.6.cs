@@ -218,10 +218,9 @@ namespace Commond.MajorClass
 			// The buckling class index is printed as a letter with 0 shown as a, 1 as b and so on;
 			// the same index selects the stability curve.
 			double x_Q = Member.GetAxlespressStabCo(ltr.ltrx, fy2, sp.h_sec.sec_Add.o_cla_Axi_X);
-			string text2 = Result;
 			Result = string.Concat(new object[]
 			{
-				text2,
+				Result,
 				"\r4对x轴：截面属于",
 				(char)(97 + sp.h_sec.sec_Add.o_cla_Axi_X),
 				"类"
@@ -382,10 +381,9 @@ namespace Commond.MajorClass
 			Result += "\r4计算稳定系数φ";
 			Result += "\r4根据《钢结构设计规范 》GB50017-2003的附录C";
 			x_s_Q = Member.GetAxlespressStabCo(ltr2.ltrx, fy2, sp.s_sec.sec_Add.o_cla_Axi_X);
-			text2 = Result;
 			Result = string.Concat(new object[]
 			{
-				text2,
+				Result,
 				"\r4对x轴：截面属于",
 				(char)(97 + sp.s_sec.sec_Add.o_cla_Axi_X),
 				"类"
@@ -628,10 +626,9 @@ namespace Commond.MajorClass
 				Result += "\r4计算稳定系数φ";
 				Result += "\r4根据《钢结构设计规范 》GB50017-2003的附录C";
 				double y_Q = Member.GetAxlespressStabCo(ltr3.ltrx, fy2, sp.y_h_sec.sec_Add.o_cla_Axi_X);
-				text2 = Result;
 				Result = string.Concat(new object[]
 				{
-					text2,
+					Result,
 					"\r4对x轴：截面属于",
 					(char)(97 + sp.y_h_sec.sec_Add.o_cla_Axi_X),
 					"类"
@@ -781,10 +778,9 @@ namespace Commond.MajorClass
 				Result += "\r4计算稳定系数φ";
 				Result += "\r4根据《钢结构设计规范 》GB50017-2003的附录C";
 				double y_s_Q = Member.GetAxlespressStabCo(ltr4.ltrx, fy2, sp.y_s_sec.sec_Add.o_cla_Axi_X);
-				text2 = Result;
 				Result = string.Concat(new object[]
 				{
-					text2,
+					Result,
 					"\r4对x轴：截面属于",
 					(char)(97 + sp.y_s_sec.sec_Add.o_cla_Axi_X),
 					"类"
