@@ -179,7 +179,7 @@ namespace Commond.MajorClass
 			// Full length is the bar length and the shorter length is split by the added ties, so
 			// h_n = 1 halves it; 1.2 and the null arguments are passed unchanged by every bar
 			// check.
-			if (!Member.GetLTRatio(l_h, l_h / (double)(h_n + 1), sp.h_sec, out ltr, 1.2, 0, null, null, is_simple, out text, out res.errorInfo))
+			if (!Member.GetLTRatio(l_h, l_h / (h_n + 1), sp.h_sec, out ltr, 1.2, 0, null, null, is_simple, out text, out res.errorInfo))
 			{
 				Result += text;
 				Result += "\ra截面类型有误，长细比计算异常退出！！！";
@@ -344,7 +344,7 @@ namespace Commond.MajorClass
 			text = "";
 			// The diagonal length is the horizontal length over cos(Beta), and its shorter length
 			// is split by s_n added ties.
-			if (!Member.GetLTRatio(l_s, l_s / (double)(s_n + 1), sp.s_sec, out ltr2, 1.2, 0, null, null, is_simple, out text, out res.errorInfo))
+			if (!Member.GetLTRatio(l_s, l_s / (s_n + 1), sp.s_sec, out ltr2, 1.2, 0, null, null, is_simple, out text, out res.errorInfo))
 			{
 				Result += text;
 				Result += "\ra截面类型有误，长细比计算异常退出！！！";
@@ -591,7 +591,7 @@ namespace Commond.MajorClass
 				Result += "\r4计算缀条长细比";
 				string value = "";
 				// A failed lookup here returns after the X results are already set in res.
-				if (!Member.GetLTRatio(y_l_h2, y_l_h2 / (double)(y_h_n + 1), sp.y_h_sec, out ltr3, 1.2, 0, null, null, is_simple, out value, out res.errorInfo))
+				if (!Member.GetLTRatio(y_l_h2, y_l_h2 / (y_h_n + 1), sp.y_h_sec, out ltr3, 1.2, 0, null, null, is_simple, out value, out res.errorInfo))
 				{
 					Result += value;
 					Result += "\ra截面类型有误，长细比计算异常退出！！！";
@@ -743,7 +743,7 @@ namespace Commond.MajorClass
 				Member.LTRR ltr4 = default(Member.LTRR);
 				Result += "\r4计算缀条长细比";
 				value = "";
-				if (!Member.GetLTRatio(y_l_s, y_l_s / (double)(y_s_n + 1), sp.y_s_sec, out ltr4, 1.2, 0, null, null, is_simple, out value, out res.errorInfo))
+				if (!Member.GetLTRatio(y_l_s, y_l_s / (y_s_n + 1), sp.y_s_sec, out ltr4, 1.2, 0, null, null, is_simple, out value, out res.errorInfo))
 				{
 					Result += value;
 					Result += "\ra截面类型有误，长细比计算异常退出！！！";
