@@ -8,17 +8,17 @@ internal partial class Module1
   [FixedAddressValueType]
   internal static int PendingCount;
   [FixedAddressValueType]
-  internal static b.Progress.State CurrentState;
+  internal static CrtImplementationDetails.Progress.State CurrentState;
   [FixedAddressValueType]
   internal static bool IsRunning;
   [FixedAddressValueType]
-  internal static b.Progress.State PreviousState;
+  internal static CrtImplementationDetails.Progress.State PreviousState;
   [FixedAddressValueType]
   internal static int StepIndex;
   [FixedAddressValueType]
-  internal static b.Progress.State InitialState;
+  internal static CrtImplementationDetails.Progress.State InitialState;
   [FixedAddressValueType]
-  internal static b.Progress.State FinalState;
+  internal static CrtImplementationDetails.Progress.State FinalState;
   [FixedAddressValueType]
   internal static uint __exit_list_size_app_domain;
   [FixedAddressValueType]

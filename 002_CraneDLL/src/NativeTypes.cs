@@ -34,7 +34,7 @@ internal struct YFunctionTwo { public double R, e, u, v; }
 internal struct DyFunction { public double R, e, u; }
 internal struct DyFunctionTwo { public double R, e, u; }
 
-internal static class b
+internal static class CrtImplementationDetails
 {
     internal static class Progress { internal enum State { } }
 }
