@@ -405,12 +405,12 @@ internal partial class Module1
 
   internal static unsafe int CirclesSolePlate_Calc(void* hSolePlate)
   {
-    return Module1.abc((CirclesSolePlate*) hSolePlate);
+    return Module1.SolveCompression((CirclesSolePlate*) hSolePlate);
   }
 
   internal static unsafe int CirclesSolePlate_Calc2(void* hSolePlate)
   {
-    return Module1.abe((CirclesSolePlate*) hSolePlate);
+    return Module1.SolveTension((CirclesSolePlate*) hSolePlate);
   }
 
   /// <summary>

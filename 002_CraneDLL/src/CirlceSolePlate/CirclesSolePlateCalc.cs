@@ -39,7 +39,7 @@ internal partial class Module1
     /// Compression N at eccentricity e. 1: trapezoid, e ≤ R/4, Pc = N/A + N·e/W, T = 0, Xn = 2R;
     /// 2: triangle reaching past the bolts, T = 0; 3: small triangle, bolts in tension; 0: no root.
     /// </summary>
-    internal static unsafe int abc(CirclesSolePlate* p)
+    internal static unsafe int SolveCompression(CirclesSolePlate* p)
     {
         double N = p->N, e = p->e, R = p->R, v = 2.0 * R - p->Lt, nA = p->n * p->A, x;
         if (e <= R / 4.0)
@@ -73,7 +73,7 @@ internal partial class Module1
     /// Tension N at eccentricity e toward the bolts. 1: e within the bolt line (R - Lt), bolts alone
     /// carry it, T = N(R - Lt + e)/(2(R - Lt)), Pc = 0; 2: triangle of compression; 0: no root.
     /// </summary>
-    internal static unsafe int abe(CirclesSolePlate* p)
+    internal static unsafe int SolveTension(CirclesSolePlate* p)
     {
         double N = p->N, e = p->e, R = p->R, a = R - p->Lt, v = 2.0 * R - p->Lt, nA = p->n * p->A;
         if (e <= a)
