@@ -160,7 +160,7 @@ namespace Section
     public partial class Region
     {
         // Frees the native section (Dispose).
-        unsafe void bxi()
+        unsafe void FreeNativeRegion()
         {
             if (pRegion != null) Module1.delete(pRegion);
             pRegion = null;

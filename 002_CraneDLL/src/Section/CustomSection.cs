@@ -103,7 +103,7 @@ namespace Section
         {
             if (disposing)
             {
-                bxi();
+                FreeNativeRegion();
             }
         }
 
