@@ -475,7 +475,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void* DeleteCraneBeam(CraneBeam* self, uint flags)
     {
-        aek(self);
+        RunCraneBeamDestructor(self);
         if ((flags & 1u) != 0)
         {
             delete(self);

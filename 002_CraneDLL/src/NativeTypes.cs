@@ -214,5 +214,5 @@ internal partial class Module1
     [DllImport(NativeLib)] internal static extern unsafe void ThrowArcVectorTooLong();
 
     // The beam's destructor (DeleteCraneBeam).
-    internal static unsafe void aek(CraneBeam* self) { DestructCraneBeam(self); }
+    internal static unsafe void RunCraneBeamDestructor(CraneBeam* self) { DestructCraneBeam(self); }
 }
