@@ -2,37 +2,38 @@ namespace CirlceSolePlate
 {
     public class CirlceSolePlate
     {
-        public double AxialForce, Eccentricity, Radius, LateralLoad, BearingArea, ModularRatio;
-        public double Thickness, ContactPressure, NeutralDepth;
+        public double AxialForce, Eccentricity, Radius, BoltEdgeDistance, ModularRatio, BoltArea;
+        public double BoltTension, ContactPressure, NeutralDepth;
         // The same results under the names the callers read: bolt tension T (N), greatest
         // concrete pressure Pc (MPa), compression depth Xn (mm).
-        public double T { get { return Thickness; } }
+        public double T { get { return BoltTension; } }
         public double Pc { get { return ContactPressure; } }
         public double Xn { get { return NeutralDepth; } }
 
-        public CirlceSolePlate(double _N, double _e, double _R, double _Lt, double _A, double _n)
+        public CirlceSolePlate(double _N, double _e, double _R, double _Lt, double _n, double _A)
         {
             AxialForce = _N;
             Eccentricity = _e;
             Radius = _R;
-            LateralLoad = _Lt;
-            BearingArea = _A;
+            BoltEdgeDistance = _Lt;
             ModularRatio = _n;
-            Thickness = 0.0; ContactPressure = 0.0; NeutralDepth = 0.0;
+            BoltArea = _A;
+            BoltTension = 0.0; ContactPressure = 0.0; NeutralDepth = 0.0;
         }
 
         public unsafe int Calc()
         {
-            // The native object is created with modular ratio before bearing area, the reverse of
-            // this constructor's parameter order; keep that order when editing.
-            void* _CirlceSolePlate = Module1.CreateCirclesSolePlate(AxialForce, Eccentricity, Radius, LateralLoad, ModularRatio, BearingArea);
+            // The native object is created with bolt area before modular ratio, the reverse of
+            // this constructor's parameter order; the solver uses only their product n·A. Keep
+            // that order when editing.
+            void* _CirlceSolePlate = Module1.CreateCirclesSolePlate(AxialForce, Eccentricity, Radius, BoltEdgeDistance, BoltArea, ModularRatio);
 
             int re = Module1.CirclesSolePlate_Calc(_CirlceSolePlate);
             // Results are copied only on a positive code, so on failure the outputs keep their
             // earlier values, zero on a fresh instance.
             if (re > 0)
             {
-                Thickness = Module1.CirclesSolePlate_T(_CirlceSolePlate);
+                BoltTension = Module1.CirclesSolePlate_T(_CirlceSolePlate);
                 ContactPressure = Module1.CirclesSolePlate_Pc(_CirlceSolePlate);
                 NeutralDepth = Module1.CirclesSolePlate_Xn(_CirlceSolePlate);
             }
@@ -47,12 +48,12 @@ namespace CirlceSolePlate
         public unsafe int Calc2()
         {
             // Same setup as Calc; only the native calculation routine differs.
-            void* _CirlceSolePlate = Module1.CreateCirclesSolePlate(AxialForce, Eccentricity, Radius, LateralLoad, ModularRatio, BearingArea);
+            void* _CirlceSolePlate = Module1.CreateCirclesSolePlate(AxialForce, Eccentricity, Radius, BoltEdgeDistance, BoltArea, ModularRatio);
 
             int re = Module1.CirclesSolePlate_Calc2(_CirlceSolePlate);
             if (re > 0)
             {
-                Thickness = Module1.CirclesSolePlate_T(_CirlceSolePlate);
+                BoltTension = Module1.CirclesSolePlate_T(_CirlceSolePlate);
                 ContactPressure = Module1.CirclesSolePlate_Pc(_CirlceSolePlate);
                 NeutralDepth = Module1.CirclesSolePlate_Xn(_CirlceSolePlate);
             }
