@@ -37,7 +37,7 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool LessThan(std.l* comparer, double* _Left, double* _Right)
+    internal static unsafe bool LessThan(std.LessDouble* comparer, double* _Left, double* _Right)
     {
         int num;
         if (*_Left < *_Right)
@@ -268,7 +268,7 @@ internal partial class Module1
     /// allocation returns null, the stored proxy is null too. The finally block frees the block
     /// only if the try never completed.
     /// </summary>
-    internal static unsafe std.OwnedBlockAa* ConstructTreeWithAllocator(std.OwnedBlockAa* self, std.l* _Parg, std.NativeTag* _Al)
+    internal static unsafe std.OwnedBlockAa* ConstructTreeWithAllocator(std.OwnedBlockAa* self, std.LessDouble* _Parg, std.NativeTag* _Al)
     {
         void* ptr = @new(4u);
         std._Aux_cont* ptr2;
@@ -312,7 +312,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe std.OwnedBlockAb* ConstructAbWrapper(std.OwnedBlockAb* self, std.l _Parg, std.NativeTag* _Al)
+    internal static unsafe std.OwnedBlockAb* ConstructAbWrapper(std.OwnedBlockAb* self, std.LessDouble _Parg, std.NativeTag* _Al)
     {
         void* ptr = @new(4u);
         std._Aux_cont* ptr2;
@@ -527,7 +527,7 @@ internal partial class Module1
     /// Builds an iterator at begin. The begin &gt; last check routes a corrupted vector to the
     /// invalid-parameter handler.
     /// </summary>
-    internal static unsafe std.cf* MakeFirstIterator(std.ce* self, std.cf* result)
+    internal static unsafe std.ForceDisIterator* MakeFirstIterator(std.ForceDisVector* self, std.ForceDisIterator* result)
     {
         Force_Dis* ptr = (Force_Dis*)*(int*)((nint)self + 12);
         *(int*)result = 0;
@@ -544,7 +544,7 @@ internal partial class Module1
     /// <summary>
     /// Builds an iterator at last, with the same begin &lt;= last check as MakeFirstIterator.
     /// </summary>
-    internal static unsafe std.cf* MakeLastIterator(std.ce* self, std.cf* result)
+    internal static unsafe std.ForceDisIterator* MakeLastIterator(std.ForceDisVector* self, std.ForceDisIterator* result)
     {
         Force_Dis* ptr = (Force_Dis*)*(int*)((nint)self + 16);
         *(int*)result = 0;
@@ -559,7 +559,7 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsVectorEmpty(std.ce* self)
+    internal static unsafe bool IsVectorEmpty(std.ForceDisVector* self)
     {
         // Masking with -16 ignores any partial element, so the vector reads as empty whenever less
         // than one whole 16-byte element lies between begin and last.
@@ -571,7 +571,7 @@ internal partial class Module1
     /// as in IterIsSame.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IterEquals(std.cg* self, std.cg* _Right)
+    internal static unsafe bool IterEquals(std.ForceDisConstIterator* self, std.ForceDisConstIterator* _Right)
     {
         uint num = (uint)(*(int*)self);
         int num2;
@@ -678,7 +678,7 @@ internal partial class Module1
     /// Element count is the used span in bytes divided by the 16-byte element size; for example, 48
     /// bytes gives 3.
     /// </summary>
-    internal static unsafe uint GetVectorSize(std.ce* self)
+    internal static unsafe uint GetVectorSize(std.ForceDisVector* self)
     {
         return (uint)(*(int*)((nint)self + 16) - *(int*)((nint)self + 12) >> 4);
     }
@@ -689,7 +689,7 @@ internal partial class Module1
     /// any allocation is made.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool ReserveVector(std.ce* self, uint _Capacity)
+    internal static unsafe bool ReserveVector(std.ForceDisVector* self, uint _Capacity)
     {
         *(int*)((nint)self + 12) = 0;
         *(int*)((nint)self + 16) = 0;
@@ -714,7 +714,7 @@ internal partial class Module1
     /// Frees the storage only when begin is non-null, then nulls all three pointers so a second
     /// call is harmless.
     /// </summary>
-    internal static unsafe void ReleaseVectorStorage(std.ce* self)
+    internal static unsafe void ReleaseVectorStorage(std.ForceDisVector* self)
     {
         uint num = (uint)(*(int*)((nint)self + 12));
         if (num != 0u)
@@ -759,7 +759,7 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IterIsSame(std.cg* self, std.cg* _Right)
+    internal static unsafe bool IterIsSame(std.ForceDisConstIterator* self, std.ForceDisConstIterator* _Right)
     {
         uint num = (uint)(*(int*)self);
         int num2;
@@ -784,7 +784,7 @@ internal partial class Module1
     /// The pointer must lie within [begin, last] of the owning vector, and the owner must be
     /// non-null; otherwise the invalid-parameter handler runs before the iterator is filled in.
     /// </summary>
-    internal static unsafe std.cf* ConstructVectorIterator(std.cf* self, Force_Dis* _Ptr, std._Container_base_aux* _Pvector)
+    internal static unsafe std.ForceDisIterator* ConstructVectorIterator(std.ForceDisIterator* self, Force_Dis* _Ptr, std._Container_base_aux* _Pvector)
     {
         *(int*)self = 0;
         if (_Pvector == null || (uint)(*(int*)((nint)_Pvector + 12)) > (nuint)(nint)_Ptr || (nuint)(nint)_Ptr > (uint)(*(int*)((nint)_Pvector + 16)))
@@ -891,16 +891,16 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe uint GetVectorMaxSize(std.ce* self)
+    internal static unsafe uint GetVectorMaxSize(std.ForceDisVector* self)
     {
         return 268435455u;
     }
 
-    internal static unsafe void EraseVectorRange(std.ce* self, Force_Dis* _First, Force_Dis* _Last)
+    internal static unsafe void EraseVectorRange(std.ForceDisVector* self, Force_Dis* _First, Force_Dis* _Last)
     {
     }
 
-    internal static unsafe std.cg* ConstructConstVectorIterator(std.cg* self, Force_Dis* _Ptr, std._Container_base_aux* _Pvector)
+    internal static unsafe std.ForceDisConstIterator* ConstructConstVectorIterator(std.ForceDisConstIterator* self, Force_Dis* _Ptr, std._Container_base_aux* _Pvector)
     {
         *(int*)self = 0;
         if (_Pvector == null || (uint)(*(int*)((nint)_Pvector + 12)) > (nuint)(nint)_Ptr || (nuint)(nint)_Ptr > (uint)(*(int*)((nint)_Pvector + 16)))
@@ -1017,13 +1017,13 @@ internal partial class Module1
     /// </summary>
     internal static unsafe double GetSegmentLengthSum(CraneBeam* beam, int i, int j)
     {
-        double num2;
+        double result;
         // The count at +152 must be non-zero and both indices non-negative; anything else falls
         // through to the -1.0 sentinel, so callers must treat a negative result as "no distance".
         if ((byte)((*(int*)((nint)beam + 152) == 0) ? 1 : 0) == 0 && i >= 0 && j >= 0)
         {
-            int num = *(int*)((nint)beam + 152) - 1;
-            if (i <= num && j <= num)
+            int lastIndex = *(int*)((nint)beam + 152) - 1;
+            if (i <= lastIndex && j <= lastIndex)
             {
                 // Equal indices give zero length, not -1.0, so a zero result is valid and distinct
                 // from the error value.
@@ -1036,32 +1036,32 @@ internal partial class Module1
                 // ListSum(1,3).
                 if (i > j)
                 {
-                    int num3 = i;
+                    int swap = i;
                     i = j;
-                    j = num3;
+                    j = swap;
                 }
 
                 // Example: lengths 2.0, 3.5, 1.5 at entries 0..2 with i=0, j=2 give 2.0 + 3.5 =
                 // 5.5; entry j itself is never added.
-                double num4 = 0.0;
+                double sum = 0.0;
                 int k = i;
                 if (i < j)
                 {
                     bz* ptr = (bz*)((nint)beam + 128);
                     do
                     {
-                        num4 = *(double*)((nint)aic(ptr, k) + 8) + num4;
+                        sum = *(double*)((nint)aic(ptr, k) + 8) + sum;
                         k++;
                     }
                     while (k < j);
                 }
 
-                return num4;
+                return sum;
             }
         }
 
-        num2 = -1.0;
-        return num2;
+        result = -1.0;
+        return result;
     }
 
     /// <summary>
@@ -1070,11 +1070,11 @@ internal partial class Module1
     /// </summary>
     internal static unsafe double ListDis(int i, int j, bz* cur_list)
     {
-        double num2;
+        double result;
         if ((byte)((*(int*)((nint)cur_list + 24) == 0) ? 1 : 0) == 0 && i >= 0 && j >= 0)
         {
-            int num = *(int*)((nint)cur_list + 24) - 1;
-            if (i <= num && j <= num)
+            int lastIndex = *(int*)((nint)cur_list + 24) - 1;
+            if (i <= lastIndex && j <= lastIndex)
             {
                 if (i == j)
                 {
@@ -1083,29 +1083,29 @@ internal partial class Module1
 
                 if (i > j)
                 {
-                    int num3 = i;
+                    int swap = i;
                     i = j;
-                    j = num3;
+                    j = swap;
                 }
 
-                double num4 = 0.0;
+                double sum = 0.0;
                 int k = i;
                 if (i < j)
                 {
                     do
                     {
-                        num4 = *(double*)((nint)bxm(cur_list, k) + 8) + num4;
+                        sum = *(double*)((nint)bxm(cur_list, k) + 8) + sum;
                         k++;
                     }
                     while (k < j);
                 }
 
-                return num4;
+                return sum;
             }
         }
 
-        num2 = -1.0;
-        return num2;
+        result = -1.0;
+        return result;
     }
 
     /// <summary>
@@ -1113,7 +1113,7 @@ internal partial class Module1
     /// into lf. Returns false and leaves lf untouched when the count at +180 is zero.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool FillFirstList(CraneBeam* beam, std.ce* lf)
+    internal static unsafe bool FillFirstList(CraneBeam* beam, std.ForceDisVector* lf)
     {
         if ((byte)((*(int*)((nint)beam + 180) == 0) ? 1 : 0) != 0)
         {
@@ -1146,7 +1146,7 @@ internal partial class Module1
     /// +240.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool FillSecondList(CraneBeam* beam, std.ce* lf)
+    internal static unsafe bool FillSecondList(CraneBeam* beam, std.ForceDisVector* lf)
     {
         if ((byte)((*(int*)((nint)beam + 208) == 0) ? 1 : 0) != 0)
         {
@@ -1175,7 +1175,7 @@ internal partial class Module1
     /// +248.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool FillThirdList(CraneBeam* beam, std.ce* lf)
+    internal static unsafe bool FillThirdList(CraneBeam* beam, std.ForceDisVector* lf)
     {
         if ((byte)((*(int*)((nint)beam + 236) == 0) ? 1 : 0) != 0)
         {
@@ -1358,7 +1358,7 @@ internal partial class Module1
     /// Capacity is reported as 0 when there is no storage, because begin is null; otherwise it is
     /// the byte span to end-of-storage divided by 16.
     /// </summary>
-    internal static unsafe uint GetVectorCapacity(std.ce* self)
+    internal static unsafe uint GetVectorCapacity(std.ForceDisVector* self)
     {
         uint num = (uint)(*(int*)((nint)self + 12));
         int num2;

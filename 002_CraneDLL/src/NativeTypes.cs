@@ -77,13 +77,13 @@ namespace std
     internal struct ao { }
     internal struct ap { }
     internal struct aq { }
-    internal struct l { }
+    internal struct LessDouble { }
     internal struct cb { internal struct dh { } }
     internal struct cc { internal struct dj { } }
     internal struct cd { internal struct dl { } }
-    internal struct ce { }
-    internal struct cf { }
-    internal struct cg { }
+    internal struct ForceDisVector { }
+    internal struct ForceDisIterator { }
+    internal struct ForceDisConstIterator { }
     internal struct ch { }
     internal struct ci { }
     internal struct cj { }
@@ -178,8 +178,8 @@ internal partial class Module1
     [DllImport(NativeLib)] internal static extern unsafe bz* aii(ca* p0, int p1);
     [DllImport(NativeLib)] internal static extern unsafe Force_Dis* aic(bz* p0, int p1);
     [DllImport(NativeLib)] internal static extern unsafe Force_Dis* bxm(bz* p0, int p1);
-    [DllImport(NativeLib)] internal static extern unsafe void ain(std.ce* p0, Force_Dis* p1);
-    [DllImport(NativeLib)] internal static extern unsafe void aio(std.ce* p0);
+    [DllImport(NativeLib)] internal static extern unsafe void ain(std.ForceDisVector* p0, Force_Dis* p1);
+    [DllImport(NativeLib)] internal static extern unsafe void aio(std.ForceDisVector* p0);
     [DllImport(NativeLib)] internal static extern unsafe void agk(std.cd* p0);
     [DllImport(NativeLib)] internal static extern unsafe void agp();
     [DllImport(NativeLib)] internal static extern unsafe Force_Dis* agf(std.NativeCell* p0, uint p1);
