@@ -98,12 +98,12 @@ internal partial class Module1
             num2 = 1;
         }
 
-        if ((byte)num2 == 0 || (byte)((num == *(int*)_Right) ? 1u : 0u) == 0)
+        if ((byte)num2 == 0 || num != *(int*)_Right)
         {
             _invalid_parameter_noinfo();
         }
 
-        return (byte)((*(int*)((nint)self + 4) == *(int*)((nint)_Right + 4)) ? 1 : 0) != 0;
+        return *(int*)((nint)self + 4) == *(int*)((nint)_Right + 4);
     }
 
     internal static unsafe std.OwnedBlockAa._Node* GetIteratorNode(std.StoredSizeHolder.const_iterator* self)
@@ -217,12 +217,12 @@ internal partial class Module1
             num2 = 1;
         }
 
-        if ((byte)num2 == 0 || (byte)((num == *(int*)_Right) ? 1u : 0u) == 0)
+        if ((byte)num2 == 0 || num != *(int*)_Right)
         {
             _invalid_parameter_noinfo();
         }
 
-        return (byte)((byte)((*(int*)((nint)self + 4) == *(int*)((nint)_Right + 4)) ? 1 : 0) == 0 ? 1 : 0) != 0;
+        return *(int*)((nint)self + 4) != *(int*)((nint)_Right + 4);
     }
 
     /// <summary>
@@ -563,7 +563,7 @@ internal partial class Module1
     {
         // Masking with -16 ignores any partial element, so the vector reads as empty whenever less
         // than one whole 16-byte element lies between begin and last.
-        return (byte)((*(int*)((nint)self + 16) - *(int*)((nint)self + 12) & -16) == 0 ? 1 : 0) != 0;
+        return (*(int*)((nint)self + 16) - *(int*)((nint)self + 12) & -16) == 0;
     }
 
     /// <summary>
@@ -584,12 +584,12 @@ internal partial class Module1
             num2 = 1;
         }
 
-        if ((byte)num2 == 0 || (byte)((num == *(int*)_Right) ? 1u : 0u) == 0)
+        if ((byte)num2 == 0 || num != *(int*)_Right)
         {
             _invalid_parameter_noinfo();
         }
 
-        return (byte)((byte)((*(int*)((nint)self + 4) == *(int*)((nint)_Right + 4)) ? 1 : 0) == 0 ? 1 : 0) != 0;
+        return *(int*)((nint)self + 4) != *(int*)((nint)_Right + 4);
     }
 
     internal static unsafe void ReleaseChHandle(std.ch* self)
@@ -772,12 +772,12 @@ internal partial class Module1
             num2 = 1;
         }
 
-        if ((byte)num2 == 0 || (byte)((num == *(int*)_Right) ? 1u : 0u) == 0)
+        if ((byte)num2 == 0 || num != *(int*)_Right)
         {
             _invalid_parameter_noinfo();
         }
 
-        return (byte)((*(int*)((nint)self + 4) == *(int*)((nint)_Right + 4)) ? 1 : 0) != 0;
+        return *(int*)((nint)self + 4) == *(int*)((nint)_Right + 4);
     }
 
     /// <summary>
@@ -1020,7 +1020,7 @@ internal partial class Module1
         double result;
         // The count at +152 must be non-zero and both indices non-negative; anything else falls
         // through to the -1.0 sentinel, so callers must treat a negative result as "no distance".
-        if ((byte)((*(int*)((nint)beam + 152) == 0) ? 1 : 0) == 0 && i >= 0 && j >= 0)
+        if (*(int*)((nint)beam + 152) != 0 && i >= 0 && j >= 0)
         {
             int lastIndex = *(int*)((nint)beam + 152) - 1;
             if (i <= lastIndex && j <= lastIndex)
@@ -1071,7 +1071,7 @@ internal partial class Module1
     internal static unsafe double ListDis(int i, int j, bz* cur_list)
     {
         double result;
-        if ((byte)((*(int*)((nint)cur_list + 24) == 0) ? 1 : 0) == 0 && i >= 0 && j >= 0)
+        if (*(int*)((nint)cur_list + 24) != 0 && i >= 0 && j >= 0)
         {
             int lastIndex = *(int*)((nint)cur_list + 24) - 1;
             if (i <= lastIndex && j <= lastIndex)
@@ -1115,7 +1115,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool FillFirstList(CraneBeam* beam, std.ForceDisVector* lf)
     {
-        if ((byte)((*(int*)((nint)beam + 180) == 0) ? 1 : 0) != 0)
+        if (*(int*)((nint)beam + 180) == 0)
         {
             return false;
         }
@@ -1148,7 +1148,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool FillSecondList(CraneBeam* beam, std.ForceDisVector* lf)
     {
-        if ((byte)((*(int*)((nint)beam + 208) == 0) ? 1 : 0) != 0)
+        if (*(int*)((nint)beam + 208) == 0)
         {
             return false;
         }
@@ -1177,7 +1177,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool FillThirdList(CraneBeam* beam, std.ForceDisVector* lf)
     {
-        if ((byte)((*(int*)((nint)beam + 236) == 0) ? 1 : 0) != 0)
+        if (*(int*)((nint)beam + 236) == 0)
         {
             return false;
         }
@@ -1212,7 +1212,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IsCcEmpty(std.cc* self)
     {
-        return (byte)((*(int*)((nint)self + 24) == 0) ? 1 : 0) != 0;
+        return *(int*)((nint)self + 24) == 0;
     }
 
     internal static unsafe uint GetCdSize(std.cd* self)
@@ -1223,7 +1223,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IsCdEmpty(std.cd* self)
     {
-        return (byte)((*(int*)((nint)self + 24) == 0) ? 1 : 0) != 0;
+        return *(int*)((nint)self + 24) == 0;
     }
 
     internal static unsafe std.cb.dh* MakeCbIterator(std.cb* self, std.cb.dh* result)
