@@ -335,7 +335,7 @@ namespace Commond.SubForm.Other
                 return;
             }            
             //将钢根数填到cbbOrder下拉框
-            double are = 3.141592653589793 * d * d / 4 * num;
+            double are = Math.PI * d * d / 4 * num;
             // The entry format "<count>d<diameter>" must match the Split('d') in btnDel_Click; the
             // delete handler parses it back.
             this.cbbOrder.Items.Add(this.uctbGNumber.tbNumber.Text+"d"+d.ToString());
@@ -367,7 +367,7 @@ namespace Commond.SubForm.Other
                 num = Convert.ToInt32(str1[0]);
                 d = Convert.ToDouble(str1[1]);
                 //计算面积
-                double are = 3.141592653589793 * d * d / 4 * num;
+                double are = Math.PI * d * d / 4 * num;
                 //删除钢筋显示面积
                 this.uctbArea.Text = (Convert.ToDouble(this.uctbArea.Text) - are).ToString("0.0");
                 this.cbbOrder.Items.RemoveAt(cbbOrder.SelectedIndex);
@@ -399,7 +399,7 @@ namespace Commond.SubForm.Other
                 return;
             }
             //将钢根数填到cbbOrder2下拉框
-            double are = 3.141592653589793 * d * d / 4 * num;
+            double are = Math.PI * d * d / 4 * num;
             // This uses the same "<count>d<diameter>" format as the tension bars, which
             // btnDel2_Click depends on.
             this.cbbOrder2.Items.Add(this.uctbGNumber2.tbNumber.Text + "d" + d.ToString());
@@ -430,7 +430,7 @@ namespace Commond.SubForm.Other
                 num = Convert.ToInt32(str1[0]);
                 d = Convert.ToDouble(str1[1]);
                 //计算面积
-                double are = 3.141592653589793 * d * d / 4 * num;
+                double are = Math.PI * d * d / 4 * num;
                 //删除钢筋显示面积
                 this.tbArea2.Text = (Convert.ToDouble(this.tbArea2.Text) - are).ToString("0.0");
                 // The entry is removed only after its area has been subtracted, while
