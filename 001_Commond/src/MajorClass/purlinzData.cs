@@ -562,19 +562,19 @@ namespace Commond.MajorClass
             // with the flange orientation depending on which edge is more compressed.
             pre_plate p1;
             if (sig2 > sig1)
-                p1 = new pre_plate(sig2, sig1, 3, b, t);
+                p1 = new pre_plate(sig2, sig1, rectType.compu, b, t);
             else
-                p1 = new pre_plate(sig1, sig2, 2, b, t);
+                p1 = new pre_plate(sig1, sig2, rectType.intern, b, t);
             pre_plate p2;
             if (sig1 > sig3)
-                p2 = new pre_plate(sig1, sig3, 1, h, t);
+                p2 = new pre_plate(sig1, sig3, rectType.edge, h, t);
             else
-                p2 = new pre_plate(sig3, sig1, 1, h, t);
+                p2 = new pre_plate(sig3, sig1, rectType.edge, h, t);
             pre_plate p3;
             if (sig4 > sig3)
-                p3 = new pre_plate(sig4, sig3, 3, b, t);
+                p3 = new pre_plate(sig4, sig3, rectType.compu, b, t);
             else
-                p3 = new pre_plate(sig3, sig4, 2, b, t);
+                p3 = new pre_plate(sig3, sig4, rectType.intern, b, t);
 
             double De = 0, Ce = 0, Dw = 0, Cw = 0, Df = 0, Cf = 0;
             // Only plates with at least one compressed edge are checked for local buckling. A
