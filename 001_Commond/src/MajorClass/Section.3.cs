@@ -276,7 +276,7 @@ namespace Commond.MajorClass
                             sec_Type = 121;
                             break;
                         case "双肢双槽钢":
-                            sec_Type = 201;
+                            sec_Type = FunctionClass.sec201;
                             break;
                         case "双肢双H型":
                             sec_Type = 202;
@@ -420,7 +420,7 @@ namespace Commond.MajorClass
                         case 121:
                             type_Name = "十字柱";
                             break;
-                        case 201:
+                        case FunctionClass.sec201:
                             type_Name = "双肢双槽钢";
                             break;
                         case 202:

@@ -1260,7 +1260,7 @@ namespace Commond.MajorClass
                         }
                         break;
                     #region 单H钢骨H型钢热轧H型钢 和 双钢骨H型钢
-                    case 201:
+                    case FunctionClass.sec201:
                         {
                             double H = Convert.ToDouble(OriData.sec_Para["H"]);
                             // Two-limb types rebuild all four quadrant lists on every call.
