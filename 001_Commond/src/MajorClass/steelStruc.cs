@@ -3514,10 +3514,10 @@ namespace Commond.MajorClass
                 anchor_bolt temp_B = new anchor_bolt(m_anchorB_no, m_anchorB_mat);
                 // Af is the total effective area of the tension anchors. For example, 4 anchors of
                 // M24 give 4*353 = 1412 mm².
-                Af = (double)m_anchorB_num * temp_B.A0;
+                Af = m_anchorB_num * temp_B.A0;
                 // Design capacity of the anchor group, reduced by 0.8 to leave a 20% margin. For
                 // example, 4 Q235 M24 anchors give 4*353*140*0.8 = 158144 N.
-                Nta = (double)temp_B.Nt * (double)m_anchorB_num * 0.8;
+                Nta = temp_B.Nt * m_anchorB_num * 0.8;
                 // N >= 0 is treated as compression. Negative N takes the tension branch, which
                 // uses |N|.
                 if (m_N >= 0)
@@ -3536,7 +3536,7 @@ namespace Commond.MajorClass
                         m_outText += "\r8SUB(σ,c)#=#N/(L#B)*(1+6e/L)#≤#SUB(β,c)#SUB(f,c);8-130;";
                         // Linear bearing stress. For example, N=1e6 N, L=500, B=400, e=50 give
                         // 1e6/200000*(1+0.6) = 8 MPa.
-                        m_sigc = (double)m_N / m_L / m_B * (1 + 6 * m_e / m_L);
+                        m_sigc = m_N / m_L / m_B * (1 + 6 * m_e / m_L);
                         if (!is_simple)
                         {
                             m_outText += "\r8SUB(σ,c)#=#" + ftostr(m_N) + "/(" + ftostr(m_L) + "*" + ftostr(m_B) + ")*(1+6*" + ftostr(m_e) + "/(" + ftostr(m_L) + "))#=#" + ftostr(m_sigc) + "#Mpa;";
@@ -3586,7 +3586,7 @@ namespace Commond.MajorClass
                         m_outText += "\r8SUB(σ,c)#=#2N/(3B#(L/2-e))#≤#SUB(β,c)#SUB(f,c);8-131;";
                         // Triangular stress block over a length of 3*(L/2-e). This is only finite
                         // while e < L/2, which this band keeps for usual lt.
-                        m_sigc = 2 * (double)m_N / 3 / m_B / (m_L / 2 - m_e);
+                        m_sigc = 2 * m_N / 3 / m_B / (m_L / 2 - m_e);
                         if (!is_simple)
                         {
                             m_outText += "\r8SUB(σ,c)#=#2*" + ftostr(m_N) + "/(3*" + ftostr(m_B) + "*(" + ftostr(m_L) + "/2-" + ftostr(m_e) + "))#=#" + ftostr(m_sigc) + "#Mpa;";
@@ -3668,7 +3668,7 @@ namespace Commond.MajorClass
                             m_outText += "\r4得到底板受压区长度x<sub>n</sub>=" + xn.ToString("f3") + "mm,代入式8-132中可得σ<sub>c</sub>";
                             // Stress from force balance about the anchor line, using the chosen
                             // xn.
-                            m_sigc = 2 * (double)m_N * (m_e + m_L / 2 - m_lt) / m_B / xn / (m_L - m_lt - xn / 3);
+                            m_sigc = 2 * m_N * (m_e + m_L / 2 - m_lt) / m_B / xn / (m_L - m_lt - xn / 3);
                             if (!is_simple)
                             {
                                 m_outText += "\r8SUB(σ,c)#=#2.0*" + ftostr(m_N) + "*(" + ftostr(m_e) + "+" + ftostr(m_L / 2) + "-" + ftostr(m_lt) + ")/(" + ftostr(m_B) + "*" + ftostr(xn) + "*" + ftostr(m_L - m_lt - xn / 3) + ")#=#" + ftostr(m_sigc) + "#Mpa;";
