@@ -1183,7 +1183,7 @@ namespace Commond.MajorClass
                 s = s + "\r4" + "自由翼缘对y回转半径:" + cx.ToString("f3") + "mm";
 
                 // λ1 = π·sqrt(E/fy), with E in MPa. The report's "mm" unit label stays as written.
-                double a1t = Math.PI * Math.Sqrt((double)206000 / mat.Mat_fy);
+                double a1t = Math.PI * Math.Sqrt(206000 / mat.Mat_fy);
                 s = s + "\r4根据公式E.0.2-8得";
                 s = s + "\r8SUB(λ,1)#=#π#ROOT(E/SUB(f,y));E.0.2-8";
                 if (!is_simple)
