@@ -343,7 +343,7 @@ namespace Commond.MajorClass
             // CR2 switches here from bolt material to support steel at stiffener thickness PR, so
             // Mat_ffw below is that steel's weld strength. bolt was already built from the
             // bolt-material CR2, so this reassignment must stay after it.
-            CR2 = new steelStruc.matF(sMat + 1, (double)PR);
+            CR2 = new steelStruc.matF(sMat + 1, PR);
             // Exits only through a break, either on a passing size or once i exceeds the limit. i
             // is the value printed in either case.
             while (true)
@@ -578,7 +578,7 @@ namespace Commond.MajorClass
             outText = outText + "\r4" + "最小构造焊角尺寸为:" + (Convert.ToInt32((1.5 * Math.Sqrt(PR) + 0.9))).ToString("0") + "mm";
             //假设肋板尺寸最小
             i = Convert.ToInt32((1.5 * Math.Sqrt(PR) + 0.9));
-            CR2 = new steelStruc.matF(sMat + 1, (double)PR);
+            CR2 = new steelStruc.matF(sMat + 1, PR);
             while (true)
             {
                 f_b2 = Math.Sqrt((6 * MT / 2 / 0.7 / i / pc1 / pc1) * (6 * MT / 2 / 0.7 / i / pc1 / pc1) + VT / 2 / 0.7 / i / pc1 * (VT / 2 / 0.7 / i / pc1));
