@@ -245,7 +245,7 @@ namespace Commond.SubForm.Member
                            {
                                PcurSec.bd = new Commond.MajorClass.Member.boardData();
                            }
-                           cbYOrder.SelectedIndex = (int)PcurSec.bd.mat;
+                           cbYOrder.SelectedIndex = PcurSec.bd.mat;
                            // A two-limb column only uses the X-direction grid, and the angle input
                            // is hidden for it.
                            uctbBxAngle.Visibility = Visibility.Hidden;
@@ -279,7 +279,7 @@ namespace Commond.SubForm.Member
                            {
                                PcurSec.sp = new stripData();
                            }
-                           cbYOrder.SelectedIndex = (int)PcurSec.bd.mat;
+                           cbYOrder.SelectedIndex = PcurSec.bd.mat;
                            label35.Visibility = Visibility.Hidden;
                            uctbTxAngle.Visibility = Visibility.Hidden;
                            uctbTXSlantingSum.tbNumber.Text = Convert.ToString(PcurSec.sp.A1x);
@@ -324,7 +324,7 @@ namespace Commond.SubForm.Member
                            {
                                PcurSec.bd = new Commond.MajorClass.Member.boardData();
                            }
-                           cbYOrder.SelectedIndex = (int)PcurSec.bd.mat;
+                           cbYOrder.SelectedIndex = PcurSec.bd.mat;
                            // The batten angle is shown only for three- and four-limb sections.
                            uctbBxAngle.Visibility = Visibility.Visible;
                            label14.Visibility = Visibility.Visible;
@@ -370,7 +370,7 @@ namespace Commond.SubForm.Member
                            }
                            uctbTxAngle.Visibility = Visibility.Visible;
                            label35.Visibility = Visibility.Visible;
-                           cbYOrder.SelectedIndex = (int)PcurSec.sp.mat;
+                           cbYOrder.SelectedIndex = PcurSec.sp.mat;
                            uctbTxAngle.tbNumber.Text = Convert.ToString(PcurSec.sp.angel);
                            uctbTXSlantingSum.tbNumber.Text = Convert.ToString(PcurSec.sp.A1x);
                            uctbTXCenterD.tbNumber.Text = Convert.ToString(PcurSec.sp.m_xs);
@@ -410,7 +410,7 @@ namespace Commond.SubForm.Member
                    }
                }
            // The material combo is set again at the end so it is right whatever branch ran.
-           cbSupOrder.SelectedIndex = (int)PcurSec.mat-1;
+           cbSupOrder.SelectedIndex = PcurSec.mat-1;
        }
        
         /// <summary>
@@ -443,7 +443,7 @@ namespace Commond.SubForm.Member
                 PcurSec.bCantilever=true;
                 // The cantilever load case comes from the combo only when the box is ticked.
                 // Otherwise force_type is 0.
-                PcurSec.force_type = (int)cbbCantilever.SelectedIndex;
+                PcurSec.force_type = cbbCantilever.SelectedIndex;
             }
             else
             {
