@@ -162,7 +162,7 @@ namespace Commond.Tests
         [Theory]
         [InlineData("SubForm/Section/RealAbdomenAngleSteelH.xaml", "uctbEaiNB1", "uctbEaiNB", "RealAbdomenAngleSteelH", 1766437577)]
         [InlineData("SubForm/Section/DoubleLimbAngleSteelH.xaml", "uctbEaiNB1", "uctbEaiNB", "DoubleLimbAngleSteelH", 1606187149)]
-        [InlineData("Bramevia/SubForm/Section/FourLimbsAngleSteel.xaml", "uctbNotb", "uctbNotB", "FourLimbsAngleSteel", 209301960)]
+        [InlineData("SubForm/Section/FourLimbsAngleSteel.xaml", "uctbNotb", "uctbNotB", "FourLimbsAngleSteel", 209301960)]
         public void Typed_unequal_angle_has_its_long_leg_at_B(string page, string longBox, string shortBox, string window, double Ix)
         {
             var dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
