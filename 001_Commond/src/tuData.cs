@@ -49,10 +49,10 @@ public class tuData
         public void readFile(string tdXml)
         {
             XmlReader xmlReader = XmlReader.Create(new StringReader(tdXml));
-            bool positioned = false;
-            while (positioned || xmlReader.Read())
+            bool skipRead = false;
+            while (skipRead || xmlReader.Read())
             {
-                positioned = false;
+                skipRead = false;
                 if (xmlReader.NodeType == XmlNodeType.Element)
                 {
                     string secXml;
@@ -74,12 +74,12 @@ public class tuData
                             // The whole subtree is read at once, so that child elements of the
                             // section are not matched against S or the moment fields.
                             secXml = xmlReader.ReadOuterXml();
-                            positioned = true;
+                            skipRead = true;
                             this.be_sec = new Commond.MajorClass.section.SecData(secXml);
                             break;
                         case "制动桁架腹杆截面":
                             secXml = xmlReader.ReadOuterXml();
-                            positioned = true;
+                            skipRead = true;
                             this.f_sec = new Commond.MajorClass.section.SecData(secXml);
                             break;
                         default:

@@ -177,12 +177,12 @@ namespace Commond.MajorClass.Other
             XmlReader xmlDat1_r = null;
             StringReader sr = new StringReader(xmlDat);
             XmlReader xmldatreader=XmlReader.Create(sr);
-            bool positioned = false;
+            bool skipRead = false;
             // Single forward pass over the input. Each ReadString consumes the element's text
             // before the loop continues.
-            while (positioned || xmldatreader.Read())
+            while (skipRead || xmldatreader.Read())
             {
-                positioned = false;
+                skipRead = false;
                 if (xmldatreader.NodeType == XmlNodeType.Element)
                 {
                     switch (xmldatreader.Name)
@@ -241,13 +241,13 @@ namespace Commond.MajorClass.Other
                             xmlDat_s = xmldatreader.ReadOuterXml();
                             StringReader xmlDat_sr = new StringReader(xmlDat_s); 
                             xmlDat_r = XmlReader.Create(xmlDat_sr);
-                            positioned = true;
+                            skipRead = true;
                             continue;
                         case "受压纵筋序列":
                             xmlDat1_s = xmldatreader.ReadOuterXml();
                             StringReader xmlDat1_sr = new StringReader(xmlDat1_s); 
                             xmlDat1_r = XmlReader.Create(xmlDat1_sr);
-                            positioned = true;
+                            skipRead = true;
                             continue;
                         default:
                             continue;

@@ -508,10 +508,10 @@ namespace Commond.SubForm.Other
             XmlReader xrB = null;
             XmlReader xrB1 = null;
             XmlReader xr = XmlReader.Create(new StringReader(xmlDat));
-            bool positioned = false;
-            while (positioned || xr.Read())
+            bool skipRead = false;
+            while (skipRead || xr.Read())
             {
-                positioned = false;
+                skipRead = false;
                 if (xr.NodeType == XmlNodeType.Element)
                 {
                     switch (xr.Name)
@@ -567,12 +567,12 @@ namespace Commond.SubForm.Other
                             // reader past it. The copy is parsed after the loop.
                             strB = xr.ReadOuterXml();
                             xrB = XmlReader.Create(new StringReader(strB));
-                            positioned = true;
+                            skipRead = true;
                             break;
                         case "受压纵筋序列":
                             strB1 = xr.ReadOuterXml();
                             xrB1 = XmlReader.Create(new StringReader(strB1));
-                            positioned = true;
+                            skipRead = true;
                             break;
                     }
                 }
