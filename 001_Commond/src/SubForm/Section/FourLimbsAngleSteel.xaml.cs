@@ -520,9 +520,8 @@ namespace Commond.SubForm.Section
         //内置库选择联动处理
         private void cbLibrary_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            // Reloads the panel chosen by the first angle's type combo, whichever slot is being
-            // edited.
-            LoadData(cbSectionType.SelectedIndex);
+            // Reloads the panel of the slot being edited, chosen by that slot's type combo.
+            LoadData(IsSection == 1 ? cbSectionType.SelectedIndex : cbSectionType2.SelectedIndex);
         }
         //计算截面性质
         private void btnSetionCal_Click(object sender, RoutedEventArgs e)
