@@ -56,6 +56,18 @@ namespace Commond.Tests
             Assert.Contains("jm13.gif", r);
         }
 
+        // MCraneBeam without braking, section 536 high with flanges 14 and 12 and a 6 mm web: h0 = 536 - 14 - 12 = 510,
+        // h0/tw = 85 lies between 80 and 150 (Q235), so transverse stiffeners only. Outstand h0/30 + 40 = 57 on the
+        // 5 mm module goes up to 60 mm.
+        [Fact]
+        public void CraneBeamStiffenerOutstandOnFiveModule()
+        {
+            dclData d = new dclData { L = 6, mat = 1, n = 1, sys = 0, cSec = new craneSecData { Sec_H = 536, Sec_Tw = 6 } };
+            d.cData1 = new infoData { Crane_Name = "10t", Crane_L = 16.5, Crane_G = 10, Crane_Grade = 1, Crane_Type = 2, Crane_n = 2, Crane_Pmax = 100, Crane_Pmin = 30, Crane_g0 = 3.8, Crane_h = 140, Crane_BB = 5500, Crane_W = 4400 };
+            string r = new Member_dcl().calResult(d.xmlData(), true);
+            Assert.Contains("两侧成对配置,外伸：60mm", r);
+        }
+
         // ∫ g(t)·b(t) dt over the compressed depth [0, x] of a circle of radius R, b the chord width;
         // t = R(1 - cos θ) makes the integrand smooth (Simpson).
         static double Integrate(double R, double x, Func<double, double> g)
