@@ -8,8 +8,8 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// The head node pointer is stored at +24 of the list. Its link at +4 is the first element and
-    /// its link at +8 is the last.
+    /// The head node pointer is stored at +24 of the list. Its link at +0 is the first (leftmost)
+    /// node, its link at +4 the root and its link at +8 the last (rightmost).
     /// </summary>
     internal static unsafe std.OwnedBlockAa._Node** GetListHeadPtr(std.StoredSizeHolder* self)
     {
@@ -122,12 +122,13 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Begin is taken from the head pointer at +24, which the list-head accessors also read; the
-    /// owner word is copied from the list's first field.
+    /// Begin is the head's link at +0 (the leftmost node, the slot GetListHeadPtr gives), read
+    /// through the head pointer at +24; the head itself is end. The owner word is copied from the
+    /// list's first field.
     /// </summary>
     internal static unsafe std.StoredSizeHolder.iterator* BeginIterator(std.StoredSizeHolder* self, std.StoredSizeHolder.iterator* result)
     {
-        *(int*)((nint)result + 4) = *(int*)((nint)self + 24);
+        *(int*)((nint)result + 4) = *(int*)*(int*)((nint)self + 24);
         *(int*)result = *(int*)self;
         return result;
     }
