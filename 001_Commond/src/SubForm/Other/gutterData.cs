@@ -11,10 +11,10 @@ namespace Commond.SubForm.Other
         /// <summary>
         /// All lengths are in metres, as the lenUnit attribute records.
         /// </summary>
-        public double L;            //计算长度
-        public double B;            //外缘高度
-        public double A;            //天沟内径
-        public double H;            //进水口高度
+        public double L;            //天沟长度
+        public double B;            //计算坡长
+        public double A;            //天沟槽宽
+        public double H;            //积水深度
         public double N;            //表面粗糙系数
         public double i;            //纵坡
 
