@@ -256,6 +256,16 @@ namespace Commond.Tests
         }
 
         [Fact]
+        public void GutterReportGivesTheWaterDepthInMetres()
+        {
+            // the window takes H in m (label 积水深度H(m), default 0.09) and w=H·A=0.09·0.5=0.045 m² uses it so
+            var d = new In.gutterData();
+            string rep = new Calc.Other_gutter().calResult(d.xmlData(), 4, false);
+            Assert.Contains("\r4积水深度: 0.09m\r", rep);
+            Assert.Equal(0.045, Fig(rep, "天沟过水断面积为:"), 3);
+        }
+
+        [Fact]
         public void WindOnTaperedConcreteChimney()
         {
             // w0·T²=0.5·1.44=0.72 → ξ (concrete) 1.38+0.6·0.04=1.404; ν (B, 50 m)=0.87, taper 0.5 → ×1.75, ×0.8 → 1.218;
@@ -282,6 +292,16 @@ namespace Commond.Tests
                 h = 100, b = 50, tat = 0, tat_s = "自填周期", ts = 2 };
             string rep = new Calc.Other_wind().calResult(d.xmlData());
             Assert.Equal(wk, Fig(rep, "\r5风荷载标准值: "), 3);
+        }
+
+        [Fact]
+        public void WindOnHillWithDecimalSlopeAndHeight()
+        {
+            // the slope angle and hill height boxes take decimals (double fields): 12.5° and 30.5 m are read back as such
+            var d = new In.windData { mod = 1, mod_s = "山峰", alf = 12.5, hp = 30.5, aa = 10, ye = 1.2 };
+            string rep = new Calc.Other_wind().calResult(d.xmlData());
+            Assert.Contains("迎风面坡度角: 12.5度", rep);
+            Assert.Contains("山顶全高: 30.5m", rep);
         }
 
         [Theory]
