@@ -130,9 +130,8 @@ namespace Commond.Entity
             public Double fun5()
             {
                 Double sss, yyy;
-                // Adding 0.5 before Convert.ToInt32 rounds to nearest. A midpoint goes to the even
-                // integer, so xx 2.0 gives 2.5 -> 2.
-                yyy = Convert.ToInt32(xx + 0.5);
+                // Rounds to the nearest integer, an exact .5 upward: 14.5 and 15.0 both give 15.
+                yyy = Math.Floor(xx + 0.5);
                 // Math.Floor(yyy / 10) gives the tens, so sss is the remainder 0 to 9 against the
                 // lower ten. Example: 13 gives 13 - 10 = 3, and the value is raised
                 // to 15.

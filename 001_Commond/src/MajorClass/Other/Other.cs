@@ -287,17 +287,17 @@ namespace Commond.MajorClass.Other
 
         protected double fun5(double x)
         {
-            x = Convert.ToInt32(x + 0.5);
-            double r5 = x - Convert.ToInt32(x / 10) * 10;
+            x = Math.Floor(x + 0.5);
+            double r5 = x - Math.Floor(x / 10) * 10;
             if (r5 / 5 != 0)
             {
                 if (r5 / 5 <= 1)
                 {
-                    x = Convert.ToInt32(x / 10) * 10 + 5;
+                    x = Math.Floor(x / 10) * 10 + 5;
                 }
                 else
                 {
-                    x = (Convert.ToInt32(x / 10) + 1) * 10;
+                    x = (Math.Floor(x / 10) + 1) * 10;
                 }
             }
             return x;
@@ -306,10 +306,10 @@ namespace Commond.MajorClass.Other
         protected double fun10(double x)
         {
             x = Convert.ToInt32(x + 0.5);
-            double r5 = x - Convert.ToInt32(x / 10) * 10;
+            double r5 = x - Math.Floor(x / 10) * 10;
             if (r5 / 10 != 0)
             {
-                x = Convert.ToInt32(x / 10) * 10 + 10;
+                x = Math.Floor(x / 10) * 10 + 10;
             }
             return x;
         }
@@ -317,16 +317,16 @@ namespace Commond.MajorClass.Other
         protected double funj5(double x)
         {
             x = Convert.ToInt32(x - 0.5);
-            double r5 = x - Convert.ToInt32(x / 10) * 10;
+            double r5 = x - Math.Floor(x / 10) * 10;
             if (r5 / 5 != 0)
             {
                 if (r5 / 5 <= 1)
                 {
-                    x = Convert.ToInt32(x / 10) * 10;
+                    x = Math.Floor(x / 10) * 10;
                 }
                 else
                 {
-                    x = Convert.ToInt32(x / 10) * 10 + 5;
+                    x = Math.Floor(x / 10) * 10 + 5;
                 }
             }
             return x;

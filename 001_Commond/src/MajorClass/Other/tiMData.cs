@@ -237,12 +237,12 @@ namespace Commond.MajorClass.Other
         {
             // Rounds to the nearest integer, then raises the last digit to 5 or to the next ten.
             // For example, 23 has last digit 3, so it becomes 25.
-            x = Convert.ToInt32(x + 0.5);
-            double xu = x - (Convert.ToInt32(x / 10.0)) * 10;
+            x = Math.Floor(x + 0.5);
+            double xu = x - Math.Floor(x / 10.0) * 10;
             if (xu / 5.0 != 0.0)
             {
-                if (xu / 5.0 <= 1.0) x = (Convert.ToInt32(x / 10.0)) * 10 + 5;
-                else x = (Convert.ToInt32(x / 10.0) + 1) * 10;
+                if (xu / 5.0 <= 1.0) x = Math.Floor(x / 10.0) * 10 + 5;
+                else x = (Math.Floor(x / 10.0) + 1) * 10;
             }
             return x;
         }
@@ -250,12 +250,12 @@ namespace Commond.MajorClass.Other
         protected double fun10(double x)
         {
             x = Convert.ToInt32(x + 0.5);
-            double xu = x - (Convert.ToInt32(x / 10.0)) * 10;
+            double xu = x - Math.Floor(x / 10.0) * 10;
             if (xu / 10.0 != 0.0)
             {
                 // Any value not already a multiple of ten is raised to the next ten. For example,
                 // 23 becomes 30.
-                x = (Convert.ToInt32(x / 10.0)) * 10 + 10;
+                x = Math.Floor(x / 10.0) * 10 + 10;
             }
             return x;
         }
@@ -263,11 +263,11 @@ namespace Commond.MajorClass.Other
         protected double funj5(double x)
         {
             x = Convert.ToInt32(x - 0.5);
-            double xu = x - (Convert.ToInt32(x / 10.0)) * 10;
+            double xu = x - Math.Floor(x / 10.0) * 10;
             if (xu / 5.0 != 0.0)
             {
-                if (xu / 5.0 <= 1.0) x = (Convert.ToInt32(x / 10.0)) * 10;
-                else x = (Convert.ToInt32(x / 10.0)) * 10 + 5;
+                if (xu / 5.0 <= 1.0) x = Math.Floor(x / 10.0) * 10;
+                else x = Math.Floor(x / 10.0) * 10 + 5;
             }
             return x;
         }
