@@ -247,22 +247,13 @@ namespace Commond.Tests
         public void GutterCapacityAndDownpipe()
         {
             // w=0.09·0.5=0.045, χ=0.68, R=0.06618, v=R^(2/3)·√0.003/0.015=0.5974, Q=26.883 L/s;
-            // F=20.5·18=369, Qr=369·4/100=14.76 < 19 → φ100 pipe
+            // F=20.5·18=369, Qr=369·4/100=14.76 < 19 → φ100 pipe; the depth H is in m, as the window takes it
             var d = new In.gutterData { L = 20.5 };
             string rep = new Calc.Other_gutter().calResult(d.xmlData(), 4, false);
+            Assert.Contains("\r4积水深度: 0.09m\r", rep);
             Assert.Equal(26.883, Fig(rep, "天沟排水量:"), 3);
             Assert.Equal(14.76, Fig(rep, "暴雨量计算:"), 3);
             Assert.Contains("直径为100的立管允许排水量为19.0升/秒", rep);
-        }
-
-        [Fact]
-        public void GutterReportGivesTheWaterDepthInMetres()
-        {
-            // the window takes H in m (label 积水深度H(m), default 0.09) and w=H·A=0.09·0.5=0.045 m² uses it so
-            var d = new In.gutterData();
-            string rep = new Calc.Other_gutter().calResult(d.xmlData(), 4, false);
-            Assert.Contains("\r4积水深度: 0.09m\r", rep);
-            Assert.Equal(0.045, Fig(rep, "天沟过水断面积为:"), 3);
         }
 
         [Fact]
