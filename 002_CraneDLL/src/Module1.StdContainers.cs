@@ -122,13 +122,12 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Begin is the head's link at +0 (the leftmost node, the slot GetListHeadPtr gives), read
-    /// through the head pointer at +24; the head itself is end. The owner word is copied from the
-    /// list's first field.
+    /// Begin is the head's link at +0, the leftmost node; the head itself is end. The owner word
+    /// is copied from the list's first field.
     /// </summary>
     internal static unsafe std.StoredSizeHolder.iterator* BeginIterator(std.StoredSizeHolder* self, std.StoredSizeHolder.iterator* result)
     {
-        *(int*)((nint)result + 4) = *(int*)*(int*)((nint)self + 24);
+        *(int*)((nint)result + 4) = (int)*GetListHeadPtr(self);
         *(int*)result = *(int*)self;
         return result;
     }
