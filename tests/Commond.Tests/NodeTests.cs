@@ -234,12 +234,18 @@ namespace Commond.Tests
 
         // Shear-plate hinge joint, M24 10.9, μ = 0.45: 0.9·0.45·225 = 91.125 kN; plate height:
         // outer row fun5(12 + 25 + 2·26) = 90 from the flange face, n0 = 376 - 2·78 = 220, + 4·26 = 324.
+        // Shallow beam h = 270, V = 180 kN: n0 = 246 - 156 = 90, so 3 rows (45 < 78) give way to more
+        // columns with 2 rows kept. 2×2 (e = 80 + 39): √(45000² + (21.42e6/(4·59.548))²) = 100.558 > 91.125;
+        // 2×3 (e = 80 + 78 = 158, Σr² = 2·45² + 4·(45² + 78²) = 36486, r = √8109 = 90.050):
+        // √(30000² + (28.44e6·90.050/36486)²) = √(30000² + 70192²) = 76.334 kN.
         [Fact]
         public void NHSectionGrirderAColumnHingeJoint()
         {
             string r = new NodeNHSectionGrirderAColumnHingeJoint().calResult(new NHSGAHingeJoint().xmlData(), false);
             Assert.Equal(91.125, Fig(r, "一个高强螺栓抗剪承载力为:"), 3);
             Assert.Equal(324.0, Fig(r, "连接板高度为"), 3);
+            r = new NodeNHSectionGrirderAColumnHingeJoint().calResult(new NHSGAHingeJoint { h = 270, v = 180000 }.xmlData(), false);
+            Assert.Contains("左边=76.334kN\r4右边=91.125kN\r5计算结果:2行3列", r);
         }
 
         // Plate heights go up to the next multiple of 5 (fun5): column splice h - 60 - 2·12 with

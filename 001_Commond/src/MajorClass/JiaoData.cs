@@ -356,12 +356,13 @@ namespace Commond.MajorClass
                     by++;
                     // When the rows get closer than 3·d0, a column is added instead and the bolts
                     // are spread over the columns. For example, going from 6 rows and 1 column to
-                    // 2 columns gives (5*1+1)/2 = 3 rows by integer division.
-                    while (n0 / System.Convert.ToDouble(by - 1) < n_min)
+                    // 2 columns gives (5*1+1)/2 = 3 rows by integer division. Rows never drop
+                    // below 2, so the row spacing n0/(by - 1) stays finite.
+                    while (by > 2 && n0 / System.Convert.ToDouble(by - 1) < n_min)
                     {
                         bz += "\r4螺栓行间距小于d<sub>min</sub>！需考虑增加列数重新布置\r";
                         n1++;
-                        by = ((by - 1) * (n1 - 1) + 1) / n1;
+                        by = Math.Max(2, ((by - 1) * (n1 - 1) + 1) / n1);
                         // Extra columns move the group centroid away from the first column by half
                         // the column spread (3·d0 per gap). The eccentricity and the moment are
                         // then recomputed, so the next check uses the larger moment.
