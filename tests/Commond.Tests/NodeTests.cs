@@ -204,15 +204,19 @@ namespace Commond.Tests
         //    27.12185e6·149.333/125098.7)²) = √(15609.9² + 48042.7²) = 50.515 kN; N_F = 172.878/0.388 = 445.562.
         // c) welded flanges: Mu = 3000·375·388 = 436.5 kN·m ≥ 1.2Mp, Mp = (250·12·388 + 376²·8/4)·235
         //    = 339.987 kN·m; Vp = 2Mp/6000 = 113.329 kN.
+        // d) as a) with web M16 (d0 = 18, Nv = 0.9·0.45·100 = 40.5 kN): 5 rows at 248/4 = 62 (odd, one on
+        //    the axis), Σy = 62 + 124 = 186; Σr² = 2·2(62² + 124²) + 5·2·27² = 84170;
+        //    √((3e6·27/84170)² + (18800 + 3e6·186/84170)²) = √(962.3² + 25429.4²) = 25.448 kN.
         [Theory]
         [InlineData(1, 3e6, 2, 30.320, 507.732, 345.708)]
         [InlineData(1, 0.0, 3, 50.515, 445.562, 345.708)]
         [InlineData(2, 3e6, 2, 30.320, 0.0, 436.5)]
-        public void NHSectionGirderSpliceC(int yp, double mh, int cols, double N1, double NF, double Mu)
+        [InlineData(1, 3e6, 2, 25.448, 507.732, 345.708, 0, 5)]
+        public void NHSectionGirderSpliceC(int yp, double mh, int cols, double N1, double NF, double Mu, int fd = 2, int rows = 4)
         {
-            var d = new NHSectionGSCData { yp = yp, fp = 0, mh = mh };
+            var d = new NHSectionGSCData { yp = yp, fp = 0, mh = mh, fd = fd };
             string r = new NodeNHSectionGirderSpliceC().calResult(d.xmlData(), false);
-            Assert.Contains("腹板一侧螺栓排列为4行" + cols + "列", r);
+            Assert.Contains("腹板一侧螺栓排列为" + rows + "行" + cols + "列", r);
             Assert.Equal(N1, Fig(r, "\r4受力最大的一个高强螺栓所受的力为:"), 3);
             Assert.Equal(Mu, Fig(r, "拼接连接节点抗弯最大承载力为："), 3);
             Assert.Equal(339.987, Fig(r, "梁的全塑性弯矩为"), 3);

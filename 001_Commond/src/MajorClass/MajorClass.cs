@@ -228,7 +228,7 @@ namespace Commond.MajorClass
                     for(i = 1;i <= mm/2;i ++)
                     {
                         t1 = t1+dm*i*dm*i;
-                        Sx = dm*i;
+                        Sx = Sx + dm*i;
                     }
 
                     ix = t1*2;

@@ -1964,7 +1964,7 @@ namespace Commond.MajorClass
                     for (int j = 0; j < mm / 2; j++)
                     {
                         sum3 = sum3 + dm * j * dm * j;
-                        sum1 = dm * j;
+                        sum1 = sum1 + dm * j;
                     }
                     sum3 = 2 * sum3;
                 }
