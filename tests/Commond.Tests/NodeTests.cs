@@ -181,13 +181,16 @@ namespace Commond.Tests
         }
 
         // Rigid beam-column joint, welded web (type 2): flange butt weld σ = M/((h - tf)·b·tf) =
-        // 300e6/(388·250·12) = 257.732 MPa.
+        // 300e6/(388·250·12) = 257.732 MPa. Bolted web (default, M24 8.8, d0 = 26): 5 rows, arms 0, ±78,
+        // ±156 → Mu = 12·250·375·388 + 0.75·353·830·2·(78 + 156) = 436.5 + 102.839 = 539.339 kN·m.
         [Fact]
         public void NHSectionGirderAndPillarJC()
         {
             var d = new sectionGriderPillarJCData { fp = 2 };
             string r = new NodeNHSectionGirderAndPillarJC().calResult(d.xmlData(), false);
             Assert.Equal(257.732, Fig(r, "梁翼缘对接焊缝的强度σ="), 3);
+            r = new NodeNHSectionGirderAndPillarJC().calResult(new sectionGriderPillarJCData().xmlData(), false);
+            Assert.Equal(539.339, Fig(r, "腹板高强度螺栓的抗弯最大承载力为："), 3);
         }
 
         // Beam splice H400×250×8×12 Q235, M = 200 kN·m, V = 100 kN, span 6 m. I = 2.613263e8,

@@ -741,7 +741,7 @@ namespace Commond.MajorClass
             else
             {
                 i = 0;
-                while (i < m / 2)
+                while (i <= m / 2)
                 { a1 = a1 + Sn * i * 0.75 * a * fu; i = i + 1; }
                 a1 = 2 * a1;
             }
