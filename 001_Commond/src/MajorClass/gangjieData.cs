@@ -334,9 +334,9 @@ namespace Commond.MajorClass
                 ls = ls + "\r4将翼缘的对接焊缝的长度换算成等效的角焊缝长度，采用公式8-69计算:";
                 // The flange butt weld width is scaled by the strength ratio, so that the flange
                 // can be treated as an equivalent fillet weld in the combined inertia.
-                tzz = lyb * m2.Mat_ffw / m1.Mat_ftw;
+                tzz = lyb * m2.Mat_ftw / m1.Mat_ffw;
                 ls = ls + "\r8SUBP(b,we,c)#=#SUB(b,Fb)#(SUBP(f,t,w)/SUBP(f,f,w));8-69";
-                if (!is_simple) { ls = ls + "\r8SUBP(b,we,c)#=#" + ftostr(lyb) + "*(" + ftostr(m2.Mat_ffw) + "/" + ftostr(m1.Mat_ftw) + ")#=#" + ftostr(tzz) + "mm;"; }
+                if (!is_simple) { ls = ls + "\r8SUBP(b,we,c)#=#" + ftostr(lyb) + "*(" + ftostr(m2.Mat_ftw) + "/" + ftostr(m1.Mat_ffw) + ")#=#" + ftostr(tzz) + "mm;"; }
                 ls = ls + "\r4梁翼缘和腹板各自的截面惯性矩分配作用于梁端的弯矩，根据公式8-70和8-74计算:";
                 ls = ls + "\r8SUBP(M,we,c)#=#(SUBP(I,wF,w)/SUBP(I,w,c))#M;8-70";
                 ls = ls + "\r8SUBP(M,ww,c)#=#(SUB(I,ww)/SUBP(I,w,c))#M;8-74";
