@@ -264,10 +264,10 @@ namespace Commond.MajorClass
                 ff1 = m * 1000000.0 / (lh - lyt) / lyb / lyt;
                 if (!is_simple) { ls = ls + "\r8σ#=#" + ftostr(m) + "*" + ftostr(1000000) + "/((" + ftostr(lh) + "-" + ftostr(lyt) + ")*" + ftostr(lyb) + "*" + ftostr(lyt) + ")#=#" + ftostr(ff1) + "#Mpa;"; }
                 ls = ls + "\r5梁翼缘对接焊缝的强度σ=" + ff1.ToString("f3") + "Mpa";
-                ls = ls + "\r4梁翼缘对接焊缝的强度设计值f=" + m1.Mat_ftw.ToString("f3") + "Mpa";
+                ls = ls + "\r4梁翼缘对接焊缝的强度设计值f=" + m2.Mat_ftw.ToString("f3") + "Mpa";
                 // The check uses the absolute value, so a negative moment is checked the same way
                 // as a positive one.
-                if (Math.Abs(ff1) > m1.Mat_ftw)
+                if (Math.Abs(ff1) > m2.Mat_ftw)
                 {ls = ls + "\raσ>f,梁翼缘对接焊缝强度不够！";}
                 else{ls = ls + "\r5σ≤f,梁翼缘对接焊缝强度满足。";}
                 ls = ls + "\r\r42)梁腹板或连接板与柱连接焊缝强度";
@@ -518,7 +518,7 @@ namespace Commond.MajorClass
                 ls = ls + "\r8σ#=#M/(SUB(h,0b)#SUB(b,Fb)#SUB(t,Fb))#≤#SUBP(f,t,w)#(or#SUBP(f,c,w));8-67";
                 if (!is_simple) { ls = ls + "\r8σ#=#" + ftostr(m) + "*" + ftostr(1000000) + "/((" + ftostr(lh) + "-" + ftostr(lyt) + ")*" + ftostr(lyb) + "*" + ftostr(lyt) + ")#=#" + ftostr(a1hl) + "#Mpa;"; }
                 ls = ls + "\r5梁翼缘对接焊缝强度为:" + a1hl.ToString("f3") + "Mpa";
-                if (Math.Abs(a1hl) > m1.Mat_ftw) { ls = ls + "\raσ>f,梁翼缘对接焊缝强度不够！"; }
+                if (Math.Abs(a1hl) > m2.Mat_ftw) { ls = ls + "\raσ>f,梁翼缘对接焊缝强度不够！"; }
                 else { ls = ls + "\r5σ≤f,梁翼缘对接焊缝强度满足。"; }
                 ls = ls + "\r\r42)腹板拼接处高强螺栓计算";
                 ls = ls + "\r4根据构造确定（考虑以5为模数）连接板的高度:";
