@@ -68,6 +68,20 @@ namespace Commond.Tests
             Assert.Contains("两侧成对配置,外伸：60mm", r);
         }
 
+        // MCraneBeam with two cranes of grade A4,A5 on a 6 m span: crane 1 an electric single-beam (type 1), crane 2 a
+        // soft-hook crane (type 2). The heavier crane governs, so the vertical limit stays L/1000 = 6000/1000 = 6 mm
+        // and is not relaxed to L/500.
+        [Fact]
+        public void CraneBeamTwoCranesDeflectionLimit()
+        {
+            dclData d = new dclData { L = 6, mat = 1, n = 2, sys = 0, cSec = new craneSecData() };
+            d.cData1 = new infoData { Crane_Name = "10t", Crane_L = 16.5, Crane_G = 10, Crane_Grade = 1, Crane_Type = 1, Crane_n = 2, Crane_Pmax = 100, Crane_Pmin = 30, Crane_g0 = 3.8, Crane_h = 140, Crane_BB = 5500, Crane_W = 4400 };
+            d.cData2 = new infoData { Crane_Name = "10t", Crane_L = 16.5, Crane_G = 10, Crane_Grade = 1, Crane_Type = 2, Crane_n = 2, Crane_Pmax = 100, Crane_Pmin = 30, Crane_g0 = 3.8, Crane_h = 140, Crane_BB = 5500, Crane_W = 4400 };
+            string r = new Member_dcl().calResult(d.xmlData(), true);
+            Assert.Contains("容许垂直挠度L/1000=6.000mm", r);
+            Assert.DoesNotContain("L/500", r);
+        }
+
         // ∫ g(t)·b(t) dt over the compressed depth [0, x] of a circle of radius R, b the chord width;
         // t = R(1 - cos θ) makes the integrand smooth (Simpson).
         static double Integrate(double R, double x, Func<double, double> g)

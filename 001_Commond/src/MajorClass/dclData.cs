@@ -2115,7 +2115,7 @@ namespace Commond.MajorClass
             double w1 = 0.0;
             text = text + "\r" + "41、垂直挠度";
             // Allowable vertical deflection by the governing grade: L/800, L/1000 or L/1200. A
-            // crane type up to 1 overrides this with L/500.
+            // crane type up to 1 (every crane's, when there are two) overrides this with L/500.
             if (n == 2 && Math.Max(cData1.Crane_Grade, cData2.Crane_Grade) == 0
                 || n == 1 && cData1.Crane_Grade == 0)
             {
@@ -2135,7 +2135,7 @@ namespace Commond.MajorClass
                 text = text + "\r" + "4容许垂直挠度L/1200=" + fmax.ToString("f3") + "mm";
             }
             // ===== 不安排轨道的情况
-            if (n == 2 && Math.Max(cData1.Crane_Type, cData2.Crane_Type) <= 1 || cData1.Crane_Type <= 1)
+            if (n == 2 && Math.Max(cData1.Crane_Type, cData2.Crane_Type) <= 1 || n == 1 && cData1.Crane_Type <= 1)
             {
                 fmax = L * 1000.0 / 500.0;
                 text = text + "\r" + "4容许垂直挠度L/500=" + fmax.ToString("f3") + "mm";
