@@ -59,13 +59,18 @@ namespace Commond.Tests
         // MCraneBeam without braking, section 536 high with flanges 14 and 12 and a 6 mm web: h0 = 536 - 14 - 12 = 510,
         // h0/tw = 85 lies between 80 and 150 (Q235), so transverse stiffeners only. Outstand h0/30 + 40 = 57 on the
         // 5 mm module goes up to 60 mm.
-        [Fact]
-        public void CraneBeamStiffenerOutstandOnFiveModule()
+        // Section 2426 high with a 12 mm web: h0 = 2400, h0/tw = 200 > 150, so a longitudinal stiffener as well.
+        // Transverse outstand 2400/30 + 40 = 120, thickness even-rounded from 120/15 = 8 to 10; longitudinal outstand
+        // 120 - 20 = 100: Iy = 2*(10*100³/12 + 10*100*(100/2 + 12/2)²) = 2*(833333.333 + 3136000) = 7938666.667 mm⁴.
+        [Theory]
+        [InlineData(536, 6, "两侧成对配置,外伸：60mm")]
+        [InlineData(2426, 12, "纵向加劲肋截面惯性矩I<sub>y</sub>=：7938667mm⁴")]
+        public void CraneBeamStiffenerOutstandOnFiveModule(double H, double tw, string expected)
         {
-            dclData d = new dclData { L = 6, mat = 1, n = 1, sys = 0, cSec = new craneSecData { Sec_H = 536, Sec_Tw = 6 } };
+            dclData d = new dclData { L = 6, mat = 1, n = 1, sys = 0, cSec = new craneSecData { Sec_H = H, Sec_Tw = tw } };
             d.cData1 = new infoData { Crane_Name = "10t", Crane_L = 16.5, Crane_G = 10, Crane_Grade = 1, Crane_Type = 2, Crane_n = 2, Crane_Pmax = 100, Crane_Pmin = 30, Crane_g0 = 3.8, Crane_h = 140, Crane_BB = 5500, Crane_W = 4400 };
             string r = new Member_dcl().calResult(d.xmlData(), true);
-            Assert.Contains("两侧成对配置,外伸：60mm", r);
+            Assert.Contains(expected, r);
         }
 
         // MCraneBeam with two cranes of grade A4,A5 on a 6 m span: crane 1 an electric single-beam (type 1), crane 2 a

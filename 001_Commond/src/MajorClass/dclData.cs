@@ -2370,9 +2370,9 @@ namespace Commond.MajorClass
                     text = text + "\r" + "4外伸宽度不宜小于90mm，因此调整为90mm。 ";
                 }
                 text = text + "\r" + "4厚度：" + tsz.ToString("0") + "mm";
-                iy = 2.0 * (tsz * bsz * bsy * bsy / 12.0 + tsz *bsy * (bsy / 2.0 + d / 2.0) * (bsy / 2.0 + d / 2.0));
+                iy = 2.0 * (tsz * bsy * bsy * bsy / 12.0 + tsz *bsy * (bsy / 2.0 + d / 2.0) * (bsy / 2.0 + d / 2.0));
                 if(!is_simple)
-                    text = text + "\r" + "8SUB(I,y)#=#2.0*("+ftostr(tsz)+"*"+ftostr(bsz)+"*SUP("+ftostr(bsy)+",2)/12.0+"+ftostr(tsz)+"*"+ftostr(bsy)+"*SUP(("+ftostr(bsy)+"/2.0+"+ftostr(d)+"/2.0),2))#=#"+ftostr(iy)+"#SUP(mm,4);";
+                    text = text + "\r" + "8SUB(I,y)#=#2.0*("+ftostr(tsz)+"*SUP("+ftostr(bsy)+",3)/12.0+"+ftostr(tsz)+"*"+ftostr(bsy)+"*SUP(("+ftostr(bsy)+"/2.0+"+ftostr(d)+"/2.0),2))#=#"+ftostr(iy)+"#SUP(mm,4);";
                 text = text + "\r" + "4纵向加劲肋截面惯性矩I<sub>y</sub>=：" + iy.ToString("0") + "mm⁴";
                 if (cSec.Sec_S / h0 <= 0.85)
                     if (iy >= 1.5 * h0 * d * d * d)
