@@ -286,6 +286,17 @@ namespace Commond.Tests
         }
 
         [Fact]
+        public void WindWithZeroTerrainFactorStillReports()
+        {
+            // the high-rise case above with the terrain factor typed as 0: βz=1+ξν·φz/μz/0 is infinite and
+            // wk=βz·μs·μz·0·w0 has no value, yet the report is written to its end
+            var d = new In.windData { w0 = 0.5, h0 = 100, uz = 2.09, us = 1.4, isbz = 1, ss = 0, ss_s = "钢结构", st = 1, st_s = "高层建筑",
+                h = 100, b = 50, tat = 0, tat_s = "自填周期", ts = 2, ye = 0 };
+            string rep = new Calc.Other_wind().calResult(d.xmlData());
+            Assert.Contains("\r4计算结束！", rep);
+        }
+
+        [Fact]
         public void WindOnHillWithDecimalSlopeAndHeight()
         {
             // the slope angle and hill height boxes take decimals (double fields): 12.5° and 30.5 m are read back as such

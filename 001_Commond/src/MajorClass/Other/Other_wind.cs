@@ -82,10 +82,14 @@ namespace Commond.MajorClass.Other
 			{
 				str = a.ToString("e4");
 				// The "e4" format yields text like "1.2346e+005"; Convert.ToInt32 on the exponent
-				// part "+005" gives 5, which drops the padding.
+				// part "+005" gives 5, which drops the padding. NaN and infinity have no exponent
+				// part and are kept as written.
 				string[] strs = str.Split('e');
-				int iex = Convert.ToInt32(strs[1]);
-				str = strs[0] + "*SUP(10," + iex.ToString() + ")";
+				if (strs.Length > 1)
+				{
+					int iex = Convert.ToInt32(strs[1]);
+					str = strs[0] + "*SUP(10," + iex.ToString() + ")";
+				}
 			}
 			// Negative values are parenthesised so that they read correctly after the "*" and "/"
 			// signs in a formula line.
