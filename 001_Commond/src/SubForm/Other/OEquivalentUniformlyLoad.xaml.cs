@@ -187,8 +187,8 @@ namespace Commond.SubForm.Other
         }
         /// <summary>
         /// Copies the form into dxbData, but only when the geometry is consistent. On any failed
-        /// check it returns early, without any message, leaving dxbData unchanged and
-        /// curDataValid false.
+        /// check it shows a tip and returns early, leaving dxbData unchanged and curDataValid
+        /// false.
         /// </summary>
         protected void SaveCurData()
         {
@@ -197,6 +197,7 @@ namespace Commond.SubForm.Other
             // comparing. For example, a 3 m span allows btx up to 3000 mm.
             if ((Convert.ToDouble(uctbBtx.tbNumber.Text) > Convert.ToDouble(uctbStraddle.tbNumber.Text) * 1000) || (Convert.ToDouble(uctbBty.tbNumber.Text) > Convert.ToDouble(uctbNoseWidth.tbNumber.Text) * 1000))
             {
+                MessageLanguage.XWShowTips("荷载作用面宽度不能大于相应方向的板宽！");
                 return;
             }
             // The position limits apply only to a chosen position. dx must lie between btx/2 and
@@ -205,14 +206,17 @@ namespace Commond.SubForm.Other
             {
                 if (Convert.ToDouble(uctbDx.tbNumber.Text) > (Convert.ToDouble(uctbStraddle.tbNumber.Text) * 1000 / 2))
                 {
+                    MessageLanguage.XWShowTips("dx值不应超过板跨的一半，应该填距离另一支座边的距离！");
                     return;
                 }
                 if (Convert.ToDouble(uctbDy.tbNumber.Text) > (Convert.ToDouble(uctbNoseWidth.tbNumber.Text) * 1000 / 2))
                 {
+                    MessageLanguage.XWShowTips("dy值不应超过板宽的一半，应该填距离另一边的距离！！");
                     return;
                 }
                 if ((Convert.ToDouble(uctbDx.tbNumber.Text) < Convert.ToDouble(uctbBtx.tbNumber.Text) / 2) || (Convert.ToDouble(uctbDy.tbNumber.Text) < Convert.ToDouble(uctbBty.tbNumber.Text) / 2))
                 {
+                    MessageLanguage.XWShowTips("荷载作用面中心到边的距离不应小于相应作用面宽度的一半！");
                     return;
                 }
             }
