@@ -399,7 +399,15 @@ namespace Commond.SubForm.Other
         void cbbDirection2_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             if (displaying) return;
-            save_cur_Data();
+            try
+            {
+                save_cur_Data();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             if (stepC.secM != null)
             {
                 if (stepC.dirM == 0)
@@ -417,7 +425,15 @@ namespace Commond.SubForm.Other
         void cbbDirection1_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             if (displaying) return;
-            save_cur_Data();
+            try
+            {
+                save_cur_Data();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
+            }
             if (stepC.secD != null)
             {
 
@@ -440,35 +456,43 @@ namespace Commond.SubForm.Other
         void cbbDirection_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             if (displaying) return;
-            stepC.typ = cbbType.SelectedIndex;
-            stepC.con = cbbConnect.SelectedIndex;
-            stepC.hU = Convert.ToDouble(uctbLenght.tbNumber.Text);
-            stepC.nU = Convert.ToDouble(uctbPower.tbNumber.Text);
-            stepC.iU = Convert.ToDouble(uctbI.tbNumber.Text);
-            stepC.dirU = cbbDirection.SelectedIndex;
-            stepC.hD = Convert.ToDouble(uctbLenght1.tbNumber.Text);
-            stepC.nD = Convert.ToDouble(uctbPower1.tbNumber.Text);
-            stepC.i_D = Convert.ToDouble(uctbI1.tbNumber.Text);
-            stepC.dirD = cbbDirection1.SelectedIndex;
-            if (cbbType.SelectedIndex == 1)
+            try
             {
-                stepC.hM = Convert.ToDouble(uctbLenght2.tbNumber.Text);
-                stepC.nM = Convert.ToDouble(uctbPower2.tbNumber.Text);
-                stepC.iM = Convert.ToDouble(uctbI2.tbNumber.Text);
-                stepC.dirM = cbbDirection2.SelectedIndex;
-            }
-            if (cbJ.IsChecked == false)
-            {
-                stepC.isD = 1;
-                stepC.spN = cbbStrideN.SelectedIndex;
-                stepC.cN = cbbColumnN.SelectedIndex;
-                stepC.ro = cbRoof.SelectedIndex;
-                stepC.su = cbbLevel.SelectedIndex;
-            }
-            else
-            {
+                stepC.typ = cbbType.SelectedIndex;
+                stepC.con = cbbConnect.SelectedIndex;
+                stepC.hU = Convert.ToDouble(uctbLenght.tbNumber.Text);
+                stepC.nU = Convert.ToDouble(uctbPower.tbNumber.Text);
+                stepC.iU = Convert.ToDouble(uctbI.tbNumber.Text);
+                stepC.dirU = cbbDirection.SelectedIndex;
+                stepC.hD = Convert.ToDouble(uctbLenght1.tbNumber.Text);
+                stepC.nD = Convert.ToDouble(uctbPower1.tbNumber.Text);
+                stepC.i_D = Convert.ToDouble(uctbI1.tbNumber.Text);
+                stepC.dirD = cbbDirection1.SelectedIndex;
+                if (cbbType.SelectedIndex == 1)
+                {
+                    stepC.hM = Convert.ToDouble(uctbLenght2.tbNumber.Text);
+                    stepC.nM = Convert.ToDouble(uctbPower2.tbNumber.Text);
+                    stepC.iM = Convert.ToDouble(uctbI2.tbNumber.Text);
+                    stepC.dirM = cbbDirection2.SelectedIndex;
+                }
+                if (cbJ.IsChecked == false)
+                {
+                    stepC.isD = 1;
+                    stepC.spN = cbbStrideN.SelectedIndex;
+                    stepC.cN = cbbColumnN.SelectedIndex;
+                    stepC.ro = cbRoof.SelectedIndex;
+                    stepC.su = cbbLevel.SelectedIndex;
+                }
+                else
+                {
                 
-                stepC.isD = 0;
+                    stepC.isD = 0;
+                }
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+                return;
             }
 
             if (stepC.secU != null)
@@ -492,7 +516,15 @@ namespace Commond.SubForm.Other
         /// </summary>
         private void cbJ_Click(object sender, RoutedEventArgs e)
         {
-            save_cur_Data();
+            // Unreadable input shows the tip; the panel still follows the checkbox.
+            try
+            {
+                save_cur_Data();
+            }
+            catch (Exception)
+            {
+                MessageLanguage.XWShowTips("请输入正确的数据！");
+            }
             if (cbJ.IsChecked == false)
             {                
                 gridJ.Visibility = Visibility.Visible;
