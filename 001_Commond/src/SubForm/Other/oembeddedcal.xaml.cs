@@ -205,25 +205,32 @@ namespace Commond.SubForm.Other
 
         private void btnAdEmbSize_Click(object sender, RoutedEventArgs e)
         {
-            // A negative axial force is treated as compression and is sent to ymj as a positive
-            // magnitude. Zero or positive force goes to lmj.
-            if (Convert.ToDouble(uctbReactionN.tbNumber.Text) < 0)
+            try
             {
-                if (ymj(Convert.ToDouble(uctbAndShearKNY.tbNumber.Text) * 1000000, -Convert.ToDouble(uctbReactionN.tbNumber.Text) * 1000, Convert.ToDouble(uctbAndShearKN.tbNumber.Text) * 1000, this.cbSupConcreteOrder.SelectedIndex) == 0)
+                // A negative axial force is treated as compression and is sent to ymj as a positive
+                // magnitude. Zero or positive force goes to lmj.
+                if (Convert.ToDouble(uctbReactionN.tbNumber.Text) < 0)
                 {
-                    MessageLanguage.XWShowError("锚筋不满足！");
-                    return;
-                }
+                    if (ymj(Convert.ToDouble(uctbAndShearKNY.tbNumber.Text) * 1000000, -Convert.ToDouble(uctbReactionN.tbNumber.Text) * 1000, Convert.ToDouble(uctbAndShearKN.tbNumber.Text) * 1000, this.cbSupConcreteOrder.SelectedIndex) == 0)
+                    {
+                        MessageLanguage.XWShowError("锚筋不满足！");
+                        return;
+                    }
 
+                }
+                else
+                {
+                    if (lmj(Convert.ToDouble(uctbAndShearKNY.tbNumber.Text) * 1000000, Convert.ToDouble(uctbReactionN.tbNumber.Text) * 1000, Convert.ToDouble(uctbAndShearKN.tbNumber.Text) * 1000, this.cbSupConcreteOrder.SelectedIndex) == 0)
+                    {
+                        MessageLanguage.XWShowError("锚筋不满足！");
+                        return;
+                    }
+
+                }
             }
-            else
+            catch (Exception)
             {
-                if (lmj(Convert.ToDouble(uctbAndShearKNY.tbNumber.Text) * 1000000, Convert.ToDouble(uctbReactionN.tbNumber.Text) * 1000, Convert.ToDouble(uctbAndShearKN.tbNumber.Text) * 1000, this.cbSupConcreteOrder.SelectedIndex) == 0)
-                {
-                    MessageLanguage.XWShowError("锚筋不满足！");
-                    return;
-                }
-
+                MessageLanguage.XWShowTips("请输入正确的数据！");
             }
         }
 
