@@ -253,18 +253,20 @@ namespace Commond.Tests
 
         // 附加计算点 of a 200×10 plate: at (0,2.5) Sx0 = 200·2.5·(2.5+1.25) = 1875, Wx0 = Ix/2.5 = 16666.667/2.5;
         // at (50,0) the point lies on the x axis, so Wx0 is unbounded, and Sy0 = 50·10·75 = 37500.
-        // Both points come back when the case is saved (xmlData) and opened again from the grid (SecOriData(xml)).
+        // Both points come back when the case is saved (xmlData) and opened again from the grid (SecOriData(xml)),
+        // and their figures when the calculated section is saved with a member case and read back (SecData(xml)).
         [Fact]
         public void Additional_points_of_a_saved_case()
         {
             SecOriData cur = Window("SteePplate");
             cur.anoCal_P = new ArrayList { new Point(0, 2.5), new Point(50, 0) };
             AppContext.User = new Commond.Entity.EntUser { Account = "", Password = "", IsOnline = false };
-            Run(new SecOriData(cur.xmlData()), out string rep);
+            SecData s = Run(new SecOriData(cur.xmlData()), out string rep);
             Assert.Contains("\r5  面积矩S<sub>x0</sub>:;1875.000 mm³", rep);
             Assert.Contains("\r5  抵抗矩W<sub>x0</sub>:;6666.667 mm³", rep);
             Assert.Contains("\r5  面积矩S<sub>y0</sub>:;37500.000 mm³", rep);
             Assert.Contains("\r5  抵抗矩W<sub>x0</sub>:;附加计算点在中和轴上，抵抗矩无穷大", rep);
+            Assert.Equal(rep, new SecData(s.xmlData()).OutText("mm"));
         }
 
         // Every section page (the 41 whose code reads cbUnit.SelectedValue as ComboBoxItem) must hold in cbUnit

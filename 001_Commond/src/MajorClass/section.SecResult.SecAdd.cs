@@ -232,14 +232,19 @@ namespace Commond.MajorClass
                 writer.WriteElementString("Sy", Sy.ToString());
                 // A null Sx0 means no extra points were loaded, and only the fixed values are
                 // written. Sy0, Wx0 and Wy0 are assumed to hold at least as many entries as Sx0.
+                // The points go in the 附加计算点组 / 附加计算点 elements the string constructor reads.
                 if(Sx0!=null)
-                for (int i = 0; i < Sx0.Count; i++)
                 {
-                    writer.WriteStartElement("附加点");
-                    writer.WriteElementString("Sx0", Sx0[i].ToString());
-                    writer.WriteElementString("Sy0", Sy0[i].ToString());
-                    writer.WriteElementString("Wx0", Wx0[i].ToString());
-                    writer.WriteElementString("Wy0", Wy0[i].ToString());
+                    writer.WriteStartElement("附加计算点组");
+                    for (int i = 0; i < Sx0.Count; i++)
+                    {
+                        writer.WriteStartElement("附加计算点");
+                        writer.WriteElementString("Sx0", Sx0[i].ToString());
+                        writer.WriteElementString("Sy0", Sy0[i].ToString());
+                        writer.WriteElementString("Wx0", Wx0[i].ToString());
+                        writer.WriteElementString("Wy0", Wy0[i].ToString());
+                        writer.WriteEndElement();
+                    }
                     writer.WriteEndElement();
                 }
                 writer.WriteEndElement();
