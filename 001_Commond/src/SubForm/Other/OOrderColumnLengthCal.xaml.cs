@@ -458,36 +458,7 @@ namespace Commond.SubForm.Other
             if (displaying) return;
             try
             {
-                stepC.typ = cbbType.SelectedIndex;
-                stepC.con = cbbConnect.SelectedIndex;
-                stepC.hU = Convert.ToDouble(uctbLenght.tbNumber.Text);
-                stepC.nU = Convert.ToDouble(uctbPower.tbNumber.Text);
-                stepC.iU = Convert.ToDouble(uctbI.tbNumber.Text);
-                stepC.dirU = cbbDirection.SelectedIndex;
-                stepC.hD = Convert.ToDouble(uctbLenght1.tbNumber.Text);
-                stepC.nD = Convert.ToDouble(uctbPower1.tbNumber.Text);
-                stepC.i_D = Convert.ToDouble(uctbI1.tbNumber.Text);
-                stepC.dirD = cbbDirection1.SelectedIndex;
-                if (cbbType.SelectedIndex == 1)
-                {
-                    stepC.hM = Convert.ToDouble(uctbLenght2.tbNumber.Text);
-                    stepC.nM = Convert.ToDouble(uctbPower2.tbNumber.Text);
-                    stepC.iM = Convert.ToDouble(uctbI2.tbNumber.Text);
-                    stepC.dirM = cbbDirection2.SelectedIndex;
-                }
-                if (cbJ.IsChecked == false)
-                {
-                    stepC.isD = 1;
-                    stepC.spN = cbbStrideN.SelectedIndex;
-                    stepC.cN = cbbColumnN.SelectedIndex;
-                    stepC.ro = cbRoof.SelectedIndex;
-                    stepC.su = cbbLevel.SelectedIndex;
-                }
-                else
-                {
-                
-                    stepC.isD = 0;
-                }
+                save_cur_Data();
             }
             catch (Exception)
             {
