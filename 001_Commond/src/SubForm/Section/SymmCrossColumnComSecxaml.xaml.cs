@@ -216,8 +216,9 @@ namespace Commond.SubForm.Section
         /// <summary>
         /// index selects the profile family in cbSectionType order: 0 welded H, 1 hot-rolled H,
         /// anything else I-beam. With isSave false the library fields are filled from the selected
-        /// entry. With isSave true the typed fields are parsed into curSec.formed_Sub[0]. In both
-        /// cases tbSteelTube ends up showing the profile name.
+        /// entry, which is also stored in curSec.formed_Sub[0]. With isSave true the typed fields are
+        /// parsed into curSec.formed_Sub[0]. In both cases tbSteelTube ends up showing the profile
+        /// name.
         /// </summary>
         private void LoadData(int index, Boolean isSave = false)
         {
@@ -231,7 +232,7 @@ namespace Commond.SubForm.Section
                     // The library list is filled only once, on first use. Setting SelectedIndex to
                     // 0 afterwards raises cbLibrary_SelectionChanged, which calls LoadData again;
                     // by then Items.Count is above zero, so that nested call only copies the
-                    // fields.
+                    // fields and stores the entry.
                     if (cbLibrary.Items.Count <= 0)
                     {
                         for (int i = 0; i < SecAll.cn_Hh.Count; i++)
@@ -254,6 +255,10 @@ namespace Commond.SubForm.Section
                         uctbWeldTw.tbNumber.Text = Convert.ToString(((Lib_Hh)SecAll.cn_Hh[cbLibrary.SelectedIndex]).Hh_tw);
                         uctbWeldTF1.tbNumber.Text = Convert.ToString(((Lib_Hh)SecAll.cn_Hh[cbLibrary.SelectedIndex]).Hh_tf1);
                         uctbWeldTF2.tbNumber.Text = Convert.ToString(((Lib_Hh)SecAll.cn_Hh[cbLibrary.SelectedIndex]).Hh_tf2);
+                        // The shown profile is stored unless it already is, so after a type change
+                        // or the first fill the calculation uses the profile the name box shows.
+                        if (((IFormedSecData)curSec.formed_Sub[0]).Name != nameOrder)
+                            LoadData(index, true);
                     }
                 }
                 else if (index == 1) //H型
@@ -278,6 +283,10 @@ namespace Commond.SubForm.Section
 
                         nameOrder = ClearChar(cbRotHLibrary.SelectedItem.ToString());
                         uctbRotHOrder.tbNumber.Text = nameOrder;
+                        // The shown profile is stored unless it already is, so after a type change
+                        // or the first fill the calculation uses the profile the name box shows.
+                        if (((IFormedSecData)curSec.formed_Sub[0]).Name != nameOrder)
+                            LoadData(index, true);
                     }
                 }
                 else //I型
@@ -303,6 +312,10 @@ namespace Commond.SubForm.Section
 
                         nameOrder = ClearChar(cbILibrary.SelectedItem.ToString());
                         uctbIOrder.tbNumber.Text = nameOrder;
+                        // The shown profile is stored unless it already is, so after a type change
+                        // or the first fill the calculation uses the profile the name box shows.
+                        if (((IFormedSecData)curSec.formed_Sub[0]).Name != nameOrder)
+                            LoadData(index, true);
                     }
                 }
             }
