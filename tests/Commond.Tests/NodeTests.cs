@@ -185,6 +185,8 @@ namespace Commond.Tests
         // b = 250·ftw/ffw = 250·215/160 = 335.9375, I = 2(335.9375·12³/12 + 335.9375·12·194²) = 303537000.
         // Flange 20 mm, web 8 mm, M = 400 kN·m: σ = 400e6/(380·250·20) = 210.526 MPa against the
         // flange's ftw = 205 (16 < t ≤ 40), not the web's 215.
+        // Brief report, welded web: leg hf from 8-68b 8·125/(4·0.7·160) = 2.232 → 3, below 1.5√8 = 4.243 →
+        // 5; Vu = 1.4·5·296·375/√3 = 448.601 kN ≥ 1.4Vp = 1.4·2·(1446752·235)/6000 = 158.660 kN.
         // Bolted web (default, M24 8.8, d0 = 26): 5 rows, arms 0, ±78, ±156 →
         // Mu = 12·250·375·388 + 0.75·353·830·2·(78 + 156) = 436.5 + 102.839 = 539.339 kN·m.
         [Fact]
@@ -194,6 +196,7 @@ namespace Commond.Tests
             string r = new NodeNHSectionGirderAndPillarJC().calResult(d.xmlData(), false);
             Assert.Equal(257.732, Fig(r, "梁翼缘对接焊缝的强度σ="), 3);
             Assert.Equal(303537000.0, Fig(r, "梁翼缘等效角焊缝的截面惯性矩为:"), 3);
+            Assert.Contains("抗剪最大承载力为：448.601kN\r5V<sub>u</sub>>1.4V<sub>p</sub>", new NodeNHSectionGirderAndPillarJC().calResult(d.xmlData(), true));
             r = new NodeNHSectionGirderAndPillarJC().calResult(new sectionGriderPillarJCData { fp = 2, lyt = 20, m = 400 }.xmlData(), false);
             Assert.Contains("强度σ=210.526Mpa\r4梁翼缘对接焊缝的强度设计值f=205.000Mpa\raσ>f", r);
             r = new NodeNHSectionGirderAndPillarJC().calResult(new sectionGriderPillarJCData().xmlData(), false);

@@ -479,15 +479,15 @@ namespace Commond.MajorClass
                 if (!is_simple)
                 {
                     ls = ls + "\r8SUB(V,u)#=#2*0.7* " + ftostr(hw1) + "*" + ftostr(nwf) + "*" + ftostr(m1.Mat_fu) + "/ROOT(3)#=#" + ftostr(vu2) + "#N;";
-                    ls = ls + "\r4抗剪最大承载力为：" + (vu2 / 1000.0).ToString("f3") + "kN";
-                    if (vu2 >= 1.4 * hl2_vp)
-                    {
-                        ls = ls + "\r5V<sub>u</sub>>1.4V<sub>p</sub>,抗剪承载力满足抗震要求！";
-                    }
-                    else
-                    {
-                        ls = ls + "\raV<sub>u</sub><1.4V<sub>p</sub>,连接节点抗剪承载力不满足抗震要求！！！";
-                    }
+                }
+                ls = ls + "\r4抗剪最大承载力为：" + (vu2 / 1000.0).ToString("f3") + "kN";
+                if (vu2 >= 1.4 * hl2_vp)
+                {
+                    ls = ls + "\r5V<sub>u</sub>>1.4V<sub>p</sub>,抗剪承载力满足抗震要求！";
+                }
+                else
+                {
+                    ls = ls + "\raV<sub>u</sub><1.4V<sub>p</sub>,连接节点抗剪承载力不满足抗震要求！！！";
                 }
             }
             else//螺栓拼接
