@@ -189,6 +189,8 @@ namespace Commond.Tests
         // 5; Vu = 1.4·5·296·375/√3 = 448.601 kN ≥ 1.4Vp = 1.4·2·(1446752·235)/6000 = 158.660 kN.
         // Bolted web (default, M24 8.8, d0 = 26): 5 rows, arms 0, ±78, ±156 →
         // Mu = 12·250·375·388 + 0.75·353·830·2·(78 + 156) = 436.5 + 102.839 = 539.339 kN·m.
+        // Same with M = 500, M2 = 100 kN·m, span 2 m: 8-8c n = 600e6/(2000·0.9·0.45·175e3) = 4.233 → 5 bolts
+        // (8-8a 100/70.875 → 2, 8-8b 0.85·376·8·125/(2·70875) → 3), so 5 govern.
         [Fact]
         public void NHSectionGirderAndPillarJC()
         {
@@ -201,6 +203,7 @@ namespace Commond.Tests
             Assert.Contains("强度σ=210.526Mpa\r4梁翼缘对接焊缝的强度设计值f=205.000Mpa\raσ>f", r);
             r = new NodeNHSectionGirderAndPillarJC().calResult(new sectionGriderPillarJCData().xmlData(), false);
             Assert.Equal(539.339, Fig(r, "腹板高强度螺栓的抗弯最大承载力为："), 3);
+            Assert.Contains("所需的高强螺栓数目为:5\r", new NodeNHSectionGirderAndPillarJC().calResult(new sectionGriderPillarJCData { m = 500, kd = 2 }.xmlData(), false));
         }
 
         // Beam splice H400×250×8×12 Q235, M = 200 kN·m, V = 100 kN, span 6 m. I = 2.613263e8,
