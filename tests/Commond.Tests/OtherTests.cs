@@ -226,19 +226,21 @@ namespace Commond.Tests
         [Fact]
         public void EmbeddedPlateUnderCompression()
         {
-            // window defaults: N=-80 kN, V=20 kN, M=60 kN·m, 3x3 φ14, C20 (fc=9.6), spacing 100: t=10,
-            // αv=2.88·√(9.6/310)=0.5068, αb=(0.6+0.25·10/14)/1.11=0.7014, M-0.4Nz=53.6e6,
-            // As=53.6e6/(0.4·0.9·0.7014·310·200)=3423.7 > 9·153.94=1385.4
+            // window defaults: N=-80 kN, V=20 kN, M=60 kN·m, 3x3 φ14, C20 (fc=9.6), spacing 100:
+            // 0.6·14 gives 10, but a plate under bending needs ≥ 100/8, so t=12.5; h1/t=8 → 3-2a,
+            // αv=2.88·√(9.6/310)=0.5068, αb=0.6+0.25·12.5/14=0.8232, M-0.4Nz=53.6e6,
+            // As=53.6e6/(0.4·0.9·0.8232·310·200)=2917.14 > 9·153.94=1385.4
             string rep = new Calc.Other_embed().calResult(new In.embedData().xmlData(), false);
-            Assert.Equal(3423.695, Fig(rep, "需要锚筋截面面积不得小于: "), 2);
+            Assert.Equal(12.5, Fig(rep, "板厚: "), 3);
+            Assert.Equal(2917.143, Fig(rep, "需要锚筋截面面积不得小于: "), 2);
             Assert.Contains("锚筋截面积不满足", rep);
         }
 
         [Fact]
         public void EmbeddedPlateThicknessFor16mmBars()
         {
-            // 0.6·16=9.6 rounded up to an even millimetre: 10 (≥6, ≥100/16 under compression)
-            var d = new In.embedData { Dia = 4, D_s = "16" };
+            // 0.6·16=9.6 rounded up to an even millimetre: 10 (≥6, ≥100/16 under compression without moment)
+            var d = new In.embedData { Dia = 4, D_s = "16", M = 0 };
             string rep = new Calc.Other_embed().calResult(d.xmlData(), false);
             Assert.Equal(10, Fig(rep, "板厚: "), 3);
         }

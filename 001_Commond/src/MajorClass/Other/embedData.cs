@@ -202,9 +202,9 @@ namespace Commond.MajorClass.Other
             double t = (int)(0.6 * dia + 1.999) / 2 * 2;
             if (t < 6)
                 t = 6;
-            // Under tension the thickness is raised to at least max spacing/8; in every case it is
-            // at least max spacing/16.
-            if ((N > 0) && (t < Math.Max(h1, b1) / 8))
+            // Under tension or bending the thickness is raised to at least max spacing/8; in every
+            // case it is at least max spacing/16.
+            if ((N > 0 || M != 0) && (t < Math.Max(h1, b1) / 8))
             {
                 t = Math.Max(h1, b1) / 8;
             }
