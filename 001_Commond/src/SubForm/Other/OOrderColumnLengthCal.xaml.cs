@@ -233,6 +233,11 @@ namespace Commond.SubForm.Other
             cbbColumnN.SelectedIndex = stepC.cN;
             cbRoof.SelectedIndex = stepC.ro;
             cbbLevel.SelectedIndex = stepC.su;
+            // Setting IsChecked raises no Click, so the panel and the connection items are made to
+            // follow the loaded choice here; clearing the items resets the connection, so it is
+            // set again.
+            cbJ_Click(cbJ, null);
+            cbbConnect.SelectedIndex = stepC.con;
             displaying = false;
         }
         protected void save_cur_Data()
