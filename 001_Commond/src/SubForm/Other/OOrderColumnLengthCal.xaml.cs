@@ -535,9 +535,11 @@ namespace Commond.SubForm.Other
         /// <summary>
         /// Shared by all three section text boxes. The picker is moved next to whichever box has
         /// focus, using fixed top offsets of 164, 282 and 402, and then faded in over one second.
+        /// A hide still pending from the previous box's LostFocus is stopped first.
         /// </summary>
         private void gridSectionName1_GotFocus(object sender, RoutedEventArgs e)
         {
+            timer.Stop();
             DoubleAnimation DA = new DoubleAnimation();
             DA.From = 0;
             DA.To = 1;
