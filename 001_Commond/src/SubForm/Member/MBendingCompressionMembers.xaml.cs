@@ -113,9 +113,10 @@ namespace Commond.SubForm.Member
                 PcurSec.pSec = AppContext.SectionData;
                 this.LoadData();
             }
-            // Type codes above 200 are lattice sections, and only these carry batten or lacing
-            // sub-sections.
-            if (PcurSec.pSec.OriData.Sec_Type > 200)
+            // Type codes above 200 are lattice sections, as is type 0 with a lattice type name (the
+            // same test as LoadData), and only these carry batten or lacing sub-sections.
+            string tn = Convert.ToString(PcurSec.pSec.OriData.Type_Name);
+            if (PcurSec.pSec.OriData.Sec_Type > 200 || (PcurSec.pSec.OriData.Sec_Type == 0 && (tn == "双肢格构式" || tn == "三肢格构式" || tn == "四肢格构式")))
             {
                 if (Mtb.Name == "tbBXSection")
                     PcurSec.bd.x_sec = AppContext.SectionData;
