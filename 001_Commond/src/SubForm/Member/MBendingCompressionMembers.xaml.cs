@@ -567,9 +567,9 @@ namespace Commond.SubForm.Member
                     int tp = PcurSec.pSec.OriData.Sec_Type;
                     if ((tp > 200 && tp < 300) || (tp == 0 && Convert.ToString(PcurSec.pSec.OriData.Type_Name) == "双肢格构式"))
                     {
-                        // For two-limb batten plates, the length is compared against the width
-                        // box. In the other cases it is compared against the centroid distance.
-                        if (PcurSec.useboard_strip == 1 && Convert.ToDouble(uctbBXLong.tbNumber.Text) > Convert.ToDouble(uctbBXWidth.tbNumber.Text))
+                        // The batten or horizontal bar length is compared against the limb
+                        // centroid distance.
+                        if (PcurSec.useboard_strip == 1 && Convert.ToDouble(uctbBXLong.tbNumber.Text) > Convert.ToDouble(uctbBXCenterD.tbNumber.Text))
                         {
                             MessageLanguage.XWShowError("缀板长度大于分肢形心距！");
                             flag = 0;
