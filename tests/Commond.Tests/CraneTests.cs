@@ -87,6 +87,20 @@ namespace Commond.Tests
             Assert.DoesNotContain("L/500", r);
         }
 
+        // MCraneBeam, one soft-hook crane (hu = 0.1) of grade above A5 with Pmax = 1000 kN, two wheels 4.4 m apart on a
+        // 6 m span: H = 0.1*1.4*1000 = 140 kN, support shear 140 + 140*(6 - 4.4)/6 = 177.333 kN. One 10.9 bolt carries
+        // 0.9*0.45*155 = 62.775 kN (M20) or 0.9*0.45*190 = 76.95 kN (M22). Column connection: 177.333/62.775 = 2.82 -> 3 M20
+        // or 177.333/76.95 = 2.30 -> 3 M22; one wheel only: 140/62.775 = 2.23 -> 3 M20 or 140/76.95 = 1.82 -> 2 M22.
+        [Fact]
+        public void CraneBeamColumnConnectionBoltsRoundUp()
+        {
+            dclData d = new dclData { L = 6, mat = 1, n = 1, sys = 0, cSec = new craneSecData { Sec_H = 536, Sec_Tw = 6 } };
+            d.cData1 = new infoData { Crane_Name = "10t", Crane_L = 16.5, Crane_G = 10, Crane_Grade = 2, Crane_Type = 2, Crane_n = 2, Crane_Pmax = 1000, Crane_Pmin = 30, Crane_g0 = 3.8, Crane_h = 140, Crane_BB = 5500, Crane_W = 4400 };
+            string r = new Member_dcl().calResult(d.xmlData(), true);
+            Assert.Contains("5采用3个10.9级M20高强螺栓\r5或3个10.9级M22高强螺栓", r);
+            Assert.Contains("4采用3个10.9级M20高强螺栓\r4或2个10.9级M22高强螺栓", r);
+        }
+
         // ∫ g(t)·b(t) dt over the compressed depth [0, x] of a circle of radius R, b the chord width;
         // t = R(1 - cos θ) makes the integrand smooth (Simpson).
         static double Integrate(double R, double x, Func<double, double> g)

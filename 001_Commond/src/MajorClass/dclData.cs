@@ -2428,10 +2428,10 @@ namespace Commond.MajorClass
             text = text + "\r" + "4单面连接，摩擦面喷砂处理";
             text = text + "\r" + "4一个10.9级M20高强螺栓抗剪承载力为:" + N1.ToString("f3") + "kN";
             text = text + "\r" + "4一个10.9级M22高强螺栓抗剪承载力为:" + N2.ToString("f3") + "kN";
-            // Bolt count is the force over the capacity, rounded to the nearest integer, not up,
-            // with a minimum of 2. For example, 150 kN / 50 kN gives 3.
-            int t1 = Convert.ToInt32(maxHV/N1);
-            int t2 = Convert.ToInt32(maxHV / N2);
+            // Bolt count is the force over the capacity, rounded up to a whole bolt, with a
+            // minimum of 2. For example, 150 kN / 50 kN gives 3, and 120 kN / 50 kN also gives 3.
+            int t1 = Convert.ToInt32(Math.Ceiling(maxHV/N1));
+            int t2 = Convert.ToInt32(Math.Ceiling(maxHV / N2));
             if (t1 < 2.0) t1 = 2;
             if (t2 < 2.0) t2 = 2;
             text = text + "\r" + "5采用" + t1.ToString("0") + "个10.9级M20高强螺栓";
@@ -2441,8 +2441,8 @@ namespace Commond.MajorClass
             double ah0 = Math.Max(H1,H2);
             text = text + "\r" + "4(2)若考虑全部支座处横向水平力由另外承担(比如制动板与柱连接)";
             text = text + "\r" + "4这里仅考虑一个吊车轮最大横向水平力:" + ah0.ToString("f3") + "kN";
-            t1 = Convert.ToInt32(ah0/ N1);
-            t2 = Convert.ToInt32(ah0/ N2);
+            t1 = Convert.ToInt32(Math.Ceiling(ah0/ N1));
+            t2 = Convert.ToInt32(Math.Ceiling(ah0/ N2));
             if (t1 < 2.0) t1 = 2;
             if (t2 < 2.0) t2 = 2;
             text = text + "\r" + "4采用" + t1.ToString("0") + "个10.9级M20高强螺栓";
