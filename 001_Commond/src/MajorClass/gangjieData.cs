@@ -558,7 +558,7 @@ namespace Commond.MajorClass
                 a1v = Convert.ToInt32(v * 1000 / fv + 1);
                 a1n = Convert.ToInt32(bzo * m1.Mat_fv / 2 / fv + 1);
                 av = a1n > a1v ? a1n : a1v;
-                a1m = Convert.ToInt32((m + lm) * 1000000 / hl1_v0 / fv + 1);
+                a1m = Convert.ToInt32(Math.Ceiling((m + lm) * 1000000 / hl1_v0 / fv));
                 av = av > a1m ? av : a1m;
                 ls = ls + "\r4分别根据公式8-8a,8-8b,8-8c计算腹板连接一侧所需的高强度螺栓数目:";
                 ls = ls + "\r8SUB(n,wb)#=#V/SUBP(N,V,bH);8-8(a)";
