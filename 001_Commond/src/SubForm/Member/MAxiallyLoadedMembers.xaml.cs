@@ -169,9 +169,10 @@ namespace Commond.SubForm.Member
                 AcurSec.pSec = AppContext.SectionData; //实例化主界面
                 this.LoadData();
             }
-            // Types above 200 are built-up sections; only they have chord, batten and lacing
-            // slots.
-            if (AcurSec.pSec.OriData.Sec_Type > 200)
+            // Types above 200 are built-up sections, as is type 0 with a lattice type name (the
+            // same test as LoadData); only they have chord, batten and lacing slots.
+            string tn = Convert.ToString(AcurSec.pSec.OriData.Type_Name);
+            if (AcurSec.pSec.OriData.Sec_Type > 200 || (AcurSec.pSec.OriData.Sec_Type == 0 && (tn == "双肢格构式" || tn == "三肢格构式" || tn == "四肢格构式")))
             { //缀板式格构柱截面
                 if (Mtb.Name == "tbBXSection")
                 {//弦杆截面
