@@ -276,10 +276,6 @@ namespace Commond.SubForm.Section
                         this.uctbWeldTw.tbNumber.Text = Convert.ToString(((Lib_Hh)SecAll.cn_Hh[this.cbLibrary.SelectedIndex]).Hh_tw);
                         this.uctbWeldTF1.tbNumber.Text = Convert.ToString(((Lib_Hh)SecAll.cn_Hh[this.cbLibrary.SelectedIndex]).Hh_tf1);
                         this.uctbWeldTF2.tbNumber.Text = Convert.ToString(((Lib_Hh)SecAll.cn_Hh[this.cbLibrary.SelectedIndex]).Hh_tf2);
-                        // The shown profile is stored unless it already is, so after a type change
-                        // or the first fill the calculation uses the profile the name box shows.
-                        if (((IFormedSecData)curSec.formed_Sub[0]).Name != str)
-                            this.LoadData(index, true);
                     }
                 }
                 else if (index == 1)
@@ -302,10 +298,6 @@ namespace Commond.SubForm.Section
                         this.uctbRotR.tbNumber.Text = Convert.ToString(((Lib_H)SecAll.cn_H[this.cbRotHLibrary.SelectedIndex]).H_r);
                         str = ClearChar(this.cbRotHLibrary.SelectedItem.ToString());//去掉明细库单元名称左右两边的“”
                         this.uctbRotHOrder.tbNumber.Text = str;
-                        // The shown profile is stored unless it already is, so after a type change
-                        // or the first fill the calculation uses the profile the name box shows.
-                        if (((IFormedSecData)curSec.formed_Sub[0]).Name != str)
-                            this.LoadData(index, true);
                     }
                 }
                 else
@@ -330,13 +322,13 @@ namespace Commond.SubForm.Section
                         this.uctbIR1.tbNumber.Text = Convert.ToString(((Lib_I)SecAll.cn_I[this.cbILibrary.SelectedIndex]).I_r1);
                         str = ClearChar(this.cbILibrary.SelectedItem.ToString());//去掉明细库单元名称左右两边的“”
                         this.uctbIOrder.tbNumber.Text = str;
-                        // The shown profile is stored unless it already is, so after a type change
-                        // or the first fill the calculation uses the profile the name box shows.
-                        if (((IFormedSecData)curSec.formed_Sub[0]).Name != str)
-                            this.LoadData(index, true);
                     }
                 }
 
+                // The shown profile is stored unless it already is, so after a type change or
+                // the first fill the calculation uses the profile the name box shows.
+                if (str != "" && ((IFormedSecData)curSec.formed_Sub[0]).Name != str)
+                    this.LoadData(index, true);
             }
             if (isSave)
             {

@@ -255,10 +255,6 @@ namespace Commond.SubForm.Section
                         uctbWeldTw.tbNumber.Text = Convert.ToString(((Lib_Hh)SecAll.cn_Hh[cbLibrary.SelectedIndex]).Hh_tw);
                         uctbWeldTF1.tbNumber.Text = Convert.ToString(((Lib_Hh)SecAll.cn_Hh[cbLibrary.SelectedIndex]).Hh_tf1);
                         uctbWeldTF2.tbNumber.Text = Convert.ToString(((Lib_Hh)SecAll.cn_Hh[cbLibrary.SelectedIndex]).Hh_tf2);
-                        // The shown profile is stored unless it already is, so after a type change
-                        // or the first fill the calculation uses the profile the name box shows.
-                        if (((IFormedSecData)curSec.formed_Sub[0]).Name != nameOrder)
-                            LoadData(index, true);
                     }
                 }
                 else if (index == 1) //H型
@@ -283,10 +279,6 @@ namespace Commond.SubForm.Section
 
                         nameOrder = ClearChar(cbRotHLibrary.SelectedItem.ToString());
                         uctbRotHOrder.tbNumber.Text = nameOrder;
-                        // The shown profile is stored unless it already is, so after a type change
-                        // or the first fill the calculation uses the profile the name box shows.
-                        if (((IFormedSecData)curSec.formed_Sub[0]).Name != nameOrder)
-                            LoadData(index, true);
                     }
                 }
                 else //I型
@@ -312,12 +304,12 @@ namespace Commond.SubForm.Section
 
                         nameOrder = ClearChar(cbILibrary.SelectedItem.ToString());
                         uctbIOrder.tbNumber.Text = nameOrder;
-                        // The shown profile is stored unless it already is, so after a type change
-                        // or the first fill the calculation uses the profile the name box shows.
-                        if (((IFormedSecData)curSec.formed_Sub[0]).Name != nameOrder)
-                            LoadData(index, true);
                     }
                 }
+                // The shown profile is stored unless it already is, so after a type change or
+                // the first fill the calculation uses the profile the name box shows.
+                if (nameOrder != "" && ((IFormedSecData)curSec.formed_Sub[0]).Name != nameOrder)
+                    LoadData(index, true);
             }
             if (isSave)
             {
